@@ -27,7 +27,7 @@ namespace FastPass.Services
                 double responseTime = (apicallObj.responseTimeStamp - apicallObj.requestTimeStamp).TotalMilliseconds;
                 apicallObj.responseTime = responseTime;
                 apicallObj.ServiceRequestTime = System.DateTime.Now;
-                var firebaseObj = new FirebaseDB("https://fastpass-monitor.example/");
+                var firebaseObj = new FirebaseDB(SellaRen.MonitoringUri);
             
                 var fbAPI = firebaseObj.Node("API");
                 

@@ -51,7 +51,7 @@ namespace FastPass.Services
                 PartnerResponse Res = new PartnerResponse();
                 string Payload = Newtonsoft.Json.JsonConvert.SerializeObject(payload);
                 var Content = new StringContent(Payload.ToString(), Encoding.UTF8, "application/json");
-                JContainer jc = await DataService.PostDataFromService(uri, Content, cookies);
+                JContainer jc = await DataService.PostDataFromService(uri, Content, cookies) as JContainer;
 
                 // A null container is passed through as null rather than as an empty response, so
                 // callers must check before reading fields.
@@ -85,7 +85,7 @@ namespace FastPass.Services
                 CustomerSearchResponse Res = new CustomerSearchResponse();
                 string Payload = Newtonsoft.Json.JsonConvert.SerializeObject(payload);
                 var Content = new StringContent(Payload.ToString(), Encoding.UTF8, "application/json");
-                JContainer jc = await DataService.PostDataFromService(customerSearchUri, Content, cookies);
+                JContainer jc = await DataService.PostDataFromService(customerSearchUri, Content, cookies) as JContainer;
 
                 if (jc != null)
                 {
@@ -119,7 +119,7 @@ namespace FastPass.Services
                 CustomerOverviewSubmitResponse Res = new CustomerOverviewSubmitResponse();
                 string Payload = Newtonsoft.Json.JsonConvert.SerializeObject(payload);
                 var Content = new StringContent(Payload.ToString(), Encoding.UTF8, "application/json");
-                JContainer jc = await DataService.PostDataFromService(customeroverviewSubmitUri, Content, cookies);
+                JContainer jc = await DataService.PostDataFromService(customeroverviewSubmitUri, Content, cookies) as JContainer;
 
                 if (jc != null)
                 {
@@ -153,7 +153,7 @@ namespace FastPass.Services
                 AddressValidationResponse Res = new AddressValidationResponse();
                 string Payload = Newtonsoft.Json.JsonConvert.SerializeObject(payload);
                 var Content = new StringContent(Payload.ToString(), Encoding.UTF8, "application/json");
-                JContainer jc = await DataService.PostDataFromService(addressValidationUri, Content, cookies);
+                JContainer jc = await DataService.PostDataFromService(addressValidationUri, Content, cookies) as JContainer;
                 if (jc != null)
                 {
                     Res = jc.ToObject<AddressValidationResponse>();
@@ -186,7 +186,7 @@ namespace FastPass.Services
                 GetStateListResponse Res = new GetStateListResponse();
                 string Payload = Newtonsoft.Json.JsonConvert.SerializeObject(payload);
                 var Content = new StringContent(Payload.ToString(), Encoding.UTF8, "application/json");
-                JContainer jc = await DataService.PostDataFromService(stateListUri, Content, cookies);
+                JContainer jc = await DataService.PostDataFromService(stateListUri, Content, cookies) as JContainer;
                 if (jc != null)
                 {
                     Res = jc.ToObject<GetStateListResponse>();

@@ -50,8 +50,8 @@ namespace FastPass.Services
             catch (Exception ex)
             {
                 msg = ex.Message;
-                // The lost session is detected only by matching this exact exception text.
-                if (ex.Message == "401 (Unauthorized)")
+                // The lost session is detected only by the status text within the exception message.
+                if (ex.Message.Contains("401 (Unauthorized)"))
                 {
                     SellaRen.isAuthenticated = false;
                 }

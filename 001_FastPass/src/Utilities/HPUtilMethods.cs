@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using FastPass.ApiService.Models.QuickQuote;
-using FastPass.ApiService.Models.FirmQuoteConfig;
-using FastPass.ApiService.Models.FirmQuote;
 using FastPass.Utilities;
-using static FastPass.QuickQuote.QuickQuoteRequestListModel;
 
 namespace FastPass.Utilities
 {

@@ -167,6 +167,11 @@ namespace FastPass.Utilities
 
         public static string FB_ENV = "Prod";
 
+        /// <summary>
+        /// Root of the monitoring database that APIMoniteringService posts each call's timing to.
+        /// </summary>
+        public static string MonitoringUri { get; set; } = "https://fastpass-monitor.example/";
+
         public static string ContactUsUri { get; set; } = "https://gateway.example/userexperienceservice.rest/1.0/SendEmail";
 
         /// <summary>
