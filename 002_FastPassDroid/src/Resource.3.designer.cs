@@ -16,7 +16,7 @@ namespace FastPass.Droid {
         /// <summary>
         /// This class holds all of the references to the Integers in the project
         /// </summary>
-        public class Integer {
+        public partial class Integer {
             // Integer IDs
             public const int TaxRegIdDigits12 = 2131361812;
             public const int abc_config_activityDefaultDur = 2131361793;
@@ -50,7 +50,7 @@ namespace FastPass.Droid {
             }
         }
         
-        public class Layout {
+        public partial class Layout {
             
             public const int abc_action_bar_title_item = 2130968576;
             
@@ -316,7 +316,7 @@ namespace FastPass.Droid {
             }
         }
         
-        public class Menu {
+        public partial class Menu {
             
             public const int activity_main_drawer = 2131820544;
             

@@ -121,7 +121,7 @@ namespace FastPass.Droid.androidutils
                     // The handler runs after this method has returned, so an exception here is not
                     // caught by the catch below.
                     var mMainActivity = (MainActivity)context;
-                    mMainActivity.LoadFragment(Resource.Id.menu_home);
+                    mMainActivity.LoadFragment(Resource.Id.Nav_Dashboard);
                     // Index 0 is taken to be the home item, keeping the bottom navigation in step
                     // with the fragment just loaded.
                     mMainActivity.bottom_navigation.Menu.GetItem(0).SetChecked(true);
@@ -172,7 +172,7 @@ namespace FastPass.Droid.androidutils
                     builder.Dismiss();
                     builder.Dispose();
                     var mMainActivity = (MainActivity)context;
-                    mMainActivity.LoadFragment(Resource.Id.menu_home);
+                    mMainActivity.LoadFragment(Resource.Id.Nav_Dashboard);
                     mMainActivity.bottom_navigation.Menu.GetItem(0).SetChecked(true);
                 };
 

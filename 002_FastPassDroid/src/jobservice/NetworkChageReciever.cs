@@ -12,6 +12,7 @@ using ALRITRO.Droid.Utility;
 namespace FastPass.Droid.jobservice
 {
 	[BroadcastReceiver]
+	[IntentFilter(new[] { "android.net.conn.CONNECTIVITY_CHANGE" })]
 	public class NetworkChageReciever : BroadcastReceiver
 	{
 		/// <summary>

@@ -336,7 +336,7 @@ namespace FastPass.Droid.view.customviews
                     // The cast assumes the dialog was opened from MainActivity. Any other context
                     // throws InvalidCastException when OK is tapped.
                     MainActivity mainActivity = (MainActivity)context;
-                    mainActivity.LoadFragment(Resource.Id.navigation_overview);
+                    mainActivity.LoadFragment(Resource.Id.Nav_Dashboard);
                     // Menu item 0 is checked by hand so the bottom bar matches the overview
                     // fragment just loaded.
                     mainActivity.bottom_navigation.Menu.GetItem(0).SetChecked(true);

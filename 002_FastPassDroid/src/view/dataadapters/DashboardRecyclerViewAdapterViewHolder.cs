@@ -11,11 +11,9 @@ using Android.Text.Style;
 using Android.Text;
 using Android.Text.Method;
 using Android.Support.V4.Content.Res;
-using FastPass.Droid.helpers;
 using Android.Support.V4.Graphics.Drawable;
 using Android.Support.V7.Widget;
 using Android.Support.V7.App;
-using FastPass.core;
 using Android.Support.V4.Content;
 
 namespace FastPass.Droid.view.dataadapters

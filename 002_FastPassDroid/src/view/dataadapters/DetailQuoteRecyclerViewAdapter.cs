@@ -266,7 +266,7 @@ namespace FastPass.Droid.view.dataadapters
                         // The cast assumes the adapter was built with a MainActivity context. Any
                         // other context throws here, and the exception is logged.
                         MainActivity context = (MainActivity)ctx;
-                        context.LoadFragment(Resource.Id.navigation_CRA);
+                        context.LoadFragment(Resource.Id.bottom_creditApps);
                         // Index 2 is taken to be the credit application tab, so the bottom
                         // navigation highlight matches the loaded fragment.
                         context.bottom_navigation.Menu.GetItem(2).SetChecked(true);

@@ -7,16 +7,13 @@ using FastPass.Models;
 using System;
 using FastPass.Droid.androidutils;
 using ALRITRO.Droid.Utility;
-using static FastPass.Models.ExtendedClass;
 using FastPass.Droid.view.activities;
 using Android.Content;
 using Android.Support.V4.Content;
 using Android.Graphics.Drawables;
 using FastPass.Droid.view.customviews;
 using Object = Java.Lang.Object;
-using static FastPass.Models.LookUpValues;
 using Android.App;
-using FastPass.Droid.view.models;
 using FastPass.Droid.view.fragments;
 using Android.Support.V4.App;
 
@@ -196,7 +193,7 @@ namespace FastPass.Droid.view.dataadapters
                         CreditAppCommon.QQApplyCredit_TotalFinanceAmount = financeAmount.ToString();
 
                         MainActivity mainActivity = (MainActivity)ctx;
-                        mainActivity.LoadFragment(Resource.Id.ic_credit);
+                        mainActivity.LoadFragment(Resource.Id.bottom_creditApps);
                         // Index 2 is assumed to be the credit tab, so the bottom bar matches the
                         // fragment loaded above.
                         mainActivity.bottom_navigation.Menu.GetItem(2).SetChecked(true);

@@ -325,9 +325,8 @@ namespace FastPass.Droid.view.dataadapters
                             if (UtilMethods.IsNetworkAvailable(ctx))
                             {
 
-                                // Only the position is read here; DeleteSavedDetailQuote is not
-                                // called from this handler.
                                 int position1 = holder.Position;
+                                DeleteSavedDetailQuote(items[position1].QuoteID, position1, holder);
                             }
                             else
                                 commonErrorMessages.ShowErrorAlertDialog(ctx,

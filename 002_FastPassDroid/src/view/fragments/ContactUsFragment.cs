@@ -9,13 +9,10 @@ using Android.Text;
 using System.Net;
 using FastPass.Localizations;
 using FastPass.Models;
-using FastPass.Models.DownloadFile;
 using FastPass.Services;
 using FastPass.Utilities;
 using FastPass.Droid.androidutils;
 using FastPass.Droid.view.customviews;
-using FastPass.Models.UploadFiles;
-using static FastPass.Models.AuthenticationResult;
 using ALRITRO.Droid.Utility;
 
 namespace FastPass.Droid.view.fragments

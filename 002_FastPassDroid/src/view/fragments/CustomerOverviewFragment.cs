@@ -561,7 +561,7 @@ namespace FastPass.Droid.view.fragments
                         // the progress bar has already been dismissed and no dialog appears.
                         if (!string.IsNullOrEmpty(strCreditApplicationId))
                         {
-                            creditAppCommonMethods.ShowAlertDialog(Activity, DecisionDescription, strCreditApplicationId, isUpdatePartnerNameFrgament: false);
+                            creditAppCommonMethods.ShowAlertDialog(Activity, DecisionDescription, strCreditApplicationId);
                         }
                         else
                         {
@@ -584,7 +584,7 @@ namespace FastPass.Droid.view.fragments
                     {
                         // Show Alert
                         hpProgressBar.DismissProgres();
-                        creditAppCommonMethods.ShowAlertDialog(Activity, creditRequestDetail.CreditDecisionDescription, creditRequestDetail.CreditApplicationId, isUpdatePartnerNameFrgament: false);
+                        creditAppCommonMethods.ShowAlertDialog(Activity, creditRequestDetail.CreditDecisionDescription, creditRequestDetail.CreditApplicationId);
                     }
                 }
                 else

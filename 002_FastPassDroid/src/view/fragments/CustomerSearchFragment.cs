@@ -22,6 +22,7 @@ using Android.Support.V7.App;
 using System.Net;
 using Android.Support.Design.Widget;
 using Android.Support.V7.Widget;
+using SearchView = Android.Widget.SearchView;
 using static FastPass.Droid.androidutils.UtilMethods;
 using FastPass.Droid.view.fragments;
 
@@ -671,7 +672,7 @@ namespace FastPass.Droid.view.fragments
                 hpProgressBar = new HPProgressBar(context);
                 commonErrorMessages = CommonErrorMessages.Instance;
                 var _progressDialog_Message = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.creditCheckingStatus_label_message), context.Resources.GetString(Resource.String.CreditCheckingStatus_Message));
-                hpProgressBar.ShowProgress(context, _progressDialog_Message, false);
+                hpProgressBar.ShowProgress((Android.App.Activity)context, _progressDialog_Message, false);
 
                 string totalFinaceAmount_Currency = string.Empty;
                 string repName = string.Empty;

@@ -28,6 +28,7 @@ using ALRITRO.Droid.Utility;
 using Java.Util;
 using Newtonsoft.Json;
 using static Android.Widget.SearchView;
+using SearchView = Android.Widget.SearchView;
 using Drawable = Android.Graphics.Drawables.Drawable;
 
 namespace FastPass.Droid.view.fragments

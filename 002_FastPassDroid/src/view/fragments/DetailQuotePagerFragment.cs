@@ -13,7 +13,6 @@ using Android.Support.V4.View;
 using FastPass.Droid.view.customviews;
 using FastPass.Droid.androidutils;
 using FastPass.Droid.view.activities;
-using FastPass.Droid.interfaces;
 using Android.Graphics;
 using ALRITRO.Droid.Utility;
 

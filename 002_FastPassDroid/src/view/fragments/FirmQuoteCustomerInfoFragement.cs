@@ -28,9 +28,6 @@ using FastPass.Models;
 using FastPass.Services;
 using FastPass.Utilities;
 
-using Ham.Hp.FastPass.Droid;
-using Ham.Hp.FastPass.Resources.Values;
-using Ham.Hp.FastPass.Resources.Values.Resw;
 
 using ALRITRO.Droid.Utility;
 using ALRITRO.Resources.Values.Resw;

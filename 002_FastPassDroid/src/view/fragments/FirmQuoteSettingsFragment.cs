@@ -149,7 +149,7 @@ namespace FastPass.Droid.view.fragments
         {
             try
             {
-                var Id = FQSetting.GetId(Context);
+                FQSetting.GetId(Context);
                 configSettingsResponce = FQSetting.GettSharedPreferanceConfigData(configSettingPrefs, SellaRen.getConfigData);
 
                // Runs before the null checks below, so the defaults are applied with a null

@@ -14,13 +14,10 @@ using FastPass.Droid.androidutils;
 using FastPass.Droid.spotlight;
 using FastPass.Droid.view.activities;
 using FastPass.Droid.view.customviews;
-using FastPass.Droid.view.customviews.webview;
 using FastPass.Droid.view.dataadapters;
-using FastPass.Droid.WebService.Client;
 using FastPass.Models;
 
 using ALRITRO.Droid.Utility;
-using FastPass.Droid.view.thirdpartyadapters;
 using Android.Support.V4.Content.Res;
 using Android.Runtime;
 using Android.Support.V4.Content;
@@ -29,7 +26,6 @@ using Android.Views.Animations;
 using OnTouchListener = Android.Views.View.IOnTouchListener;
 using Android.Support.V4.App;
 using Android.Content;
-using FastPass.Droid.view.viewsr3;
 
 namespace FastPass.Droid.view.fragments
 {

@@ -6,7 +6,6 @@ using FastPass.Models;
 using Android.App;
 using FastPass.Droid.Database;
 using FastPass.Droid.view.activities;
-using FastPass.Models.Analytics;
 using FastPass.Services;
 using FastPass.Utilities;
 using FastPass.Droid.androidutils;

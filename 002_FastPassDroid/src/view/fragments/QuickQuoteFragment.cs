@@ -23,7 +23,6 @@ using static Android.Support.V7.Widget.SearchView;
 using static Android.Views.ViewGroup;
 using Newtonsoft.Json;
 using Android.Appwidget;
-using FastPass.Droid.Adapters;
 using Android.Views.Animations;
 
 namespace FastPass.Droid.view.fragments

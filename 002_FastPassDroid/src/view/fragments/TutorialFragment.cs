@@ -9,7 +9,6 @@ using FastPass.Droid.view.customviews;
 using FastPass.Droid.view.dataadapters;
 using FastPass.Localizations;
 using FastPass.Models;
-using FastPass.Models.Analytics;
 using FastPass.Services;
 using FastPass.Utilities;
 using ALRITRO.Droid.Utility;

@@ -1,0 +1,447 @@
+// Stand-in for the Android platform's Android.Graphics and Android.Text namespaces (Mono.Android cannot be had
+// on this machine): colours that round-trip their ints, drawables that remember their colour or resource,
+// bitmaps that carry bytes, text spans and filters. Nothing is drawn.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Android.Content;
+using Android.StandIn;
+
+namespace Android.Graphics
+{
+    public struct Color : IEquatable<Color>
+    {
+        readonly int argb;
+
+        public Color(int argb)
+        {
+            this.argb = argb;
+        }
+
+        public Color(int r, int g, int b) : this(r, g, b, 255)
+        {
+        }
+
+        public Color(int r, int g, int b, int a)
+        {
+            argb = (a & 0xff) << 24 | (r & 0xff) << 16 | (g & 0xff) << 8 | (b & 0xff);
+        }
+
+        public byte A => (byte)(argb >> 24);
+
+        public byte R => (byte)(argb >> 16);
+
+        public byte G => (byte)(argb >> 8);
+
+        public byte B => (byte)argb;
+
+        public int ToArgb() => argb;
+
+        public static Color Transparent => new Color(0);
+
+        public static Color Black => new Color(unchecked((int)0xFF000000));
+
+        public static Color White => new Color(unchecked((int)0xFFFFFFFF));
+
+        public static Color Gray => new Color(unchecked((int)0xFF888888));
+
+        public static Color DarkGray => new Color(unchecked((int)0xFF444444));
+
+        public static Color LightGray => new Color(unchecked((int)0xFFCCCCCC));
+
+        public static Color Red => new Color(unchecked((int)0xFFFF0000));
+
+        public static Color Green => new Color(unchecked((int)0xFF00FF00));
+
+        public static Color Blue => new Color(unchecked((int)0xFF0000FF));
+
+        public static Color ParseColor(string colorString)
+        {
+            return new Color(Phone.Res.ParseColor(colorString) ?? throw new Java.Lang.IllegalArgumentException("Unknown color " + colorString));
+        }
+
+        public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
+
+        public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
+
+        public static implicit operator int(Color c) => c.argb;
+
+        public static bool operator ==(Color a, Color b) => a.argb == b.argb;
+
+        public static bool operator !=(Color a, Color b) => a.argb != b.argb;
+
+        public bool Equals(Color other) => argb == other.argb;
+
+        public override bool Equals(object obj) => obj is Color c && c.argb == argb;
+
+        public override int GetHashCode() => argb;
+
+        public override string ToString() => "#" + ((uint)argb).ToString("X8");
+    }
+
+    public class Paint : Java.Lang.Object
+    {
+        public Typeface Typeface { get; private set; }
+
+        public Typeface SetTypeface(Typeface typeface)
+        {
+            Typeface = typeface;
+            return typeface;
+        }
+    }
+
+    public class PorterDuff : Java.Lang.Object
+    {
+        public sealed class Mode : Java.Lang.Object
+        {
+            readonly string name;
+
+            Mode(string name)
+            {
+                this.name = name;
+            }
+
+            public static Mode SrcIn { get; } = new Mode("SRC_IN");
+
+            public static Mode SrcAtop { get; } = new Mode("SRC_ATOP");
+
+            public static Mode Multiply { get; } = new Mode("MULTIPLY");
+
+            public override string ToString() => name;
+        }
+    }
+
+    public enum TypefaceStyle
+    {
+        Normal = 0,
+        Bold = 1,
+        Italic = 2,
+        BoldItalic = 3
+    }
+
+    /// <summary>Fonts are inert: a typeface only remembers its name.</summary>
+    public class Typeface : Java.Lang.Object
+    {
+        internal readonly string Name;
+
+        Typeface(string name)
+        {
+            Name = name;
+        }
+
+        public static Typeface Default { get; } = new Typeface("default");
+
+        public static Typeface DefaultBold { get; } = new Typeface("default-bold");
+
+        public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) => new Typeface(path);
+
+        public static Typeface Create(Typeface family, TypefaceStyle style) => family ?? Default;
+
+        public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface(familyName);
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>An image is the bytes it was made from (a photo file, say); compressing writes them unchanged.</summary>
+    public class Bitmap : Java.Lang.Object, Android.OS.IParcelable
+    {
+        internal readonly byte[] Bytes;
+
+        internal Bitmap(byte[] bytes)
+        {
+            Bytes = bytes ?? new byte[0];
+        }
+
+        public int ByteCount => Bytes.Length;
+
+        public bool Compress(CompressFormat format, int quality, Stream stream)
+        {
+            stream.Write(Bytes, 0, Bytes.Length);
+            return true;
+        }
+
+        public void Recycle()
+        {
+        }
+
+        public sealed class CompressFormat : Java.Lang.Object
+        {
+            readonly string name;
+
+            CompressFormat(string name)
+            {
+                this.name = name;
+            }
+
+            public static CompressFormat Jpeg { get; } = new CompressFormat("JPEG");
+
+            public static CompressFormat Png { get; } = new CompressFormat("PNG");
+
+            public static CompressFormat Webp { get; } = new CompressFormat("WEBP");
+
+            public override string ToString() => name;
+        }
+    }
+
+    public static class BitmapFactory
+    {
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
+        {
+            return new Bitmap(data.Skip(offset).Take(length).ToArray());
+        }
+
+        public static Bitmap DecodeFile(string pathName)
+        {
+            return File.Exists(pathName) ? new Bitmap(File.ReadAllBytes(pathName)) : null;
+        }
+
+        public static Bitmap DecodeStream(Stream stream)
+        {
+            using (var ms = new MemoryStream())
+            {
+                stream.CopyTo(ms);
+                return new Bitmap(ms.ToArray());
+            }
+        }
+    }
+}
+
+namespace Android.Graphics.Drawables
+{
+    public class Drawable : Java.Lang.Object
+    {
+        /// <summary>The drawable resource it came from, or 0.</summary>
+        internal int ResourceId;
+
+        /// <summary>The tint set with SetColorFilter (nothing is drawn with it).</summary>
+        internal Color? Tint;
+
+        public void SetColorFilter(Color color, PorterDuff.Mode mode)
+        {
+            Tint = color;
+        }
+
+        /// <summary>What a resource id stands for: a colour gives a ColorDrawable, a drawable file whose root is
+        /// &lt;animation-list&gt; an AnimationDrawable, any other drawable a plain Drawable.</summary>
+        internal static Drawable FromResource(Context context, int id)
+        {
+            var (kind, name) = Phone.Res.Find(id);
+            if (kind == "Color")
+                return new ColorDrawable(new Color(Phone.Res.Color(name) ?? throw new Android.Content.Res.Resources.NotFoundException("Color resource " + name + " has no value")));
+            if (name == null)
+                throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x"));
+            var root = Phone.Res.File("drawable", name);
+            Drawable d = root?.Name.LocalName == "animation-list" ? new AnimationDrawable() : new Drawable();
+            d.ResourceId = id;
+            return d;
+        }
+
+        /// <summary>An android:background value: a colour (#hex, @color/x) or @drawable/x.</summary>
+        internal static Drawable FromAttribute(Context context, string value)
+        {
+            if (value.StartsWith("#", StringComparison.Ordinal) || value.StartsWith("@color/", StringComparison.Ordinal) || value.StartsWith("@android:color/", StringComparison.Ordinal))
+            {
+                int? argb = Phone.Res.ParseColor(value);
+                return argb == null ? new Drawable() : new ColorDrawable(new Color(argb.Value));
+            }
+            int id = Phone.Res.IdOfReference(value);
+            if (id != 0)
+                return FromResource(context, id);
+            if (value.StartsWith("@drawable/", StringComparison.Ordinal))
+                return Phone.Res.File("drawable", value.Substring(10))?.Name.LocalName == "animation-list" ? new AnimationDrawable() : new Drawable();
+            return new Drawable();
+        }
+    }
+
+    public class ColorDrawable : Drawable
+    {
+        public ColorDrawable()
+        {
+        }
+
+        public ColorDrawable(Color color)
+        {
+            Color = color;
+        }
+
+        public Color Color { get; set; }
+    }
+
+    public class AnimationDrawable : Drawable
+    {
+        public bool IsRunning { get; private set; }
+
+        public void Start()
+        {
+            IsRunning = true;
+        }
+
+        public void Stop()
+        {
+            IsRunning = false;
+        }
+    }
+}
+
+namespace Android.Text
+{
+    public static class TextUtils
+    {
+        public static bool IsEmpty(string str) => string.IsNullOrEmpty(str);
+
+        public static bool IsEmpty(Java.Lang.ICharSequence str) => str == null || str.Length() == 0;
+    }
+
+    public interface IInputFilter : Android.Runtime.IJavaObject
+    {
+    }
+
+    /// <summary>Text set on a view is cut to this length, as Android's filter does.</summary>
+    public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
+    {
+        public InputFilterLengthFilter(int max)
+        {
+            Max = max;
+        }
+
+        public int Max { get; }
+    }
+
+    public interface IEditable : Java.Lang.ICharSequence
+    {
+        void Clear();
+        IEditable Append(string text);
+    }
+
+    [Flags]
+    public enum SpanTypes
+    {
+        InclusiveExclusive = 17,
+        InclusiveInclusive = 18,
+        ExclusiveExclusive = 33,
+        ExclusiveInclusive = 34
+    }
+
+    /// <summary>Text with spans (fonts, colours) that only the drawing would use.</summary>
+    public class SpannableString : Java.Lang.Object, Java.Lang.ICharSequence
+    {
+        protected string text;
+        internal readonly List<(Java.Lang.Object What, int Start, int End)> Spans = new List<(Java.Lang.Object, int, int)>();
+
+        public SpannableString(string source)
+        {
+            text = source ?? "";
+        }
+
+        public SpannableString(Java.Lang.ICharSequence source) : this(source?.ToString())
+        {
+        }
+
+        public char CharAt(int index) => text[index];
+
+        public int Length() => text.Length;
+
+        public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
+        {
+            Spans.Add((what, start, end));
+        }
+
+        public override string ToString() => text;
+    }
+
+    public class SpannableStringBuilder : SpannableString, IEditable
+    {
+        public SpannableStringBuilder() : base("")
+        {
+        }
+
+        public SpannableStringBuilder(string text) : base(text)
+        {
+        }
+
+        public SpannableStringBuilder(Java.Lang.ICharSequence text) : base(text)
+        {
+        }
+
+        public SpannableStringBuilder Append(Java.Lang.ICharSequence more)
+        {
+            text += more?.ToString();
+            return this;
+        }
+
+        public IEditable Append(string more)
+        {
+            text += more;
+            return this;
+        }
+
+        public void Clear()
+        {
+            text = "";
+            Spans.Clear();
+        }
+    }
+
+    public class TextPaint : Android.Graphics.Paint
+    {
+    }
+
+    public class TextChangedEventArgs : EventArgs
+    {
+        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
+        {
+            Text = text;
+            Start = start;
+            BeforeCount = before;
+            AfterCount = after;
+        }
+
+        public IEnumerable<char> Text { get; }
+
+        public int Start { get; }
+
+        public int BeforeCount { get; }
+
+        public int AfterCount { get; }
+    }
+
+    public class AfterTextChangedEventArgs : EventArgs
+    {
+        public AfterTextChangedEventArgs(IEditable editable)
+        {
+            Editable = editable;
+        }
+
+        public IEditable Editable { get; }
+    }
+}
+
+// Namespaces the app imports without using a type from them; each needs one type to exist.
+namespace Android.Text.Method
+{
+    public class PasswordTransformationMethod : Java.Lang.Object
+    {
+    }
+}
+
+namespace Android.Text.Style
+{
+    public abstract class CharacterStyle : Java.Lang.Object
+    {
+        public abstract void UpdateDrawState(TextPaint tp);
+    }
+
+    public abstract class MetricAffectingSpan : CharacterStyle
+    {
+        public abstract void UpdateMeasureState(TextPaint textPaint);
+    }
+}
+
+namespace Android.Text.Util
+{
+    public class Linkify : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,393 @@
+// Stand-in for the Java.* bindings of Mono.Android (Java.Lang, Java.IO, Java.Util), because Mono.Android
+// cannot be had on this machine: plain managed code with only the members the app uses. There is no JVM:
+// Java.Lang.Object is an ordinary base class that can wrap a .NET value (a string, say).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+namespace Android.Runtime
+{
+    /// <summary>Marks a bound Java object (here: any Java.Lang.Object).</summary>
+    public interface IJavaObject : IDisposable
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
+    public sealed class GeneratedEnumAttribute : Attribute
+    {
+    }
+
+    /// <summary>The designer pieces call this from their static constructors; ids need no fixing here.</summary>
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues()
+        {
+        }
+    }
+}
+
+namespace Java.Lang
+{
+    public interface ICharSequence : Android.Runtime.IJavaObject
+    {
+        char CharAt(int index);
+        int Length();
+        string ToString();
+    }
+
+    public class Object : Android.Runtime.IJavaObject
+    {
+        internal object Wrapped;
+
+        public Object()
+        {
+        }
+
+        internal Object(object wrapped)
+        {
+            Wrapped = wrapped;
+        }
+
+        /// <summary>Wraps a .NET value as Xamarin does when it crosses into Java (strings keep their text).</summary>
+        internal static Object Wrap(object value)
+        {
+            if (value == null)
+                return null;
+            if (value is Object o)
+                return o;
+            return new Object(value);
+        }
+
+        /// <summary>The .NET value behind a wrapper, or the object itself.</summary>
+        internal static object Unwrap(Object o)
+        {
+            return o == null ? null : o.Wrapped ?? o;
+        }
+
+        public static implicit operator Object(string value)
+        {
+            return value == null ? null : new Object(value);
+        }
+
+        public static explicit operator string(Object value)
+        {
+            return value?.ToString();
+        }
+
+        public override string ToString()
+        {
+            return Wrapped != null ? Convert.ToString(Wrapped, CultureInfo.InvariantCulture) : base.ToString();
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (Wrapped != null)
+                return obj is Object o && o.Wrapped != null ? Wrapped.Equals(o.Wrapped) : Wrapped.Equals(obj);
+            return base.Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return Wrapped != null ? Wrapped.GetHashCode() : base.GetHashCode();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+    }
+
+    public sealed class Class : Object
+    {
+        public Type Type { get; }
+
+        Class(Type type)
+        {
+            Type = type;
+        }
+
+        public string Name => Type.FullName;
+
+        public string SimpleName => Type.Name;
+
+        public static Class FromType(Type type)
+        {
+            return new Class(type);
+        }
+    }
+
+    /// <summary>A Java exception; derives from System.Exception as in Xamarin.</summary>
+    public class Throwable : System.Exception, Android.Runtime.IJavaObject
+    {
+        public Throwable()
+        {
+        }
+
+        public Throwable(string message) : base(message)
+        {
+        }
+
+        public Throwable(string message, System.Exception inner) : base(message, inner)
+        {
+        }
+
+        public static Throwable FromException(System.Exception e)
+        {
+            return e as Throwable ?? new Throwable(e?.Message, e);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class IllegalArgumentException : Throwable
+    {
+        public IllegalArgumentException()
+        {
+        }
+
+        public IllegalArgumentException(string message) : base(message)
+        {
+        }
+    }
+
+    public class IllegalStateException : Throwable
+    {
+        public IllegalStateException(string message) : base(message)
+        {
+        }
+    }
+
+    public class ClassCastException : Throwable
+    {
+        public ClassCastException(string message) : base(message)
+        {
+        }
+    }
+}
+
+namespace Java.IO
+{
+    /// <summary>A path on the machine's file system (the phone's storage lives under the data folder).</summary>
+    public class File : Java.Lang.Object
+    {
+        readonly string path;
+
+        public File(string pathname)
+        {
+            path = pathname ?? throw new ArgumentNullException(nameof(pathname));
+        }
+
+        public File(string parent, string child) : this(parent == null ? child : System.IO.Path.Combine(parent, child))
+        {
+        }
+
+        public File(File parent, string child) : this(parent?.path, child)
+        {
+        }
+
+        public string Path => path;
+
+        public string AbsolutePath => System.IO.Path.GetFullPath(path);
+
+        public string CanonicalPath => AbsolutePath;
+
+        public string Name => System.IO.Path.GetFileName(path.TrimEnd('/'));
+
+        public string Parent => System.IO.Path.GetDirectoryName(AbsolutePath);
+
+        public File ParentFile => Parent == null ? null : new File(Parent);
+
+        public bool IsDirectory => System.IO.Directory.Exists(path);
+
+        public bool IsFile => System.IO.File.Exists(path);
+
+        public bool Exists()
+        {
+            return IsFile || IsDirectory;
+        }
+
+        public long Length()
+        {
+            return IsFile ? new System.IO.FileInfo(path).Length : 0;
+        }
+
+        public bool Mkdirs()
+        {
+            if (IsDirectory)
+                return false;
+            System.IO.Directory.CreateDirectory(path);
+            return true;
+        }
+
+        public bool Mkdir()
+        {
+            return Mkdirs();
+        }
+
+        public bool CreateNewFile()
+        {
+            if (Exists())
+                return false;
+            System.IO.File.WriteAllBytes(path, new byte[0]);
+            return true;
+        }
+
+        public bool Delete()
+        {
+            if (IsFile)
+            {
+                System.IO.File.Delete(path);
+                return true;
+            }
+            if (IsDirectory && !System.IO.Directory.EnumerateFileSystemEntries(path).Any())
+            {
+                System.IO.Directory.Delete(path);
+                return true;
+            }
+            return false;
+        }
+
+        public File[] ListFiles()
+        {
+            return IsDirectory ? System.IO.Directory.GetFileSystemEntries(path).OrderBy(p => p, StringComparer.Ordinal).Select(p => new File(p)).ToArray() : null;
+        }
+
+        public string[] List()
+        {
+            return ListFiles()?.Select(f => f.Name).ToArray();
+        }
+
+        public bool CanRead()
+        {
+            return Exists();
+        }
+
+        /// <summary>Permissions are not modelled; answers as a phone does for the app's own files.</summary>
+        public bool SetReadable(bool readable)
+        {
+            return Exists();
+        }
+
+        public bool SetReadable(bool readable, bool ownerOnly)
+        {
+            return Exists();
+        }
+
+        public bool SetWritable(bool writable)
+        {
+            return Exists();
+        }
+
+        public override string ToString()
+        {
+            return path;
+        }
+    }
+}
+
+namespace Java.Util
+{
+    public class Date : Java.Lang.Object
+    {
+        internal readonly DateTime Utc;
+
+        public Date()
+        {
+            Utc = DateTime.UtcNow;
+        }
+
+        public Date(long milliseconds)
+        {
+            Utc = DateTime.UnixEpoch.AddMilliseconds(milliseconds);
+        }
+
+        public long Time => (long)(Utc - DateTime.UnixEpoch).TotalMilliseconds;
+
+        public override string ToString()
+        {
+            return Utc.ToLocalTime().ToString("ddd MMM dd HH:mm:ss yyyy", CultureInfo.InvariantCulture);
+        }
+    }
+
+    public sealed class Locale : Java.Lang.Object
+    {
+        readonly string tag;
+
+        public Locale(string language)
+        {
+            tag = language ?? "";
+        }
+
+        public Locale(string language, string country) : this(string.IsNullOrEmpty(country) ? language : language + "-" + country)
+        {
+        }
+
+        /// <summary>The phone's language setting (Phone.Locale, "en-US" unless the host changes it).</summary>
+        public static Locale Default => new Locale(Android.StandIn.Phone.Locale);
+
+        public string Language => tag.Split('-', '_')[0].ToLowerInvariant();
+
+        public string Country => tag.Contains('-') || tag.Contains('_') ? tag.Split('-', '_')[1].ToUpperInvariant() : "";
+
+        /// <summary>The language's name in that language, as Android's getDisplayLanguage gives it.</summary>
+        public string DisplayLanguage
+        {
+            get
+            {
+                switch (Language)
+                {
+                    case "en": return "English";
+                    case "es": return "español";
+                    case "fr": return "français";
+                    case "de": return "Deutsch";
+                    case "pt": return "português";
+                    default: return Language;
+                }
+            }
+        }
+
+        public override string ToString()
+        {
+            return Country.Length > 0 ? Language + "_" + Country : Language;
+        }
+    }
+}
+
+namespace Java.Util.Jar
+{
+    /// <summary>Only named by a `using static` in the app.</summary>
+    public class Attributes : Java.Lang.Object
+    {
+    }
+}
+
+namespace Java.Util.Logging
+{
+    /// <summary>Only the namespace is imported by the app.</summary>
+    public class Logger : Java.Lang.Object
+    {
+    }
+}
+
+namespace Org.Json
+{
+    /// <summary>Only the namespace is imported by the app.</summary>
+    public class JSONObject : Java.Lang.Object
+    {
+    }
+}
+
+namespace Xamarin.Android.Net
+{
+    /// <summary>Only the namespace is imported by the app; networking is System.Net.Http.</summary>
+    public class AndroidClientHandler : System.Net.Http.HttpClientHandler
+    {
+    }
+}
