@@ -1,2 +1,2 @@
-// Joins FastPass.Resource (used by MainActivity) to the app's generated FastPass.Droid.Resource: nested classes are inherited.
+// MainActivity reads resources as FastPass.Resource: it is FastPass.Droid.Resource, whose nested classes it inherits.
 namespace FastPass { public class Resource : FastPass.Droid.Resource { } }

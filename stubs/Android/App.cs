@@ -18,44 +18,24 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        Ok = -1,
-        FirstUser = 1
+        Ok = -1
     }
 
     public enum Importance
     {
         Foreground = 100,
-        ForegroundService = 125,
-        Visible = 200,
-        Perceptible = 230,
-        Service = 300,
-        TopSleeping = 325,
-        CantSaveState = 350,
-        Cached = 400,
-        Background = 400,
-        Empty = 500,
-        Gone = 1000
+        Cached = 400
     }
 
     public enum NotificationImportance
     {
-        Unspecified = -1000,
-        None = 0,
-        Min = 1,
-        Low = 2,
-        Default = 3,
-        High = 4,
-        Max = 5
+        Default = 3
     }
 
     [Flags]
     public enum PendingIntentFlags
     {
-        Immutable = 67108864,
-        UpdateCurrent = 134217728,
-        CancelCurrent = 268435456,
-        NoCreate = 536870912,
-        OneShot = 1073741824
+        UpdateCurrent = 134217728
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -69,12 +49,6 @@ namespace Android.App
 
         public string Theme { get; set; }
 
-        public string Icon { get; set; }
-
-        public string Name { get; set; }
-
-        public bool Exported { get; set; }
-
         public ScreenOrientation ScreenOrientation { get; set; }
 
         public SoftInput WindowSoftInputMode { get; set; }
@@ -85,13 +59,7 @@ namespace Android.App
     {
         public string Label { get; set; }
 
-        public string Name { get; set; }
-
         public string Permission { get; set; }
-
-        public bool Exported { get; set; }
-
-        public bool Enabled { get; set; }
     }
 
     /// <summary>Declares the broadcasts (actions) a receiver, activity or service answers.</summary>
@@ -104,14 +72,6 @@ namespace Android.App
         }
 
         public string[] Actions { get; }
-
-        public string[] Categories { get; set; }
-
-        public string DataScheme { get; set; }
-
-        public int Priority { get; set; }
-
-        public string Label { get; set; }
     }
 
     /// <summary>Only named as a field type by the app (the support library's FragmentManager does the work).</summary>
@@ -150,8 +110,6 @@ namespace Android.App
         }
 
         internal Life State = Life.Initial;
-        internal Result ResultCode = Result.Canceled;
-        internal Intent ResultData;
         internal object ResultTarget;
         internal int ResultRequest = -1;
         readonly Window window;
@@ -166,15 +124,11 @@ namespace Android.App
 
         public bool IsFinishing { get; internal set; }
 
-        public bool IsDestroyed => State == Life.Destroyed;
-
         public Window Window => window;
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
         public View CurrentFocus => window.Focused;
-
-        public virtual string Title { get; set; }
 
         internal DecorView Decor => window.Decor;
 
@@ -182,12 +136,6 @@ namespace Android.App
         {
             window.Decor.RemoveAllViews();
             LayoutInflater.Inflate(layoutResID, window.Decor, true);
-        }
-
-        public virtual void SetContentView(View view)
-        {
-            window.Decor.RemoveAllViews();
-            window.Decor.AddView(view);
         }
 
         public View FindViewById(int id)
@@ -216,23 +164,6 @@ namespace Android.App
         public void FinishAffinity()
         {
             Phone.FinishAffinity();
-        }
-
-        public void StartActivityForResult(Intent intent, int requestCode)
-        {
-            Phone.StartActivity(this, intent, requestCode, this);
-        }
-
-        public void SetResult(Result resultCode)
-        {
-            ResultCode = resultCode;
-            ResultData = null;
-        }
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
@@ -281,7 +212,6 @@ namespace Android.App
             if (keyCode == Keycode.Back)
             {
                 backTracking = true;
-                e?.StartTracking();
                 return true;
             }
             return false;
@@ -372,7 +302,7 @@ namespace Android.App
         }
     }
 
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public class Dialog : Java.Lang.Object
     {
         internal const int Positive = -1;
         internal const int Negative = -2;
@@ -384,7 +314,6 @@ namespace Android.App
         internal View CustomView;
         internal readonly Dictionary<int, (string Text, EventHandler<DialogClickEventArgs> Handler)> Buttons = new Dictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
         internal bool Cancelable = true;
-        bool created;
         bool dismissed = true;
 
         public Dialog(Context context)
@@ -393,36 +322,19 @@ namespace Android.App
             window = new Window(context);
         }
 
-        public Dialog(Context context, int themeResId) : this(context)
-        {
-        }
-
         public Context Context { get; }
 
         public Window Window => window;
 
         public bool IsShowing => window.Live;
 
-        public event EventHandler DismissEvent;
-
-        public event EventHandler CancelEvent;
-
-        public event EventHandler ShowEvent;
-
         public virtual void Show()
         {
             if (window.Live)
                 return;
-            if (!created)
-            {
-                created = true;
-                OnCreate(null);
-            }
             window.Live = true;
             dismissed = false;
             Phone.DialogShown(this);
-            OnStart();
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide()
@@ -443,22 +355,13 @@ namespace Android.App
             dismissed = true;
             window.Live = false;
             Phone.DialogGone(this);
-            OnStop();
-            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
-        public virtual void Cancel()
-        {
-            if (dismissed)
-                return;
-            CancelEvent?.Invoke(this, EventArgs.Empty);
-            Dismiss();
-        }
-
-        public virtual void OnBackPressed()
+        /// <summary>The back key: a cancelable dialog is dismissed.</summary>
+        internal void BackPressed()
         {
             if (Cancelable)
-                Cancel();
+                Dismiss();
         }
 
         public void SetCancelable(bool flag)
@@ -480,11 +383,6 @@ namespace Android.App
             TitleText = title?.ToString();
         }
 
-        public virtual void SetTitle(int titleId)
-        {
-            TitleText = Context.GetString(titleId);
-        }
-
         public virtual void SetContentView(int layoutResID)
         {
             window.Decor.RemoveAllViews();
@@ -492,35 +390,9 @@ namespace Android.App
             window.Decor.AddView(CustomView);
         }
 
-        public virtual void SetContentView(View view)
-        {
-            window.Decor.RemoveAllViews();
-            CustomView = view;
-            window.Decor.AddView(view);
-        }
-
         public View FindViewById(int id)
         {
             return window.Decor.FindViewById(id);
-        }
-
-        public T FindViewById<T>(int id) where T : View
-        {
-            return (T)window.Decor.FindViewById(id);
-        }
-
-        public View CurrentFocus => window.Focused;
-
-        protected virtual void OnCreate(Bundle savedInstanceState)
-        {
-        }
-
-        protected virtual void OnStart()
-        {
-        }
-
-        protected virtual void OnStop()
-        {
         }
 
         internal void SetViewCore(View view)
@@ -580,11 +452,6 @@ namespace Android.App
             SetButtonCore(Positive, text?.ToString(), handler);
         }
 
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            SetButtonCore(whichButton, text, handler);
-        }
-
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler)
         {
             SetButtonCore(Negative, text, handler);
@@ -593,16 +460,6 @@ namespace Android.App
         public void SetButton2(Java.Lang.ICharSequence text, EventHandler<DialogClickEventArgs> handler)
         {
             SetButtonCore(Negative, text?.ToString(), handler);
-        }
-
-        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            SetButtonCore(Neutral, text, handler);
-        }
-
-        public void SetButton3(Java.Lang.ICharSequence text, EventHandler<DialogClickEventArgs> handler)
-        {
-            SetButtonCore(Neutral, text?.ToString(), handler);
         }
 
         public class Builder : Java.Lang.Object
@@ -639,11 +496,11 @@ namespace Android.App
             Importance = importance;
         }
 
-        public string Id { get; }
+        internal readonly string Id;
 
-        public string Name { get; }
+        internal readonly string Name;
 
-        public NotificationImportance Importance { get; }
+        internal readonly NotificationImportance Importance;
 
         public string Description { get; set; }
     }
@@ -665,15 +522,6 @@ namespace Android.App
             Phone.NotificationPosted(id, notification);
         }
 
-        public void Cancel(int id)
-        {
-            Phone.NotificationPosted(id, null);
-        }
-
-        public void CancelAll()
-        {
-            Phone.NotificationsCleared();
-        }
     }
 
     public class PendingIntent : Java.Lang.Object
@@ -683,11 +531,6 @@ namespace Android.App
         internal PendingIntent(Intent intent)
         {
             Intent = intent;
-        }
-
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
-        {
-            return new PendingIntent(intent);
         }
     }
 
@@ -742,10 +585,7 @@ namespace Android.App.Job
     public enum NetworkType
     {
         None = 0,
-        Any = 1,
-        Unmetered = 2,
-        NotRoaming = 3,
-        Cellular = 4
+        Unmetered = 2
     }
 
     public class JobParameters : Java.Lang.Object
@@ -755,7 +595,7 @@ namespace Android.App.Job
             JobId = jobId;
         }
 
-        public int JobId { get; }
+        internal readonly int JobId;
     }
 
     public abstract class JobService : Service
@@ -763,10 +603,6 @@ namespace Android.App.Job
         public abstract bool OnStartJob(JobParameters @params);
 
         public abstract bool OnStopJob(JobParameters @params);
-
-        public void JobFinished(JobParameters @params, bool wantsReschedule)
-        {
-        }
     }
 
     public class JobInfo : Java.Lang.Object
@@ -775,15 +611,11 @@ namespace Android.App.Job
         {
         }
 
-        public int Id { get; internal set; }
-
-        public ComponentName Service { get; internal set; }
-
-        public long MinLatencyMillis { get; internal set; }
-
-        public long MaxExecutionDelayMillis { get; internal set; }
-
-        public NetworkType NetworkType { get; internal set; }
+        internal int Id;
+        internal ComponentName Service;
+        internal long MinLatencyMillis;
+        internal long MaxExecutionDelayMillis;
+        internal NetworkType NetworkType;
 
         public sealed class Builder : Java.Lang.Object
         {
@@ -825,18 +657,9 @@ namespace Android.App.Job
     /// pending one.</summary>
     public class JobScheduler : Java.Lang.Object
     {
-        public const int ResultSuccess = 1;
+        const int ResultSuccess = 1;
         internal static readonly JobScheduler Instance = new JobScheduler();
         readonly Dictionary<int, (JobInfo Info, long Scheduled, object Token)> pending = new Dictionary<int, (JobInfo, long, object)>();
-
-        public IList<JobInfo> AllPendingJobs
-        {
-            get
-            {
-                lock (pending)
-                    return pending.Values.Select(p => p.Info).ToList();
-            }
-        }
 
         public int Schedule(JobInfo job)
         {
@@ -871,12 +694,6 @@ namespace Android.App.Job
                 return;
             var service = (JobService)Activator.CreateInstance(type);
             service.OnStartJob(new JobParameters(job.Id));
-        }
-
-        public void Cancel(int jobId)
-        {
-            lock (pending)
-                pending.Remove(jobId);
         }
 
         public void CancelAll()

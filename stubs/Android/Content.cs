@@ -18,11 +18,7 @@ namespace Android.Content
 {
     public enum FileCreationMode
     {
-        Private = 0,
-        WorldReadable = 1,
-        WorldWriteable = 2,
-        MultiProcess = 4,
-        Append = 32768
+        Private = 0
     }
 
     [Flags]
@@ -31,11 +27,9 @@ namespace Android.Content
         GrantReadUriPermission = 1,
         GrantWriteUriPermission = 2,
         NoHistory = 1073741824,
-        SingleTop = 536870912,
         NewTask = 268435456,
         ClearTop = 67108864,
         ExcludeFromRecents = 8388608,
-        ReorderToFront = 131072,
         ClearTask = 32768
     }
 
@@ -46,13 +40,9 @@ namespace Android.Content
         public const string JobSchedulerService = "jobscheduler";
         public const string TelephonyService = "phone";
         public const string ConnectivityService = "connectivity";
-        public const string ActivityService = "activity";
-        public const string LayoutInflaterService = "layout_inflater";
-        public const string VibratorService = "vibrator";
+        internal const string ActivityService = "activity";
 
         public virtual Resources Resources => Phone.AppResources;
-
-        public virtual Context ApplicationContext => Phone.AppContext;
 
         public virtual string PackageName => Phone.Manifest.Package;
 
@@ -66,19 +56,9 @@ namespace Android.Content
 
         public Java.IO.File CacheDir => Phone.DataFolder("cache");
 
-        public Java.IO.File GetExternalFilesDir(string type)
-        {
-            return Phone.DataFolder(type == null ? "external/Android/data/files" : "external/Android/data/files/" + type);
-        }
-
         public string GetString(int resId)
         {
             return Resources.GetString(resId);
-        }
-
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs)
-        {
-            return Resources.GetString(resId, formatArgs);
         }
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
@@ -116,39 +96,26 @@ namespace Android.Content
         {
             Phone.Broadcasts.Send(intent);
         }
-
-        public Permission CheckSelfPermission(string permission)
-        {
-            return Permission.Granted;
-        }
     }
 
     public class ContextWrapper : Context
     {
         public ContextWrapper(Context baseContext)
         {
-            BaseContext = baseContext;
         }
-
-        public Context BaseContext { get; }
     }
 
     public class Intent : Java.Lang.Object, IParcelable
     {
         public const string ActionView = "android.intent.action.VIEW";
-        public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
         public const string ActionOpenDocument = "android.intent.action.OPEN_DOCUMENT";
-        public const string ActionChooser = "android.intent.action.CHOOSER";
-        public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionDial = "android.intent.action.DIAL";
         public const string CategoryOpenable = "android.intent.category.OPENABLE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
-        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string ExtraMimeTypes = "android.intent.extra.MIME_TYPES";
-        public const string ExtraIntent = "android.intent.extra.INTENT";
-        public const string ExtraTitle = "android.intent.extra.TITLE";
-        public const string ExtraStream = "android.intent.extra.STREAM";
+        internal const string ActionChooser = "android.intent.action.CHOOSER";
+        const string ExtraIntent = "android.intent.extra.INTENT";
+        const string ExtraTitle = "android.intent.extra.TITLE";
 
         readonly List<string> categories = new List<string>();
         Bundle extras;
@@ -173,18 +140,6 @@ namespace Android.Content
             ComponentType = type;
         }
 
-        public Intent(Intent o)
-        {
-            Action = o.Action;
-            Data = o.Data;
-            Type = o.Type;
-            Flags = o.Flags;
-            ComponentType = o.ComponentType;
-            categories.AddRange(o.categories);
-            if (o.extras != null)
-                extras = new Bundle(o.extras);
-        }
-
         /// <summary>The class an explicit intent names.</summary>
         internal Type ComponentType;
 
@@ -195,10 +150,6 @@ namespace Android.Content
         public string Type { get; private set; }
 
         public ActivityFlags Flags { get; private set; }
-
-        public ICollection<string> Categories => categories.Count == 0 ? null : categories;
-
-        public ComponentName Component => ComponentType == null ? null : new ComponentName(Phone.Manifest.Package, ComponentType.FullName);
 
         /// <summary>The extras (the same Bundle the intent holds), or null when none were put.</summary>
         public Bundle Extras => extras;
@@ -220,37 +171,7 @@ namespace Android.Content
             return this;
         }
 
-        public Intent PutExtra(string name, int value)
-        {
-            Ensure().PutInt(name, value);
-            return this;
-        }
-
-        public Intent PutExtra(string name, long value)
-        {
-            Ensure().PutLong(name, value);
-            return this;
-        }
-
-        public Intent PutExtra(string name, bool value)
-        {
-            Ensure().PutBoolean(name, value);
-            return this;
-        }
-
-        public Intent PutExtra(string name, double value)
-        {
-            Ensure().PutDouble(name, value);
-            return this;
-        }
-
-        public Intent PutExtra(string name, Bundle value)
-        {
-            Ensure().PutBundle(name, value);
-            return this;
-        }
-
-        public Intent PutExtra(string name, IParcelable value)
+        internal Intent PutExtra(string name, IParcelable value)
         {
             Ensure().PutParcelable(name, value);
             return this;
@@ -265,31 +186,6 @@ namespace Android.Content
         public string GetStringExtra(string name)
         {
             return extras?.GetString(name);
-        }
-
-        public string[] GetStringArrayExtra(string name)
-        {
-            return extras?.GetStringArray(name);
-        }
-
-        public int GetIntExtra(string name, int defaultValue)
-        {
-            return extras == null ? defaultValue : extras.GetInt(name, defaultValue);
-        }
-
-        public long GetLongExtra(string name, long defaultValue)
-        {
-            return extras == null ? defaultValue : extras.GetLong(name, defaultValue);
-        }
-
-        public bool GetBooleanExtra(string name, bool defaultValue)
-        {
-            return extras == null ? defaultValue : extras.GetBoolean(name, defaultValue);
-        }
-
-        public bool HasExtra(string name)
-        {
-            return extras != null && extras.ContainsKey(name);
         }
 
         public Intent AddFlags(ActivityFlags flags)
@@ -340,16 +236,10 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetClass(Context packageContext, Type type)
-        {
-            ComponentType = type;
-            return this;
-        }
-
         /// <summary>Every intent the app makes has an app on a phone to take it (browser, viewer, camera, picker).</summary>
         public ComponentName ResolveActivity(PackageManager pm)
         {
-            return ComponentType != null ? Component : new ComponentName("android", Action ?? "");
+            return new ComponentName(ComponentType != null ? Phone.Manifest.Package : "android", ComponentType?.FullName ?? Action ?? "");
         }
 
         public static Intent CreateChooser(Intent target, string title)
@@ -359,11 +249,6 @@ namespace Android.Content
             if (title != null)
                 chooser.Ensure().PutString(ExtraTitle, title);
             return chooser;
-        }
-
-        public static Intent CreateChooser(Intent target, Java.Lang.ICharSequence title)
-        {
-            return CreateChooser(target, title?.ToString());
         }
 
         /// <summary>The intent a chooser wraps, or this one.</summary>
@@ -385,25 +270,16 @@ namespace Android.Content
 
     public class IntentFilter : Java.Lang.Object
     {
-        readonly List<string> actions = new List<string>();
-
-        public IntentFilter()
-        {
-        }
+        readonly string action;
 
         public IntentFilter(string action)
         {
-            actions.Add(action);
+            this.action = action;
         }
 
-        public void AddAction(string action)
+        internal bool HasAction(string a)
         {
-            actions.Add(action);
-        }
-
-        public bool HasAction(string action)
-        {
-            return actions.Contains(action);
+            return action == a;
         }
     }
 
@@ -415,23 +291,10 @@ namespace Android.Content
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BroadcastReceiverAttribute : Attribute
     {
-        public bool Enabled { get; set; }
-
-        public bool Exported { get; set; }
-
-        public string Label { get; set; }
-
-        public string Name { get; set; }
-
-        public string Permission { get; set; }
     }
 
     public class ActivityNotFoundException : Java.Lang.Throwable
     {
-        public ActivityNotFoundException()
-        {
-        }
-
         public ActivityNotFoundException(string message) : base(message)
         {
         }
@@ -447,17 +310,13 @@ namespace Android.Content
         public int Which { get; }
     }
 
-    public interface IDialogInterface : Android.Runtime.IJavaObject
-    {
-        void Cancel();
-        void Dismiss();
-    }
-
     public class ComponentName : Java.Lang.Object
     {
         internal Type Type;
+        internal readonly string PackageName;
+        internal readonly string ClassName;
 
-        public ComponentName(string package, string className)
+        internal ComponentName(string package, string className)
         {
             PackageName = package;
             ClassName = className;
@@ -467,15 +326,6 @@ namespace Android.Content
         {
             Type = cls.Type;
         }
-
-        public ComponentName(Context context, Type type) : this(Phone.Manifest.Package, type.FullName)
-        {
-            Type = type;
-        }
-
-        public string PackageName { get; }
-
-        public string ClassName { get; }
 
         public override string ToString()
         {
@@ -490,10 +340,6 @@ namespace Android.Content
         bool GetBoolean(string key, bool defValue);
         int GetInt(string key, int defValue);
         long GetLong(string key, long defValue);
-        float GetFloat(string key, float defValue);
-        ICollection<string> GetStringSet(string key, ICollection<string> defValues);
-        bool Contains(string key);
-        IDictionary<string, object> All { get; }
     }
 
     public interface ISharedPreferencesEditor : Android.Runtime.IJavaObject
@@ -502,9 +348,6 @@ namespace Android.Content
         ISharedPreferencesEditor PutBoolean(string key, bool value);
         ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor PutLong(string key, long value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
-        ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values);
-        ISharedPreferencesEditor Remove(string key);
         ISharedPreferencesEditor Clear();
         bool Commit();
         void Apply();
@@ -575,29 +418,6 @@ namespace Android.Content
 
         public long GetLong(string key, long defValue) => Read(key, defValue);
 
-        public float GetFloat(string key, float defValue) => Read(key, defValue);
-
-        public ICollection<string> GetStringSet(string key, ICollection<string> defValues)
-        {
-            var set = Read<HashSet<string>>(key, null);
-            return set == null ? defValues : new HashSet<string>(set);
-        }
-
-        public bool Contains(string key)
-        {
-            lock (values)
-                return key != null && values.ContainsKey(key);
-        }
-
-        public IDictionary<string, object> All
-        {
-            get
-            {
-                lock (values)
-                    return new Dictionary<string, object>(values);
-            }
-        }
-
         public ISharedPreferencesEditor Edit()
         {
             return new Editor(this);
@@ -642,6 +462,7 @@ namespace Android.Content
                 return this;
             }
 
+            /// <summary>A null string removes the key, as Android's editor does.</summary>
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
 
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
@@ -649,13 +470,6 @@ namespace Android.Content
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
 
             public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-
-            public ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values) => Put(key, values == null ? null : new HashSet<string>(values));
-
-            /// <summary>Android's editor removes a key when it is put with null; Remove does the same.</summary>
-            public ISharedPreferencesEditor Remove(string key) => Put(key, null);
 
             public ISharedPreferencesEditor Clear()
             {
@@ -707,16 +521,9 @@ namespace Android.Content
             return System.IO.File.OpenRead(path);
         }
 
-        public System.IO.Stream OpenOutputStream(Android.Net.Uri uri)
+        static string MimeOf(string path)
         {
-            string path = Phone.PathOf(uri) ?? throw new FileNotFoundException("No content provider: " + uri);
-            return System.IO.File.Create(path);
-        }
-
-        public string GetType(Android.Net.Uri uri)
-        {
-            string path = Phone.PathOf(uri);
-            return path == null ? null : Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension(System.IO.Path.GetExtension(path).TrimStart('.').ToLowerInvariant());
+            return Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension(System.IO.Path.GetExtension(path).TrimStart('.').ToLowerInvariant());
         }
 
         /// <summary>A document's row: document_id ("primary:{name}"), _display_name, _size, mime_type; null for other Uris.</summary>
@@ -732,7 +539,7 @@ namespace Android.Content
                 ["document_id"] = "primary:" + System.IO.Path.GetFileName(path),
                 ["_display_name"] = System.IO.Path.GetFileName(path),
                 ["_size"] = new FileInfo(path).Length,
-                ["mime_type"] = GetType(uri)
+                ["mime_type"] = MimeOf(path)
             };
             var columns = projection ?? row.Keys.ToArray();
             return new Android.Database.RowCursor(columns, columns.Select(c => row.TryGetValue(c, out var v) ? v : null).ToArray());
@@ -744,28 +551,21 @@ namespace Android.Content.PM
 {
     public enum Permission
     {
-        Denied = -1,
         Granted = 0
     }
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1
     }
 
     [Flags]
     public enum PackageInfoFlags
     {
-        Activities = 1,
-        MetaData = 128
     }
 
     public class PackageInfo : Java.Lang.Object
     {
-        public string PackageName { get; internal set; }
-
         public string VersionName { get; internal set; }
 
         public int VersionCode { get; internal set; }
@@ -782,7 +582,7 @@ namespace Android.Content.PM
         {
             if (packageName != Phone.Manifest.Package)
                 throw new NameNotFoundException(packageName);
-            return new PackageInfo { PackageName = Phone.Manifest.Package, VersionName = Phone.Manifest.VersionName, VersionCode = Phone.Manifest.VersionCode };
+            return new PackageInfo { VersionName = Phone.Manifest.VersionName, VersionCode = Phone.Manifest.VersionCode };
         }
 
         public class NameNotFoundException : Java.Lang.Throwable
@@ -815,32 +615,10 @@ namespace Android.Content.Res
             return Table.String(name) ?? throw new NotFoundException("String resource ID #0x" + id.ToString("x") + " (" + name + ") has no value in Resources/values");
         }
 
-        public string GetString(int id, params Java.Lang.Object[] formatArgs)
-        {
-            return JavaFormat.Format(GetString(id), formatArgs?.Select(Java.Lang.Object.Unwrap).ToArray());
-        }
-
-        public string GetText(int id)
-        {
-            return GetString(id);
-        }
-
-        public string[] GetStringArray(int id)
-        {
-            string name = Name(id, "Array");
-            return Table.Array(name) ?? throw new NotFoundException("Array resource ID #0x" + id.ToString("x") + " (" + name + ") has no value");
-        }
-
         public int GetInteger(int id)
         {
             string name = Name(id, "Integer");
             return Table.Integer(name) ?? throw new NotFoundException("Integer resource ID #0x" + id.ToString("x") + " (" + name + ") has no value");
-        }
-
-        public bool GetBoolean(int id)
-        {
-            string name = Name(id, "Boolean");
-            return Table.Bool(name) ?? throw new NotFoundException("Bool resource ID #0x" + id.ToString("x") + " (" + name + ") has no value");
         }
 
         internal int ColorValue(int id)
@@ -854,33 +632,8 @@ namespace Android.Content.Res
             return new Color(ColorValue(id));
         }
 
-        public float GetDimension(int id)
-        {
-            string name = Name(id, "Dimension");
-            return Table.Dimension(name) ?? throw new NotFoundException("Dimension resource ID #0x" + id.ToString("x") + " (" + name + ") has no value");
-        }
-
-        public int GetDimensionPixelSize(int id)
-        {
-            return (int)Math.Round(GetDimension(id));
-        }
-
-        public Android.Graphics.Drawables.Drawable GetDrawable(int id)
-        {
-            return Android.Graphics.Drawables.Drawable.FromResource(null, id);
-        }
-
-        public string GetResourceEntryName(int id)
-        {
-            return Table.Find(id).Name ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
-        }
-
         public class NotFoundException : Exception
         {
-            public NotFoundException()
-            {
-            }
-
             public NotFoundException(string message) : base(message)
             {
             }
@@ -892,68 +645,4 @@ namespace Android.Content.Res
     {
         internal static readonly AssetManager Instance = new AssetManager();
     }
-
-    /// <summary>Java's String.format as resources use it: %s %d %f with optional n$ positions and %%.</summary>
-    internal static class JavaFormat
-    {
-        public static string Format(string format, object[] args)
-        {
-            args = args ?? new object[0];
-            var sb = new System.Text.StringBuilder();
-            int next = 0;
-            for (int i = 0; i < format.Length; i++)
-            {
-                char c = format[i];
-                if (c != '%' || i + 1 >= format.Length)
-                {
-                    sb.Append(c);
-                    continue;
-                }
-                int j = i + 1;
-                if (format[j] == '%')
-                {
-                    sb.Append('%');
-                    i = j;
-                    continue;
-                }
-                if (format[j] == 'n')
-                {
-                    sb.Append('\n');
-                    i = j;
-                    continue;
-                }
-                int start = j;
-                while (j < format.Length && (char.IsDigit(format[j]) || format[j] == '$' || format[j] == '.' || format[j] == ','))
-                    j++;
-                if (j >= format.Length)
-                {
-                    sb.Append(format, i, format.Length - i);
-                    break;
-                }
-                string spec = format.Substring(start, j - start);
-                int index = next++;
-                int dollar = spec.IndexOf('$');
-                if (dollar > 0)
-                {
-                    index = int.Parse(spec.Substring(0, dollar), CultureInfo.InvariantCulture) - 1;
-                    spec = spec.Substring(dollar + 1);
-                }
-                object arg = index < args.Length ? args[index] : null;
-                char conv = format[j];
-                if (conv == 'f' && arg != null)
-                {
-                    int dot = spec.IndexOf('.');
-                    int digits = dot >= 0 ? int.Parse(spec.Substring(dot + 1), CultureInfo.InvariantCulture) : 6;
-                    sb.Append(Convert.ToDouble(arg, CultureInfo.InvariantCulture).ToString("F" + digits, CultureInfo.InvariantCulture));
-                }
-                else
-                {
-                    sb.Append(arg == null ? "null" : Convert.ToString(arg, CultureInfo.InvariantCulture));
-                }
-                i = j;
-            }
-            return sb.ToString();
-        }
-    }
 }
-

@@ -19,26 +19,14 @@ namespace Android.Gms.Tasks
     /// <summary>A finished task; listeners are called on the UI queue, as Play Services calls them on the main thread.</summary>
     public abstract class Task : Java.Lang.Object
     {
-        public abstract bool IsComplete { get; }
-
         public abstract bool IsSuccessful { get; }
-
-        public abstract Java.Lang.Object Result { get; }
-
-        public abstract Exception Exception { get; }
 
         public abstract Task AddOnCompleteListener(IOnCompleteListener listener);
     }
 
     internal sealed class DoneTask : Task
     {
-        public override bool IsComplete => true;
-
         public override bool IsSuccessful => true;
-
-        public override Java.Lang.Object Result => null;
-
-        public override Exception Exception => null;
 
         public override Task AddOnCompleteListener(IOnCompleteListener listener)
         {
@@ -97,21 +85,17 @@ namespace Firebase.Analytics
 
 namespace Firebase.RemoteConfig
 {
+    /// <summary>Settings change nothing here.</summary>
     public class FirebaseRemoteConfigSettings : Java.Lang.Object
     {
-        public bool IsDeveloperModeEnabled { get; private set; }
-
         public class Builder : Java.Lang.Object
         {
-            bool developerMode;
-
             public Builder SetDeveloperModeEnabled(bool enabled)
             {
-                developerMode = enabled;
                 return this;
             }
 
-            public FirebaseRemoteConfigSettings Build() => new FirebaseRemoteConfigSettings { IsDeveloperModeEnabled = developerMode };
+            public FirebaseRemoteConfigSettings Build() => new FirebaseRemoteConfigSettings();
         }
     }
 
@@ -207,14 +191,6 @@ namespace Firebase.RemoteConfig
                 return defaults.TryGetValue(key, out var d) && d != null ? d : "";
             }
         }
-
-        public bool GetBoolean(string key)
-        {
-            string v = GetString(key);
-            return v == "1" || string.Equals(v, "true", StringComparison.OrdinalIgnoreCase) || string.Equals(v, "yes", StringComparison.OrdinalIgnoreCase) || string.Equals(v, "on", StringComparison.OrdinalIgnoreCase);
-        }
-
-        public long GetLong(string key) => long.TryParse(GetString(key), out long l) ? l : 0;
     }
 }
 
@@ -277,32 +253,23 @@ namespace Android.InputMethodServices
         {
         }
 
-        public KeyboardView(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
         public Keyboard Keyboard { get; set; }
-
-        public bool PreviewEnabled { get; set; }
 
         public event EventHandler<KeyEventArgs> Key;
 
         internal void Press(Android.Views.Keycode code)
         {
-            Key?.Invoke(this, new KeyEventArgs(code, new[] { (int)code }));
+            Key?.Invoke(this, new KeyEventArgs(code));
         }
 
         public class KeyEventArgs : EventArgs
         {
-            public KeyEventArgs(Android.Views.Keycode primaryCode, int[] keyCodes)
+            public KeyEventArgs(Android.Views.Keycode primaryCode)
             {
                 PrimaryCode = primaryCode;
-                KeyCodes = keyCodes;
             }
 
             public Android.Views.Keycode PrimaryCode { get; }
-
-            public int[] KeyCodes { get; }
         }
     }
 }

@@ -20,51 +20,9 @@ namespace Android.Graphics
             this.argb = argb;
         }
 
-        public Color(int r, int g, int b) : this(r, g, b, 255)
-        {
-        }
-
-        public Color(int r, int g, int b, int a)
-        {
-            argb = (a & 0xff) << 24 | (r & 0xff) << 16 | (g & 0xff) << 8 | (b & 0xff);
-        }
-
-        public byte A => (byte)(argb >> 24);
-
-        public byte R => (byte)(argb >> 16);
-
-        public byte G => (byte)(argb >> 8);
-
-        public byte B => (byte)argb;
-
         public int ToArgb() => argb;
 
         public static Color Transparent => new Color(0);
-
-        public static Color Black => new Color(unchecked((int)0xFF000000));
-
-        public static Color White => new Color(unchecked((int)0xFFFFFFFF));
-
-        public static Color Gray => new Color(unchecked((int)0xFF888888));
-
-        public static Color DarkGray => new Color(unchecked((int)0xFF444444));
-
-        public static Color LightGray => new Color(unchecked((int)0xFFCCCCCC));
-
-        public static Color Red => new Color(unchecked((int)0xFFFF0000));
-
-        public static Color Green => new Color(unchecked((int)0xFF00FF00));
-
-        public static Color Blue => new Color(unchecked((int)0xFF0000FF));
-
-        public static Color ParseColor(string colorString)
-        {
-            return new Color(Phone.Res.ParseColor(colorString) ?? throw new Java.Lang.IllegalArgumentException("Unknown color " + colorString));
-        }
-
-        public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
-
-        public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
 
         public static implicit operator int(Color c) => c.argb;
 
@@ -105,20 +63,8 @@ namespace Android.Graphics
 
             public static Mode SrcIn { get; } = new Mode("SRC_IN");
 
-            public static Mode SrcAtop { get; } = new Mode("SRC_ATOP");
-
-            public static Mode Multiply { get; } = new Mode("MULTIPLY");
-
             public override string ToString() => name;
         }
-    }
-
-    public enum TypefaceStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldItalic = 3
     }
 
     /// <summary>Fonts are inert: a typeface only remembers its name.</summary>
@@ -131,15 +77,7 @@ namespace Android.Graphics
             Name = name;
         }
 
-        public static Typeface Default { get; } = new Typeface("default");
-
-        public static Typeface DefaultBold { get; } = new Typeface("default-bold");
-
         public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) => new Typeface(path);
-
-        public static Typeface Create(Typeface family, TypefaceStyle style) => family ?? Default;
-
-        public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface(familyName);
 
         public override string ToString() => Name;
     }
@@ -154,16 +92,10 @@ namespace Android.Graphics
             Bytes = bytes ?? new byte[0];
         }
 
-        public int ByteCount => Bytes.Length;
-
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
             stream.Write(Bytes, 0, Bytes.Length);
             return true;
-        }
-
-        public void Recycle()
-        {
         }
 
         public sealed class CompressFormat : Java.Lang.Object
@@ -174,8 +106,6 @@ namespace Android.Graphics
             {
                 this.name = name;
             }
-
-            public static CompressFormat Jpeg { get; } = new CompressFormat("JPEG");
 
             public static CompressFormat Png { get; } = new CompressFormat("PNG");
 
@@ -192,19 +122,6 @@ namespace Android.Graphics
             return new Bitmap(data.Skip(offset).Take(length).ToArray());
         }
 
-        public static Bitmap DecodeFile(string pathName)
-        {
-            return File.Exists(pathName) ? new Bitmap(File.ReadAllBytes(pathName)) : null;
-        }
-
-        public static Bitmap DecodeStream(Stream stream)
-        {
-            using (var ms = new MemoryStream())
-            {
-                stream.CopyTo(ms);
-                return new Bitmap(ms.ToArray());
-            }
-        }
     }
 }
 
@@ -257,30 +174,19 @@ namespace Android.Graphics.Drawables
 
     public class ColorDrawable : Drawable
     {
-        public ColorDrawable()
-        {
-        }
-
         public ColorDrawable(Color color)
         {
             Color = color;
         }
 
-        public Color Color { get; set; }
+        public Color Color { get; }
     }
 
+    /// <summary>Animations are inert.</summary>
     public class AnimationDrawable : Drawable
     {
-        public bool IsRunning { get; private set; }
-
         public void Start()
         {
-            IsRunning = true;
-        }
-
-        public void Stop()
-        {
-            IsRunning = false;
         }
     }
 }
@@ -290,8 +196,6 @@ namespace Android.Text
     public static class TextUtils
     {
         public static bool IsEmpty(string str) => string.IsNullOrEmpty(str);
-
-        public static bool IsEmpty(Java.Lang.ICharSequence str) => str == null || str.Length() == 0;
     }
 
     public interface IInputFilter : Android.Runtime.IJavaObject
@@ -306,37 +210,28 @@ namespace Android.Text
             Max = max;
         }
 
-        public int Max { get; }
+        internal readonly int Max;
     }
 
     public interface IEditable : Java.Lang.ICharSequence
     {
-        void Clear();
-        IEditable Append(string text);
     }
 
     [Flags]
     public enum SpanTypes
     {
-        InclusiveExclusive = 17,
-        InclusiveInclusive = 18,
-        ExclusiveExclusive = 33,
-        ExclusiveInclusive = 34
+        ExclusiveExclusive = 33
     }
 
     /// <summary>Text with spans (fonts, colours) that only the drawing would use.</summary>
     public class SpannableString : Java.Lang.Object, Java.Lang.ICharSequence
     {
-        protected string text;
+        readonly string text;
         internal readonly List<(Java.Lang.Object What, int Start, int End)> Spans = new List<(Java.Lang.Object, int, int)>();
 
         public SpannableString(string source)
         {
             text = source ?? "";
-        }
-
-        public SpannableString(Java.Lang.ICharSequence source) : this(source?.ToString())
-        {
         }
 
         public char CharAt(int index) => text[index];
@@ -353,34 +248,8 @@ namespace Android.Text
 
     public class SpannableStringBuilder : SpannableString, IEditable
     {
-        public SpannableStringBuilder() : base("")
-        {
-        }
-
         public SpannableStringBuilder(string text) : base(text)
         {
-        }
-
-        public SpannableStringBuilder(Java.Lang.ICharSequence text) : base(text)
-        {
-        }
-
-        public SpannableStringBuilder Append(Java.Lang.ICharSequence more)
-        {
-            text += more?.ToString();
-            return this;
-        }
-
-        public IEditable Append(string more)
-        {
-            text += more;
-            return this;
-        }
-
-        public void Clear()
-        {
-            text = "";
-            Spans.Clear();
         }
     }
 

@@ -111,9 +111,7 @@ namespace Java.Lang
             Type = type;
         }
 
-        public string Name => Type.FullName;
-
-        public string SimpleName => Type.Name;
+        internal string Name => Type.FullName;
 
         public static Class FromType(Type type)
         {
@@ -184,105 +182,12 @@ namespace Java.IO
             path = pathname ?? throw new ArgumentNullException(nameof(pathname));
         }
 
-        public File(string parent, string child) : this(parent == null ? child : System.IO.Path.Combine(parent, child))
-        {
-        }
-
-        public File(File parent, string child) : this(parent?.path, child)
-        {
-        }
-
-        public string Path => path;
-
         public string AbsolutePath => System.IO.Path.GetFullPath(path);
 
-        public string CanonicalPath => AbsolutePath;
-
-        public string Name => System.IO.Path.GetFileName(path.TrimEnd('/'));
-
-        public string Parent => System.IO.Path.GetDirectoryName(AbsolutePath);
-
-        public File ParentFile => Parent == null ? null : new File(Parent);
-
-        public bool IsDirectory => System.IO.Directory.Exists(path);
-
-        public bool IsFile => System.IO.File.Exists(path);
-
-        public bool Exists()
-        {
-            return IsFile || IsDirectory;
-        }
-
-        public long Length()
-        {
-            return IsFile ? new System.IO.FileInfo(path).Length : 0;
-        }
-
-        public bool Mkdirs()
-        {
-            if (IsDirectory)
-                return false;
-            System.IO.Directory.CreateDirectory(path);
-            return true;
-        }
-
-        public bool Mkdir()
-        {
-            return Mkdirs();
-        }
-
-        public bool CreateNewFile()
-        {
-            if (Exists())
-                return false;
-            System.IO.File.WriteAllBytes(path, new byte[0]);
-            return true;
-        }
-
-        public bool Delete()
-        {
-            if (IsFile)
-            {
-                System.IO.File.Delete(path);
-                return true;
-            }
-            if (IsDirectory && !System.IO.Directory.EnumerateFileSystemEntries(path).Any())
-            {
-                System.IO.Directory.Delete(path);
-                return true;
-            }
-            return false;
-        }
-
-        public File[] ListFiles()
-        {
-            return IsDirectory ? System.IO.Directory.GetFileSystemEntries(path).OrderBy(p => p, StringComparer.Ordinal).Select(p => new File(p)).ToArray() : null;
-        }
-
-        public string[] List()
-        {
-            return ListFiles()?.Select(f => f.Name).ToArray();
-        }
-
-        public bool CanRead()
-        {
-            return Exists();
-        }
-
-        /// <summary>Permissions are not modelled; answers as a phone does for the app's own files.</summary>
+        /// <summary>Permissions are not modelled; true when the file is there, as for the app's own files.</summary>
         public bool SetReadable(bool readable)
         {
-            return Exists();
-        }
-
-        public bool SetReadable(bool readable, bool ownerOnly)
-        {
-            return Exists();
-        }
-
-        public bool SetWritable(bool writable)
-        {
-            return Exists();
+            return System.IO.File.Exists(path) || System.IO.Directory.Exists(path);
         }
 
         public override string ToString()
@@ -303,13 +208,6 @@ namespace Java.Util
             Utc = DateTime.UtcNow;
         }
 
-        public Date(long milliseconds)
-        {
-            Utc = DateTime.UnixEpoch.AddMilliseconds(milliseconds);
-        }
-
-        public long Time => (long)(Utc - DateTime.UnixEpoch).TotalMilliseconds;
-
         public override string ToString()
         {
             return Utc.ToLocalTime().ToString("ddd MMM dd HH:mm:ss yyyy", CultureInfo.InvariantCulture);
@@ -320,21 +218,15 @@ namespace Java.Util
     {
         readonly string tag;
 
-        public Locale(string language)
+        Locale(string tag)
         {
-            tag = language ?? "";
-        }
-
-        public Locale(string language, string country) : this(string.IsNullOrEmpty(country) ? language : language + "-" + country)
-        {
+            this.tag = tag ?? "";
         }
 
         /// <summary>The phone's language setting (Phone.Locale, "en-US" unless the host changes it).</summary>
         public static Locale Default => new Locale(Android.StandIn.Phone.Locale);
 
-        public string Language => tag.Split('-', '_')[0].ToLowerInvariant();
-
-        public string Country => tag.Contains('-') || tag.Contains('_') ? tag.Split('-', '_')[1].ToUpperInvariant() : "";
+        string Language => tag.Split('-', '_')[0].ToLowerInvariant();
 
         /// <summary>The language's name in that language, as Android's getDisplayLanguage gives it.</summary>
         public string DisplayLanguage
@@ -351,11 +243,6 @@ namespace Java.Util
                     default: return Language;
                 }
             }
-        }
-
-        public override string ToString()
-        {
-            return Country.Length > 0 ? Language + "_" + Country : Language;
         }
     }
 }

@@ -19,8 +19,6 @@ namespace Android
             public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
             public const string ReadPhoneState = "android.permission.READ_PHONE_STATE";
-            public const string Internet = "android.permission.INTERNET";
-            public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
         }
     }
 
@@ -30,14 +28,12 @@ namespace Android
         public static class Layout
         {
             public const int SimpleListItem1 = 17367043;
-            public const int SimpleListItem2 = 17367044;
             public const int SimpleSpinnerItem = 17367048;
             public const int SimpleSpinnerDropDownItem = 17367049;
         }
 
-        public static class Id
+        internal static class Id
         {
-            public const int Content = 16908290;
             public const int Text1 = 16908308;
         }
     }
@@ -55,13 +51,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
-        Lollipop = 21,
-        LollipopMr1 = 22,
-        M = 23,
-        N = 24,
-        NMr1 = 25,
         O = 26,
-        OMr1 = 27,
         P = 28
     }
 
@@ -70,17 +60,9 @@ namespace Android.OS
     {
         public static string Manufacturer => "Google";
 
-        public static string Model => "Android SDK built for x86";
-
-        public static string Brand => "google";
-
-        public static string Device => "generic_x86";
-
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt => BuildVersionCodes.P;
-
-            public static string Release => "9";
         }
     }
 
@@ -88,29 +70,7 @@ namespace Android.OS
     {
         readonly Dictionary<string, object> map = new Dictionary<string, object>(StringComparer.Ordinal);
 
-        public Bundle()
-        {
-        }
-
-        public Bundle(Bundle b)
-        {
-            if (b != null)
-                PutAll(b);
-        }
-
-        public int Size() => map.Count;
-
-        public bool IsEmpty => map.Count == 0;
-
-        public ICollection<string> KeySet() => map.Keys.ToList();
-
-        public bool ContainsKey(string key) => key != null && map.ContainsKey(key);
-
-        public void Remove(string key) => map.Remove(key);
-
-        public void Clear() => map.Clear();
-
-        public void PutAll(Bundle bundle)
+        internal void PutAll(Bundle bundle)
         {
             foreach (var kv in bundle.map)
                 map[kv.Key] = kv.Value;
@@ -125,41 +85,13 @@ namespace Android.OS
 
         public string GetString(string key) => Read<string>(key, null);
 
-        public string GetString(string key, string defaultValue) => key != null && map.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-
-        public void PutStringArray(string key, string[] value) => map[key] = value;
-
-        public string[] GetStringArray(string key) => Read<string[]>(key, null);
-
-        public void PutInt(string key, int value) => map[key] = value;
-
-        public int GetInt(string key) => Read(key, 0);
-
-        public int GetInt(string key, int defaultValue) => Read(key, defaultValue);
+        internal void PutStringArray(string key, string[] value) => map[key] = value;
 
         public void PutLong(string key, long value) => map[key] = value;
 
         public long GetLong(string key) => Read(key, 0L);
 
-        public long GetLong(string key, long defaultValue) => Read(key, defaultValue);
-
-        public void PutBoolean(string key, bool value) => map[key] = value;
-
-        public bool GetBoolean(string key) => Read(key, false);
-
-        public bool GetBoolean(string key, bool defaultValue) => Read(key, defaultValue);
-
-        public void PutDouble(string key, double value) => map[key] = value;
-
-        public double GetDouble(string key) => Read(key, 0.0);
-
-        public void PutBundle(string key, Bundle value) => map[key] = value;
-
-        public Bundle GetBundle(string key) => Read<Bundle>(key, null);
-
-        public void PutParcelable(string key, IParcelable value) => map[key] = value;
-
-        public Java.Lang.Object GetParcelable(string key) => Read<IParcelable>(key, null) as Java.Lang.Object;
+        internal void PutParcelable(string key, IParcelable value) => map[key] = value;
 
         /// <summary>Any value, wrapped as a Java object (strings keep their text; a Bitmap stays a Bitmap).</summary>
         public Java.Lang.Object Get(string key) => key != null && map.TryGetValue(key, out var v) ? Java.Lang.Object.Wrap(v) : null;
@@ -170,25 +102,10 @@ namespace Android.OS
         }
     }
 
-    public class Looper : Java.Lang.Object
-    {
-        Looper()
-        {
-        }
-
-        public static Looper MainLooper { get; } = new Looper();
-
-        public static Looper MyLooper() => Phone.Queue.IsUiThread ? MainLooper : null;
-    }
-
     /// <summary>Posts to the one UI queue; delays run on the virtual clock (Phone.Wait advances it).</summary>
     public class Handler : Java.Lang.Object
     {
         public Handler()
-        {
-        }
-
-        public Handler(Looper looper)
         {
         }
 
@@ -208,35 +125,17 @@ namespace Android.OS
         {
             Phone.Queue.Remove(this, action);
         }
-
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token)
-        {
-            Phone.Queue.Remove(this, null);
-        }
     }
 
     public static class SystemClock
     {
         public static long CurrentThreadTimeMillis() => (long)System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.TotalMilliseconds;
-
-        public static long ElapsedRealtime() => Phone.Now;
-
-        public static long UptimeMillis() => Phone.Now;
     }
 
     public static class Environment
     {
-        public const string DirectoryDownloads = "Download";
-        public const string DirectoryDocuments = "Documents";
-        public const string DirectoryPictures = "Pictures";
-        public const string MediaMounted = "mounted";
-
         /// <summary>dataDir/external: the phone's shared storage.</summary>
         public static Java.IO.File ExternalStorageDirectory => Phone.DataFolder("external");
-
-        public static string ExternalStorageState => MediaMounted;
-
-        public static Java.IO.File GetExternalStoragePublicDirectory(string type) => Phone.DataFolder("external/" + type);
     }
 
     /// <summary>Policies are inert.</summary>
@@ -263,36 +162,10 @@ namespace Android.OS
         }
     }
 
-    public class VibrationEffect : Java.Lang.Object
-    {
-        public const int DefaultAmplitude = -1;
-
-        public static VibrationEffect CreateOneShot(long milliseconds, int amplitude) => new VibrationEffect();
-    }
-
-    /// <summary>Inert: nothing vibrates.</summary>
-    public class Vibrator : Java.Lang.Object
-    {
-        public bool HasVibrator => true;
-
-        public void Vibrate(long milliseconds)
-        {
-        }
-
-        public void Vibrate(VibrationEffect effect)
-        {
-        }
-    }
 }
 
 namespace Android.Net
 {
-    public enum ConnectivityType
-    {
-        Mobile = 0,
-        Wifi = 1
-    }
-
     public class Uri : Java.Lang.Object
     {
         readonly string text;
@@ -302,33 +175,18 @@ namespace Android.Net
             this.text = text;
             int colon = text.IndexOf(':');
             int firstSlash = text.IndexOf('/');
+            string rest = text;
             if (colon > 0 && (firstSlash < 0 || colon < firstSlash))
             {
                 Scheme = text.Substring(0, colon);
-                SchemeSpecificPart = text.Substring(colon + 1);
+                rest = text.Substring(colon + 1);
             }
-            else
-            {
-                SchemeSpecificPart = text;
-            }
-            string rest = SchemeSpecificPart;
-            int hash = rest.IndexOf('#');
-            if (hash >= 0)
-            {
-                Fragment = rest.Substring(hash + 1);
-                rest = rest.Substring(0, hash);
-                SchemeSpecificPart = rest;
-            }
-            int q = rest.IndexOf('?');
-            if (q >= 0)
-            {
-                Query = rest.Substring(q + 1);
-                rest = rest.Substring(0, q);
-            }
+            int end = rest.IndexOfAny(new[] { '?', '#' });
+            if (end >= 0)
+                rest = rest.Substring(0, end);
             if (rest.StartsWith("//", StringComparison.Ordinal))
             {
                 int slash = rest.IndexOf('/', 2);
-                Authority = slash < 0 ? rest.Substring(2) : rest.Substring(2, slash - 2);
                 Path = slash < 0 ? "" : System.Uri.UnescapeDataString(rest.Substring(slash));
             }
             else if (Scheme == null || rest.StartsWith("/", StringComparison.Ordinal))
@@ -346,23 +204,9 @@ namespace Android.Net
             return new Uri(scheme + ":" + System.Uri.EscapeDataString(ssp ?? "") + (fragment == null ? "" : "#" + System.Uri.EscapeDataString(fragment)));
         }
 
-        public string Scheme { get; }
-
-        public string SchemeSpecificPart { get; }
-
-        public string Authority { get; }
-
-        public string Host => Authority?.Split('@').Last().Split(':')[0];
+        internal readonly string Scheme;
 
         public string Path { get; }
-
-        public string Query { get; }
-
-        public string Fragment { get; }
-
-        public string LastPathSegment => Path?.Split('/').LastOrDefault(s => s.Length > 0);
-
-        public IList<string> PathSegments => Path?.Split('/').Where(s => s.Length > 0).ToList() ?? new List<string>();
 
         public override string ToString() => text;
 
@@ -378,24 +222,14 @@ namespace Android.Net
         }
 
         public bool IsConnected => true;
-
-        public bool IsConnectedOrConnecting => true;
-
-        public bool IsAvailable => true;
-
-        public ConnectivityType Type => ConnectivityType.Wifi;
-
-        public string TypeName => "WIFI";
     }
 
-    /// <summary>Reports Phone.Network: a Wi-Fi connection, or none.</summary>
+    /// <summary>Reports Phone.Network: a connection, or none.</summary>
     public class ConnectivityManager : Java.Lang.Object
     {
         public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
 
         public NetworkInfo ActiveNetworkInfo => Phone.Network ? new NetworkInfo() : null;
-
-        public NetworkInfo GetNetworkInfo(ConnectivityType type) => Phone.Network && type == ConnectivityType.Wifi ? new NetworkInfo() : null;
     }
 }
 
@@ -403,16 +237,10 @@ namespace Android.Database
 {
     public interface ICursor : IDisposable
     {
-        int Count { get; }
-        string[] GetColumnNames();
         bool MoveToFirst();
-        bool MoveToNext();
-        int GetColumnIndex(string columnName);
         int GetColumnIndexOrThrow(string columnName);
         string GetString(int columnIndex);
         long GetLong(int columnIndex);
-        int GetInt(int columnIndex);
-        bool IsNull(int columnIndex);
         void Close();
     }
 
@@ -429,27 +257,15 @@ namespace Android.Database
             this.row = row;
         }
 
-        public int Count => 1;
-
-        public string[] GetColumnNames() => columns.ToArray();
-
         public bool MoveToFirst()
         {
             position = 0;
             return true;
         }
 
-        public bool MoveToNext()
-        {
-            position++;
-            return position == 0;
-        }
-
-        public int GetColumnIndex(string columnName) => Array.IndexOf(columns, columnName);
-
         public int GetColumnIndexOrThrow(string columnName)
         {
-            int i = GetColumnIndex(columnName);
+            int i = Array.IndexOf(columns, columnName);
             if (i < 0)
                 throw new Java.Lang.IllegalArgumentException("column '" + columnName + "' does not exist");
             return i;
@@ -466,10 +282,6 @@ namespace Android.Database
 
         public long GetLong(int columnIndex) => Convert.ToInt64(Cell(columnIndex) ?? 0, CultureInfo.InvariantCulture);
 
-        public int GetInt(int columnIndex) => Convert.ToInt32(Cell(columnIndex) ?? 0, CultureInfo.InvariantCulture);
-
-        public bool IsNull(int columnIndex) => Cell(columnIndex) == null;
-
         public void Close()
         {
         }
@@ -481,13 +293,10 @@ namespace Android.Provider
     public static class MediaStore
     {
         public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
-        public const string ExtraOutput = "output";
 
         public static class MediaColumns
         {
             public const string DisplayName = "_display_name";
-            public const string Size = "_size";
-            public const string MimeType = "mime_type";
         }
     }
 
@@ -500,7 +309,6 @@ namespace Android.Provider
     public static class Settings
     {
         public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
-        public const string ActionSettings = "android.settings.SETTINGS";
     }
 }
 
@@ -508,17 +316,14 @@ namespace Android.Media
 {
     public enum RingtoneType
     {
-        Ringtone = 1,
-        Notification = 2,
-        Alarm = 4,
-        All = 7
+        Notification = 2
     }
 
     public class RingtoneManager : Java.Lang.Object
     {
         public static Android.Net.Uri GetDefaultUri(RingtoneType type)
         {
-            return Android.Net.Uri.Parse("content://settings/system/" + (type == RingtoneType.Notification ? "notification_sound" : type == RingtoneType.Alarm ? "alarm_alert" : "ringtone"));
+            return Android.Net.Uri.Parse("content://settings/system/notification_sound");
         }
     }
 }
@@ -534,29 +339,15 @@ namespace Android.Telephony
 
 namespace Android.Util
 {
+    /// <summary>A layout element's attributes, handed to view constructors.</summary>
     public interface IAttributeSet : Android.Runtime.IJavaObject
     {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
-        string GetAttributeValue(int index);
-        string GetAttributeValue(string namespaceUri, string name);
-        bool GetAttributeBooleanValue(string namespaceUri, string attribute, bool defaultValue);
-        int GetAttributeIntValue(string namespaceUri, string attribute, int defaultValue);
-        int GetAttributeResourceValue(string namespaceUri, string attribute, int defaultValue);
     }
 
     /// <summary>Inert: the log goes nowhere.</summary>
     public static class Log
     {
         public static int Debug(string tag, string msg) => 0;
-
-        public static int Info(string tag, string msg) => 0;
-
-        public static int Warn(string tag, string msg) => 0;
-
-        public static int Error(string tag, string msg) => 0;
-
-        public static int Verbose(string tag, string msg) => 0;
     }
 }
 

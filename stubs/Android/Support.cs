@@ -27,7 +27,6 @@ namespace Android.Support.V4.App
         internal FragmentManager Manager;
         internal int ContainerId;
         internal bool Detached;
-        internal bool Hidden;
         internal bool IsCreated;
         FragmentManager child;
 
@@ -44,8 +43,6 @@ namespace Android.Support.V4.App
 
         public string GetString(int resId) => Resources.GetString(resId);
 
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-
         public Bundle Arguments { get; set; }
 
         public FragmentManager FragmentManager => Manager;
@@ -54,44 +51,18 @@ namespace Android.Support.V4.App
 
         internal FragmentManager ChildManagerOrNull => child;
 
-        public Fragment ParentFragment => Manager?.HostFragment;
-
         public Android.Views.View View { get; internal set; }
 
-        public int Id => ContainerId;
+        internal string Tag;
 
-        public string Tag { get; internal set; }
+        internal bool IsAdded => Manager != null && Manager.Added.Contains(this);
 
-        public bool IsAdded => Manager != null && Manager.Added.Contains(this);
-
-        public bool IsDetached => Detached;
-
-        public bool IsHidden => Hidden;
-
-        public bool IsResumed => State == Resumed;
-
-        public bool IsVisible => IsAdded && !Hidden && View != null && View.IsAttachedToWindow && View.Visibility == ViewStates.Visible;
+        public bool IsVisible => IsAdded && View != null && View.IsAttachedToWindow && View.Visibility == ViewStates.Visible;
 
         /// <summary>True unless a pager says otherwise; the pager may set it before the fragment has a view.</summary>
         public virtual bool UserVisibleHint { get; set; } = true;
 
-        public bool RetainInstance { get; set; }
-
-        public virtual void SetMenuVisibility(bool menuVisible)
-        {
-        }
-
-        public void SetHasOptionsMenu(bool hasMenu)
-        {
-        }
-
         public virtual void OnAttach(Context context)
-        {
-            if (Activity != null)
-                OnAttach((Android.App.Activity)Activity);
-        }
-
-        public virtual void OnAttach(Android.App.Activity activity)
         {
         }
 
@@ -128,27 +99,11 @@ namespace Android.Support.V4.App
         {
         }
 
-        public virtual void OnDestroyView()
-        {
-        }
-
         public virtual void OnDestroy()
         {
         }
 
-        public virtual void OnDetach()
-        {
-        }
-
-        public virtual void OnHiddenChanged(bool hidden)
-        {
-        }
-
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data)
-        {
-        }
-
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [Android.Runtime.GeneratedEnum] Permission[] grantResults)
         {
         }
 
@@ -164,11 +119,6 @@ namespace Android.Support.V4.App
             Phone.StartActivity(RequireActivity(), intent, requestCode, this);
         }
 
-        public void RequestPermissions(string[] permissions, int requestCode)
-        {
-            Phone.RequestPermissions(RequireActivity(), this, permissions, requestCode);
-        }
-
         public override string ToString() => GetType().Name + "{" + (Tag ?? "") + "}";
     }
 
@@ -176,8 +126,6 @@ namespace Android.Support.V4.App
     /// Commit runs after the current UI item, as on Android; the Immediate/Now forms run at once.</summary>
     public class FragmentManager : Java.Lang.Object
     {
-        public const int PopBackStackInclusive = 1;
-
         internal readonly FragmentActivity Activity;
         internal readonly Fragment HostFragment;
         internal readonly List<Fragment> Added = new List<Fragment>();
@@ -186,7 +134,8 @@ namespace Android.Support.V4.App
         readonly List<Action> pending = new List<Action>();
         bool execPosted;
         bool executing;
-        internal int HostActivityState;
+        /// <summary>The host's state as the fragments see it (the activity's, or the parent fragment's).</summary>
+        internal int HostState;
 
         internal FragmentManager(FragmentActivity activity)
         {
@@ -196,13 +145,10 @@ namespace Android.Support.V4.App
         internal FragmentManager(Fragment host)
         {
             HostFragment = host;
+            HostState = host.State;
         }
 
         internal FragmentActivity HostActivity => Activity ?? HostFragment?.Activity;
-
-        internal int HostState => HostFragment != null ? HostFragment.State : HostActivityState;
-
-        public IList<Fragment> Fragments => Added.ToList();
 
         public int BackStackEntryCount => BackStack.Count;
 
@@ -216,7 +162,7 @@ namespace Android.Support.V4.App
             return Active.LastOrDefault(f => f.ContainerId == id);
         }
 
-        public Fragment FindFragmentByTag(string tag)
+        internal Fragment FindFragmentByTag(string tag)
         {
             if (tag == null)
                 return null;
@@ -226,29 +172,13 @@ namespace Android.Support.V4.App
             return Active.LastOrDefault(f => f.Tag == tag);
         }
 
-        public void PopBackStack()
-        {
-            Enqueue(() => PopNow(null, 0));
-        }
-
-        public void PopBackStack(string name, int flags)
-        {
-            Enqueue(() => PopNow(name, flags));
-        }
-
         public bool PopBackStackImmediate()
         {
             ExecutePendingTransactions();
-            return PopNow(null, 0);
+            return PopNow();
         }
 
-        public bool PopBackStackImmediate(string name, int flags)
-        {
-            ExecutePendingTransactions();
-            return PopNow(name, flags);
-        }
-
-        public bool ExecutePendingTransactions()
+        internal bool ExecutePendingTransactions()
         {
             if (executing)
                 return false;
@@ -284,31 +214,13 @@ namespace Android.Support.V4.App
             });
         }
 
-        bool PopNow(string name, int flags)
+        bool PopNow()
         {
             if (BackStack.Count == 0)
                 return false;
-            int index = BackStack.Count - 1;
-            if (name != null)
-            {
-                index = BackStack.FindLastIndex(r => r.Name == name);
-                if (index < 0)
-                    return false;
-                if ((flags & PopBackStackInclusive) == 0)
-                    index++;
-                if (index >= BackStack.Count)
-                    return false;
-            }
-            else if ((flags & PopBackStackInclusive) != 0)
-            {
-                index = 0;
-            }
-            for (int i = BackStack.Count - 1; i >= index; i--)
-            {
-                var record = BackStack[i];
-                BackStack.RemoveAt(i);
-                record.Reverse();
-            }
+            var record = BackStack[BackStack.Count - 1];
+            BackStack.RemoveAt(BackStack.Count - 1);
+            record.Reverse();
             return true;
         }
 
@@ -329,8 +241,7 @@ namespace Android.Support.V4.App
 
         internal void DispatchHostState(int state)
         {
-            if (HostFragment == null)
-                HostActivityState = state;
+            HostState = state;
             foreach (var f in Active.ToList())
                 MoveToState(f, TargetState(f));
         }
@@ -366,8 +277,6 @@ namespace Android.Support.V4.App
                             view.IsFragmentRoot = true;
                             if (container != null)
                                 container.AddView(view);
-                            if (f.Hidden)
-                                view.Visibility = ViewStates.Gone;
                             f.OnViewCreated(view, null);
                         }
                         f.State = Fragment.ActivityCreated;
@@ -403,7 +312,6 @@ namespace Android.Support.V4.App
                     case Fragment.ActivityCreated:
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.Created);
                         f.State = Fragment.Created;
-                        f.OnDestroyView();
                         if (f.View != null)
                             f.View.IsFragmentRoot = false;
                         f.View?.ParentGroup?.RemoveView(f.View);
@@ -413,7 +321,6 @@ namespace Android.Support.V4.App
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.Initializing);
                         f.OnDestroy();
                         f.IsCreated = false;
-                        f.OnDetach();
                         f.State = Fragment.Initializing;
                         Active.Remove(f);
                         f.Manager = null;
@@ -439,39 +346,13 @@ namespace Android.Support.V4.App
     {
         public abstract FragmentTransaction Add(int containerViewId, Fragment fragment);
 
-        public abstract FragmentTransaction Add(int containerViewId, Fragment fragment, string tag);
-
-        public abstract FragmentTransaction Add(Fragment fragment, string tag);
-
         public abstract FragmentTransaction Replace(int containerViewId, Fragment fragment);
-
-        public abstract FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag);
 
         public abstract FragmentTransaction Remove(Fragment fragment);
 
-        public abstract FragmentTransaction Hide(Fragment fragment);
-
-        public abstract FragmentTransaction Show(Fragment fragment);
-
-        public abstract FragmentTransaction Detach(Fragment fragment);
-
-        public abstract FragmentTransaction Attach(Fragment fragment);
-
         public abstract FragmentTransaction AddToBackStack(string name);
 
-        public abstract FragmentTransaction SetCustomAnimations(int enter, int exit);
-
-        public abstract FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit);
-
-        public abstract FragmentTransaction SetTransition(int transit);
-
         public abstract int Commit();
-
-        public abstract int CommitAllowingStateLoss();
-
-        public abstract void CommitNow();
-
-        public abstract void CommitNowAllowingStateLoss();
     }
 
     internal sealed class BackStackRecord : FragmentTransaction
@@ -481,8 +362,6 @@ namespace Android.Support.V4.App
             Add,
             Replace,
             Remove,
-            Hide,
-            Show,
             Detach,
             Attach
         }
@@ -500,7 +379,6 @@ namespace Android.Support.V4.App
         readonly List<Op> ops = new List<Op>();
         bool toBackStack;
         bool committed;
-        internal string Name;
 
         public BackStackRecord(FragmentManager fm)
         {
@@ -517,36 +395,21 @@ namespace Android.Support.V4.App
 
         public override FragmentTransaction Add(int containerViewId, Fragment fragment) => Do(Cmd.Add, fragment, containerViewId);
 
-        public override FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Do(Cmd.Add, fragment, containerViewId, tag);
-
-        public override FragmentTransaction Add(Fragment fragment, string tag) => Do(Cmd.Add, fragment, 0, tag);
+        internal FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Do(Cmd.Add, fragment, containerViewId, tag);
 
         public override FragmentTransaction Replace(int containerViewId, Fragment fragment) => Do(Cmd.Replace, fragment, containerViewId);
 
-        public override FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Do(Cmd.Replace, fragment, containerViewId, tag);
-
         public override FragmentTransaction Remove(Fragment fragment) => Do(Cmd.Remove, fragment);
 
-        public override FragmentTransaction Hide(Fragment fragment) => Do(Cmd.Hide, fragment);
+        internal FragmentTransaction Detach(Fragment fragment) => Do(Cmd.Detach, fragment);
 
-        public override FragmentTransaction Show(Fragment fragment) => Do(Cmd.Show, fragment);
-
-        public override FragmentTransaction Detach(Fragment fragment) => Do(Cmd.Detach, fragment);
-
-        public override FragmentTransaction Attach(Fragment fragment) => Do(Cmd.Attach, fragment);
+        internal FragmentTransaction Attach(Fragment fragment) => Do(Cmd.Attach, fragment);
 
         public override FragmentTransaction AddToBackStack(string name)
         {
             toBackStack = true;
-            Name = name;
             return this;
         }
-
-        public override FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-
-        public override FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-
-        public override FragmentTransaction SetTransition(int transit) => this;
 
         void MarkCommitted()
         {
@@ -562,17 +425,12 @@ namespace Android.Support.V4.App
             return toBackStack ? fm.BackStackEntryCount : -1;
         }
 
-        public override int CommitAllowingStateLoss() => Commit();
-
-        public override void CommitNow()
+        /// <summary>Runs at once (a pager's page changes).</summary>
+        internal void CommitNow()
         {
-            if (toBackStack)
-                throw new Java.Lang.IllegalStateException("This transaction is already being added to the back stack");
             MarkCommitted();
             Execute();
         }
-
-        public override void CommitNowAllowingStateLoss() => CommitNow();
 
         void AddFragment(Fragment f, int container, string tag)
         {
@@ -620,12 +478,6 @@ namespace Android.Support.V4.App
                     case Cmd.Remove:
                         RemoveFragment(f, toBackStack);
                         break;
-                    case Cmd.Hide:
-                        SetHidden(f, true);
-                        break;
-                    case Cmd.Show:
-                        SetHidden(f, false);
-                        break;
                     case Cmd.Detach:
                         if (!f.Detached)
                         {
@@ -671,12 +523,6 @@ namespace Android.Support.V4.App
                         if (!fm.Added.Contains(f))
                             AddFragment(f, f.ContainerId, null);
                         break;
-                    case Cmd.Hide:
-                        SetHidden(f, false);
-                        break;
-                    case Cmd.Show:
-                        SetHidden(f, true);
-                        break;
                     case Cmd.Detach:
                         if (f.Detached)
                         {
@@ -694,16 +540,7 @@ namespace Android.Support.V4.App
             }
         }
 
-        static void SetHidden(Fragment f, bool hidden)
-        {
-            if (f.Hidden == hidden)
-                return;
-            f.Hidden = hidden;
-            if (f.View != null)
-                f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-            f.OnHiddenChanged(hidden);
-        }
-    }
+}
 
     public class FragmentActivity : Android.App.Activity
     {
@@ -719,7 +556,7 @@ namespace Android.Support.V4.App
 
         internal override void PerformCreate()
         {
-            SupportFragmentManager.HostActivityState = Fragment.Created;
+            SupportFragmentManager.HostState = Fragment.Created;
             base.PerformCreate();
             SupportFragmentManager.DispatchHostState(Fragment.Created);
         }
@@ -764,21 +601,13 @@ namespace Android.Support.V4.App
             else
                 base.DeliverResult(target, requestCode, resultCode, data);
         }
-
-        internal override void DeliverPermissions(object target, int requestCode, string[] permissions, Permission[] results)
-        {
-            if (target is Fragment f)
-                f.OnRequestPermissionsResult(requestCode, permissions, results);
-            else
-                base.DeliverPermissions(target, requestCode, permissions, results);
-        }
     }
 
-    /// <summary>Pages are fragments added to the pager's fragment manager with the tag android:switcher:{pager id}:{item id}.</summary>
+    /// <summary>Pages are fragments added to the pager's fragment manager with the tag android:switcher:{pager id}:{position}.</summary>
     public abstract class FragmentPagerAdapter : Android.Support.V4.View.PagerAdapter
     {
         readonly FragmentManager fm;
-        FragmentTransaction current;
+        BackStackRecord current;
         Fragment primary;
 
         protected FragmentPagerAdapter(FragmentManager fm)
@@ -788,19 +617,18 @@ namespace Android.Support.V4.App
 
         public abstract Fragment GetItem(int position);
 
-        public virtual long GetItemId(int position) => position;
-
-        public override void StartUpdate(ViewGroup container)
+        internal override void StartUpdate(ViewGroup container)
         {
             if (container.Id == -1)
                 throw new Java.Lang.IllegalStateException("ViewPager with adapter " + this + " requires a view id");
         }
 
+        /// <summary>The page fragment at a position: the one already made, else a new one from GetItem.</summary>
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
             if (current == null)
-                current = fm.BeginTransaction();
-            string name = "android:switcher:" + container.Id + ":" + GetItemId(position);
+                current = new BackStackRecord(fm);
+            string name = "android:switcher:" + container.Id + ":" + position;
             var fragment = fm.FindFragmentByTag(name);
             if (fragment != null)
             {
@@ -812,48 +640,39 @@ namespace Android.Support.V4.App
                 current.Add(container.Id, fragment, name);
             }
             if (fragment != primary)
-            {
-                fragment.SetMenuVisibility(false);
                 fragment.UserVisibleHint = false;
-            }
             return fragment;
         }
 
-        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
+        internal override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
         {
             if (current == null)
-                current = fm.BeginTransaction();
+                current = new BackStackRecord(fm);
             current.Detach((Fragment)@object);
         }
 
-        public override void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
+        internal override void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
         {
             var fragment = (Fragment)@object;
             if (fragment == primary)
                 return;
             if (primary != null)
-            {
-                primary.SetMenuVisibility(false);
                 primary.UserVisibleHint = false;
-            }
             if (fragment != null)
-            {
-                fragment.SetMenuVisibility(true);
                 fragment.UserVisibleHint = true;
-            }
             primary = fragment;
         }
 
-        public override void FinishUpdate(ViewGroup container)
+        internal override void FinishUpdate(ViewGroup container)
         {
             if (current == null)
                 return;
             var t = current;
             current = null;
-            t.CommitNowAllowingStateLoss();
+            t.CommitNow();
         }
 
-        public override bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object) => ((Fragment)@object).View == view;
+        internal override bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object) => ((Fragment)@object).View == view;
     }
 
     public static class ActivityCompat
@@ -864,7 +683,6 @@ namespace Android.Support.V4.App
             Phone.RequestPermissions(activity, activity, permissions, requestCode);
         }
 
-        public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission) => false;
     }
 
     public class NotificationCompat : Java.Lang.Object
@@ -907,11 +725,6 @@ namespace Android.Support.V4.App
                 return this;
             }
 
-            public Builder SetAutoCancel(bool autoCancel)
-            {
-                return this;
-            }
-
             public Android.App.Notification Build()
             {
                 return new Android.App.Notification
@@ -935,7 +748,6 @@ namespace Android.Support.V4.Content
 
         public static Permission CheckSelfPermission(Context context, string permission) => Permission.Granted;
 
-        public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => Android.Graphics.Drawables.Drawable.FromResource(context, id);
     }
 }
 
@@ -958,46 +770,29 @@ namespace Android.Support.V4.View
 {
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        public const int PositionUnchanged = -1;
         public const int PositionNone = -2;
 
-        internal Action Changed;
-
         public abstract int Count { get; }
-
-        public abstract bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object);
 
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
             throw new NotSupportedException("Required method instantiateItem was not overridden");
         }
 
-        public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
-        {
-            throw new NotSupportedException("Required method destroyItem was not overridden");
-        }
+        internal abstract bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object);
 
-        public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
-        {
-        }
+        internal abstract void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object);
 
-        public virtual void StartUpdate(ViewGroup container)
+        internal virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
         {
         }
 
-        public virtual void FinishUpdate(ViewGroup container)
+        internal virtual void StartUpdate(ViewGroup container)
         {
         }
 
-        public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
-
-        public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
-
-        public string GetPageTitle(int position) => GetPageTitleFormatted(position)?.ToString();
-
-        public void NotifyDataSetChanged()
+        internal virtual void FinishUpdate(ViewGroup container)
         {
-            Changed?.Invoke();
         }
     }
 
@@ -1006,9 +801,9 @@ namespace Android.Support.V4.View
     /// PageSelected follows every change of CurrentItem.</summary>
     public class ViewPager : ViewGroup
     {
-        public const int ScrollStateIdle = 0;
-        public const int ScrollStateDragging = 1;
-        public const int ScrollStateSettling = 2;
+        const int ScrollStateIdle = 0;
+        const int ScrollStateDragging = 1;
+        const int ScrollStateSettling = 2;
 
         PagerAdapter adapter;
         int current;
@@ -1018,10 +813,6 @@ namespace Android.Support.V4.View
         bool dragging;
         float downX;
         internal readonly SortedDictionary<int, Java.Lang.Object> Pages = new SortedDictionary<int, Java.Lang.Object>();
-
-        public ViewPager(Context context) : base(context)
-        {
-        }
 
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1045,7 +836,6 @@ namespace Android.Support.V4.View
             {
                 if (adapter != null)
                 {
-                    adapter.Changed = null;
                     adapter.StartUpdate(this);
                     foreach (var kv in Pages.ToList())
                         adapter.DestroyItem(this, kv.Key, kv.Value);
@@ -1055,8 +845,6 @@ namespace Android.Support.V4.View
                 adapter = value;
                 current = 0;
                 laidOut = false;
-                if (adapter != null)
-                    adapter.Changed = DataSetChanged;
                 AdapterReplaced?.Invoke();
                 RequestLayoutPass();
             }
@@ -1127,7 +915,7 @@ namespace Android.Support.V4.View
                 PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
                 PageChanged?.Invoke(item);
             }
-            PageScrolled?.Invoke(this, new PageScrolledEventArgs(item, 0f, 0));
+            PageScrolled?.Invoke(this, new PageScrolledEventArgs());
             if (smooth)
                 PageScrollStateChanged?.Invoke(this, new PageScrollStateChangedEventArgs(ScrollStateIdle));
         }
@@ -1150,24 +938,6 @@ namespace Android.Support.V4.View
                     Pages[position] = adapter.InstantiateItem(this, position);
             adapter.SetPrimaryItem(this, current, Pages[current]);
             adapter.FinishUpdate(this);
-        }
-
-        void DataSetChanged()
-        {
-            if (!laidOut)
-                return;
-            adapter.StartUpdate(this);
-            foreach (var kv in Pages.ToList())
-            {
-                int position = adapter.GetItemPosition(kv.Value);
-                if (position == PagerAdapter.PositionNone)
-                {
-                    adapter.DestroyItem(this, kv.Key, kv.Value);
-                    Pages.Remove(kv.Key);
-                }
-            }
-            adapter.FinishUpdate(this);
-            Populate();
         }
 
         /// <summary>The view of the page at a position, or null.</summary>
@@ -1267,18 +1037,6 @@ namespace Android.Support.V4.View
 
         public class PageScrolledEventArgs : EventArgs
         {
-            public PageScrolledEventArgs(int position, float positionOffset, int positionOffsetPixels)
-            {
-                Position = position;
-                PositionOffset = positionOffset;
-                PositionOffsetPixels = positionOffsetPixels;
-            }
-
-            public int Position { get; }
-
-            public float PositionOffset { get; }
-
-            public int PositionOffsetPixels { get; }
         }
 
         public class PageScrollStateChangedEventArgs : EventArgs
@@ -1299,11 +1057,6 @@ namespace Android.Support.V4.Widget
     public class DrawerLayout : ViewGroup
     {
         readonly HashSet<int> open = new HashSet<int>();
-        readonly List<IDrawerListener> listeners = new List<IDrawerListener>();
-
-        public DrawerLayout(Context context) : base(context)
-        {
-        }
 
         public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1327,60 +1080,21 @@ namespace Android.Support.V4.Widget
             return side == 0 && Children.IndexOf(child) > 0 ? 5 : side;
         }
 
-        Android.Views.View Drawer(int side) => Children.FirstOrDefault(c => SideOf(c) == side);
-
         public bool IsDrawerOpen(int drawerGravity) => open.Contains(Side(drawerGravity));
-
-        public bool IsDrawerOpen(Android.Views.View drawer) => open.Contains(SideOf(drawer));
 
         public void OpenDrawer(int gravity)
         {
-            SetOpen(Side(gravity), true);
-        }
-
-        public void OpenDrawer(Android.Views.View drawer)
-        {
-            SetOpen(SideOf(drawer), true);
+            open.Add(Side(gravity));
         }
 
         public void CloseDrawer(int gravity)
         {
-            SetOpen(Side(gravity), false);
+            open.Remove(Side(gravity));
         }
 
-        public void CloseDrawer(Android.Views.View drawer)
-        {
-            SetOpen(SideOf(drawer), false);
-        }
-
-        public void CloseDrawers()
-        {
-            foreach (int side in open.ToList())
-                SetOpen(side, false);
-        }
-
-        void SetOpen(int side, bool value)
-        {
-            if (value ? !open.Add(side) : !open.Remove(side))
-                return;
-            var drawer = Drawer(side);
-            foreach (var l in listeners.ToList())
-            {
-                if (value)
-                    l.OnDrawerOpened(drawer);
-                else
-                    l.OnDrawerClosed(drawer);
-            }
-        }
-
+        /// <summary>The toggle icon only; nothing is animated.</summary>
         public void AddDrawerListener(IDrawerListener listener)
         {
-            listeners.Add(listener);
-        }
-
-        public void RemoveDrawerListener(IDrawerListener listener)
-        {
-            listeners.Remove(listener);
         }
 
         /// <summary>A drawer child is on screen only while open.</summary>
@@ -1392,10 +1106,6 @@ namespace Android.Support.V4.Widget
 
         public interface IDrawerListener : Android.Runtime.IJavaObject
         {
-            void OnDrawerClosed(Android.Views.View drawerView);
-            void OnDrawerOpened(Android.Views.View drawerView);
-            void OnDrawerSlide(Android.Views.View drawerView, float slideOffset);
-            void OnDrawerStateChanged(int newState);
         }
     }
 }
@@ -1488,22 +1198,6 @@ namespace Android.Support.V7.App
         public void SyncState()
         {
         }
-
-        public virtual void OnDrawerClosed(Android.Views.View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerOpened(Android.Views.View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerSlide(Android.Views.View drawerView, float slideOffset)
-        {
-        }
-
-        public virtual void OnDrawerStateChanged(int newState)
-        {
-        }
     }
 }
 
@@ -1511,9 +1205,6 @@ namespace Android.Support.V7.Widget
 {
     public class CardView : FrameLayout
     {
-        public CardView(Context context) : base(context)
-        {
-        }
 
         public CardView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1523,51 +1214,33 @@ namespace Android.Support.V7.Widget
     /// <summary>Only named by a `using static` in the app (which uses Android.Widget.SearchView).</summary>
     public class SearchView : LinearLayout
     {
-        public SearchView(Context context) : base(context)
+        internal SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
 
     public class Toolbar : ViewGroup
     {
-        public Toolbar(Context context) : base(context)
-        {
-        }
 
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
         public Android.Graphics.Drawables.Drawable NavigationIcon { get; set; }
-
-        public string Title { get; set; }
     }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
-        public const int Horizontal = 0;
-        public const int Vertical = 1;
-
-        public LinearLayoutManager(Context context) : this(context, Vertical, false)
+        public LinearLayoutManager(Context context)
         {
         }
-
-        public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
-        {
-            Orientation = orientation;
-            ReverseLayout = reverseLayout;
-        }
-
-        public int Orientation { get; set; }
-
-        public bool ReverseLayout { get; set; }
     }
 
     /// <summary>Binds every item (no recycling off screen): a layout pass after the current UI item creates a holder
     /// for each position and binds it; Notify* calls move, add, drop or re-bind holders as Android does.</summary>
     public class RecyclerView : ViewGroup
     {
-        public const int NoPosition = -1;
+        const int NoPosition = -1;
 
         Adapter adapter;
         LayoutManager layout;
@@ -1575,15 +1248,7 @@ namespace Android.Support.V7.Widget
         bool fullBind;
         internal readonly List<ViewHolder> Holders = new List<ViewHolder>();
 
-        public RecyclerView(Context context) : base(context)
-        {
-        }
-
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs)
         {
         }
 
@@ -1602,15 +1267,11 @@ namespace Android.Support.V7.Widget
             RequestLayoutPass();
         }
 
-        public Adapter GetAdapter() => adapter;
-
         public void SetLayoutManager(LayoutManager value)
         {
             layout = value;
             RequestLayoutPass();
         }
-
-        public LayoutManager GetLayoutManager() => layout;
 
         public void SetItemViewCacheSize(int size)
         {
@@ -1618,15 +1279,7 @@ namespace Android.Support.V7.Widget
 
         public void SmoothScrollBy(int dx, int dy)
         {
-            ScrollBy(dx, dy);
-        }
-
-        public void ScrollToPosition(int position)
-        {
-        }
-
-        public void SmoothScrollToPosition(int position)
-        {
+            ScrollTo(ScrollX + dx, ScrollY + dy);
         }
 
         internal override int MaxScrollY => Math.Max(0, Holders.Count * 100 - Height);
@@ -1660,13 +1313,9 @@ namespace Android.Support.V7.Widget
             for (int i = 0; i < count; i++)
             {
                 var h = Holders[i];
-                int type = adapter.GetItemViewType(i);
-                if (h == null || h.ViewType != type)
+                if (h == null)
                 {
-                    if (h != null)
-                        h.Owner = null;
-                    h = adapter.OnCreateViewHolder(this, type);
-                    h.ViewType = type;
+                    h = adapter.OnCreateViewHolder(this, 0);
                     h.Owner = this;
                     h.NeedsBind = true;
                     Holders[i] = h;
@@ -1675,7 +1324,7 @@ namespace Android.Support.V7.Widget
                 if (h.NeedsBind || fullBind)
                 {
                     h.NeedsBind = false;
-                    adapter.OnBindViewHolder(h, i, new List<Java.Lang.Object>());
+                    adapter.OnBindViewHolder(h, i);
                 }
             }
             fullBind = false;
@@ -1729,30 +1378,10 @@ namespace Android.Support.V7.Widget
             RequestLayoutPass();
         }
 
-        internal void ItemRangeInserted(int start, int count)
-        {
-            start = Math.Max(0, Math.Min(start, Holders.Count));
-            for (int i = 0; i < count; i++)
-                Holders.Insert(start, null);
-            Renumber();
-            RequestLayoutPass();
-        }
-
         internal void ItemRangeRemoved(int start, int count)
         {
             for (int i = 0; i < count && start < Holders.Count; i++)
                 Drop(start);
-            Renumber();
-            RequestLayoutPass();
-        }
-
-        internal void ItemMoved(int from, int to)
-        {
-            if (from < 0 || from >= Holders.Count || to < 0 || to >= Holders.Count)
-                return;
-            var h = Holders[from];
-            Holders.RemoveAt(from);
-            Holders.Insert(to, h);
             Renumber();
             RequestLayoutPass();
         }
@@ -1767,7 +1396,6 @@ namespace Android.Support.V7.Widget
         {
             internal RecyclerView Owner;
             internal int BoundPosition = NoPosition;
-            internal int ViewType;
             internal bool NeedsBind;
 
             protected ViewHolder(Android.Views.View itemView)
@@ -1780,13 +1408,7 @@ namespace Android.Support.V7.Widget
             /// <summary>The holder's position in the adapter, or NoPosition once its item is removed.</summary>
             public int AdapterPosition => Owner == null ? NoPosition : BoundPosition;
 
-            public int LayoutPosition => BoundPosition;
-
             public int Position => BoundPosition;
-
-            public int ItemViewType => ViewType;
-
-            public long ItemId => NoPosition;
         }
 
         public abstract class Adapter : Java.Lang.Object
@@ -1799,20 +1421,6 @@ namespace Android.Support.V7.Widget
 
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
 
-            public virtual void OnBindViewHolder(ViewHolder holder, int position, IList<Java.Lang.Object> payloads)
-            {
-                OnBindViewHolder(holder, position);
-            }
-
-            public virtual int GetItemViewType(int position) => 0;
-
-            public virtual long GetItemId(int position) => NoPosition;
-
-            public bool HasStableIds { get; set; }
-
-            public virtual void OnViewRecycled(Java.Lang.Object holder)
-            {
-            }
 
             void Each(Action<RecyclerView> action)
             {
@@ -1827,21 +1435,9 @@ namespace Android.Support.V7.Widget
 
             public void NotifyDataSetChanged() => Each(v => v.DataSetChanged());
 
-            public void NotifyItemChanged(int position) => Each(v => v.ItemRangeChanged(position, 1));
-
-            public void NotifyItemChanged(int position, Java.Lang.Object payload) => Each(v => v.ItemRangeChanged(position, 1));
-
             public void NotifyItemRangeChanged(int positionStart, int itemCount) => Each(v => v.ItemRangeChanged(positionStart, itemCount));
 
-            public void NotifyItemInserted(int position) => Each(v => v.ItemRangeInserted(position, 1));
-
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) => Each(v => v.ItemRangeInserted(positionStart, itemCount));
-
             public void NotifyItemRemoved(int position) => Each(v => v.ItemRangeRemoved(position, 1));
-
-            public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Each(v => v.ItemRangeRemoved(positionStart, itemCount));
-
-            public void NotifyItemMoved(int fromPosition, int toPosition) => Each(v => v.ItemMoved(fromPosition, toPosition));
         }
     }
 }
@@ -1889,9 +1485,6 @@ namespace Android.Support.Design.Widget
 
     public class TextInputLayout : LinearLayout
     {
-        public TextInputLayout(Context context) : base(context)
-        {
-        }
 
         public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1899,13 +1492,7 @@ namespace Android.Support.Design.Widget
 
         public string Hint { get; set; }
 
-        public string Error { get; set; }
-
-        public bool ErrorEnabled { get; set; }
-
         public Android.Graphics.Typeface Typeface { get; set; }
-
-        public EditText EditText => Walk().OfType<EditText>().FirstOrDefault();
 
         internal override void ReadAttributes(AttributeSet a)
         {
@@ -1923,10 +1510,6 @@ namespace Android.Support.Design.Widget
         readonly BottomNavigationMenuView bar;
         readonly Dictionary<int, BottomNavigationItemView> itemViews = new Dictionary<int, BottomNavigationItemView>();
 
-        public BottomNavigationView(Context context) : this(context, null)
-        {
-        }
-
         public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             bar = new BottomNavigationMenuView(context);
@@ -1937,17 +1520,6 @@ namespace Android.Support.Design.Widget
         public IMenu Menu => menu;
 
         public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;
-
-        public int SelectedItemId
-        {
-            get => menu.Items.FirstOrDefault(i => i.IsChecked)?.ItemId ?? 0;
-            set
-            {
-                var item = menu.FindItem(value);
-                if (item != null)
-                    Select(item);
-            }
-        }
 
         internal override void ReadAttributes(AttributeSet a)
         {
@@ -1995,21 +1567,17 @@ namespace Android.Support.Design.Widget
 
         internal void Select(IMenuItem item)
         {
-            var args = new NavigationItemSelectedEventArgs(true, item);
-            NavigationItemSelected?.Invoke(this, args);
-            if (args.Handled && item.IsCheckable)
+            NavigationItemSelected?.Invoke(this, new NavigationItemSelectedEventArgs(item));
+            if (((MenuItem)item).IsCheckable)
                 item.SetChecked(true);
         }
 
         public class NavigationItemSelectedEventArgs : EventArgs
         {
-            public NavigationItemSelectedEventArgs(bool handled, IMenuItem item)
+            public NavigationItemSelectedEventArgs(IMenuItem item)
             {
-                Handled = handled;
                 Item = item;
             }
-
-            public bool Handled { get; set; }
 
             public IMenuItem Item { get; }
         }
@@ -2022,43 +1590,17 @@ namespace Android.Support.Design.Widget
         readonly List<Android.Views.View> headers = new List<Android.Views.View>();
         IOnNavigationItemSelectedListener listener;
 
-        public NavigationView(Context context) : base(context)
-        {
-        }
-
         public NavigationView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
         public IMenu Menu => menu;
 
-        public int HeaderCount => headers.Count;
-
-        public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;
-
         public Android.Views.View GetHeaderView(int index) => index >= 0 && index < headers.Count ? headers[index] : null;
-
-        public Android.Views.View InflateHeaderView(int res)
-        {
-            var header = LayoutInflater.From(Context).Inflate(res, this, false);
-            AddHeaderView(header);
-            return header;
-        }
-
-        public void AddHeaderView(Android.Views.View view)
-        {
-            headers.Add(view);
-            AddView(view, headers.Count - 1);
-        }
 
         public void SetNavigationItemSelectedListener(IOnNavigationItemSelectedListener l)
         {
             listener = l;
-        }
-
-        public void SetCheckedItem(int id)
-        {
-            menu.FindItem(id)?.SetChecked(true);
         }
 
         internal override void ReadAttributes(AttributeSet a)
@@ -2067,38 +1609,23 @@ namespace Android.Support.Design.Widget
             if (a.App("menu") is string m)
                 menu = Android.Views.Menu.FromResource(Context, m);
             if (a.App("headerLayout") is string h)
-                InflateHeaderView(Phone.Res.IdOfReference(h));
+            {
+                var header = LayoutInflater.From(Context).Inflate(Phone.Res.IdOfReference(h), this, false);
+                headers.Add(header);
+                AddView(header, headers.Count - 1);
+            }
         }
 
         internal void Select(IMenuItem item)
         {
             bool handled = listener?.OnNavigationItemSelected(item) ?? false;
-            var args = new NavigationItemSelectedEventArgs(true, item);
-            if (NavigationItemSelected != null)
-            {
-                NavigationItemSelected(this, args);
-                handled |= args.Handled;
-            }
-            if (handled && item.IsCheckable)
+            if (handled && ((MenuItem)item).IsCheckable)
                 item.SetChecked(true);
         }
 
         public interface IOnNavigationItemSelectedListener : Android.Runtime.IJavaObject
         {
             bool OnNavigationItemSelected(IMenuItem menuItem);
-        }
-
-        public class NavigationItemSelectedEventArgs : EventArgs
-        {
-            public NavigationItemSelectedEventArgs(bool handled, IMenuItem menuItem)
-            {
-                Handled = handled;
-                MenuItem = menuItem;
-            }
-
-            public bool Handled { get; set; }
-
-            public IMenuItem MenuItem { get; }
         }
     }
 
@@ -2110,10 +1637,6 @@ namespace Android.Support.Design.Widget
         Android.Support.V4.View.ViewPager pager;
         int selected = -1;
 
-        public TabLayout(Context context) : this(context, null)
-        {
-        }
-
         public TabLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             strip = new LinearLayout(context);
@@ -2121,17 +1644,6 @@ namespace Android.Support.Design.Widget
         }
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
-
-        public int TabCount => tabs.Count;
-
-        public int SelectedTabPosition => selected;
-
-        public Tab GetTabAt(int index) => index >= 0 && index < tabs.Count ? tabs[index] : null;
-
-        public void SetupWithViewPager(Android.Support.V4.View.ViewPager viewPager)
-        {
-            SetupWithViewPager(viewPager, true);
-        }
 
         public void SetupWithViewPager(Android.Support.V4.View.ViewPager viewPager, bool autoRefresh)
         {
@@ -2164,10 +1676,8 @@ namespace Android.Support.Design.Widget
                 return;
             for (int i = 0; i < adapter.Count; i++)
             {
-                var tab = new Tab(this, i) { Text = adapter.GetPageTitle(i) };
-                var view = new LinearLayout(Context);
-                var label = new TextView(Context) { Text = tab.Text ?? "" };
-                view.AddView(label);
+                var tab = new Tab(this, i);
+                var view = new LinearLayout(Context, null);
                 view.Click += (s, e) => tab.Select();
                 tab.View = view;
                 tabs.Add(tab);
@@ -2202,13 +1712,9 @@ namespace Android.Support.Design.Widget
 
             public int Position { get; }
 
-            public string Text { get; set; }
+            internal Android.Views.View View;
 
-            public Android.Views.View View { get; internal set; }
-
-            public bool IsSelected => owner.selected == Position;
-
-            public void Select()
+            internal void Select()
             {
                 owner.SelectTab(Position, true);
             }

@@ -23,103 +23,59 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
-        CenterHorizontal = 1,
-        Left = 3,
-        Right = 5,
-        FillHorizontal = 7,
-        CenterVertical = 16,
-        Center = 17,
-        Top = 48,
-        Bottom = 80,
-        FillVertical = 112,
-        Fill = 119,
-        Start = 8388611,
         End = 8388613
     }
 
     public enum ScrollbarStyles
     {
-        InsideOverlay = 0,
-        InsideInset = 16777216,
-        OutsideOverlay = 33554432,
-        OutsideInset = 50331648
+        InsideInset = 16777216
     }
 
     public enum DrawingCacheQuality
     {
-        Auto = 0,
-        Low = 524288,
         High = 1048576
     }
 
     public enum FocusSearchDirection
     {
-        Backward = 1,
-        Forward = 2,
-        Left = 17,
-        Up = 33,
-        Right = 66,
-        Down = 130
+        Up = 33
     }
 
     [Flags]
     public enum SoftInput
     {
-        StateUnspecified = 0,
-        AdjustUnspecified = 0,
-        StateUnchanged = 1,
         StateHidden = 2,
-        StateAlwaysHidden = 3,
-        StateVisible = 4,
-        StateAlwaysVisible = 5,
-        AdjustResize = 16,
-        AdjustPan = 32,
-        AdjustNothing = 48
+        AdjustPan = 32
     }
 
     public enum MotionEventActions
     {
         Down = 0,
         Up = 1,
-        Move = 2,
-        Cancel = 3,
-        Outside = 4,
-        PointerDown = 5,
-        PointerUp = 6,
-        Mask = 255
+        Move = 2
     }
 
     public enum KeyEventActions
     {
         Down = 0,
-        Up = 1,
-        Multiple = 2
+        Up = 1
     }
 
     [Flags]
     public enum KeyEventFlags
     {
-        WokeHere = 1,
         SoftKeyboard = 2,
-        KeepTouchMode = 4,
-        FromSystem = 8,
-        EditorAction = 16,
-        Canceled = 32
+        KeepTouchMode = 4
     }
 
     [Flags]
     public enum MetaKeyStates
     {
-        None = 0,
-        ShiftOn = 1,
-        AltOn = 2
+        None = 0
     }
 
     public enum Keycode
     {
-        Unknown = 0,
-        Home = 3,
         Back = 4,
         Num0 = 7,
         Num1 = 8,
@@ -131,27 +87,10 @@ namespace Android.Views
         Num7 = 14,
         Num8 = 15,
         Num9 = 16,
-        Star = 17,
-        Pound = 18,
-        DpadUp = 19,
-        DpadDown = 20,
-        DpadLeft = 21,
-        DpadRight = 22,
-        A = 29,
-        Z = 54,
-        Comma = 55,
         Period = 56,
-        Tab = 61,
-        Space = 62,
         Enter = 66,
         Del = 67,
-        Minus = 69,
-        Equals = 70,
-        Plus = 81,
-        Menu = 82,
-        Search = 84,
-        ForwardDel = 112,
-        NumpadDot = 158
+        Minus = 69
     }
 
     /// <summary>The window token handed to InputMethodManager.</summary>
@@ -162,61 +101,30 @@ namespace Android.Views
     public class MotionEvent : Java.Lang.Object
     {
         readonly float x;
-        readonly float y;
         internal View Target;
 
-        MotionEvent(long downTime, long eventTime, MotionEventActions action, float x, float y)
+        MotionEvent(MotionEventActions action, float x)
         {
-            DownTime = downTime;
-            EventTime = eventTime;
             Action = action;
             this.x = x;
-            this.y = y;
         }
 
-        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState)
+        internal static MotionEvent For(View target, MotionEventActions action, float x = 0)
         {
-            return new MotionEvent(downTime, eventTime, action, x, y);
-        }
-
-        internal static MotionEvent For(View target, MotionEventActions action, float x = 0, float y = 0)
-        {
-            long t = Phone.Queue.Now;
-            return new MotionEvent(t, t, action, x, y) { Target = target };
+            return new MotionEvent(action, x) { Target = target };
         }
 
         public MotionEventActions Action { get; }
-
-        public MotionEventActions ActionMasked => Action;
-
-        public long DownTime { get; }
-
-        public long EventTime { get; }
 
         public float GetX()
         {
             return x;
         }
-
-        public float GetY()
-        {
-            return y;
-        }
-
-        public float RawX => x;
-
-        public float RawY => y;
-
-        public float X => x;
-
-        public float Y => y;
     }
 
     public class KeyEvent : Java.Lang.Object
     {
-        internal bool Tracking;
-
-        public KeyEvent(KeyEventActions action, Keycode code)
+        internal KeyEvent(KeyEventActions action, Keycode code)
         {
             Action = action;
             KeyCode = code;
@@ -224,35 +132,13 @@ namespace Android.Views
 
         public KeyEvent(long downTime, long eventTime, KeyEventActions action, Keycode code, int repeat, MetaKeyStates metaState, int deviceId, int scancode, KeyEventFlags flags)
         {
-            DownTime = downTime;
-            EventTime = eventTime;
             Action = action;
             KeyCode = code;
-            RepeatCount = repeat;
-            MetaState = metaState;
-            Flags = flags;
         }
 
         public KeyEventActions Action { get; }
 
         public Keycode KeyCode { get; }
-
-        public long DownTime { get; }
-
-        public long EventTime { get; }
-
-        public int RepeatCount { get; }
-
-        public MetaKeyStates MetaState { get; }
-
-        public KeyEventFlags Flags { get; }
-
-        public bool IsTracking => Tracking;
-
-        public void StartTracking()
-        {
-            Tracking = true;
-        }
 
         /// <summary>The character a key types into a text field, or '\0'.</summary>
         internal char Character
@@ -262,18 +148,10 @@ namespace Android.Views
                 int code = (int)KeyCode;
                 if (code >= (int)Keycode.Num0 && code <= (int)Keycode.Num9)
                     return (char)('0' + code - (int)Keycode.Num0);
-                if (code >= (int)Keycode.A && code <= (int)Keycode.Z)
-                    return (char)('a' + code - (int)Keycode.A);
                 switch (KeyCode)
                 {
-                    case Keycode.Period:
-                    case Keycode.NumpadDot: return '.';
-                    case Keycode.Comma: return ',';
-                    case Keycode.Space: return ' ';
+                    case Keycode.Period: return '.';
                     case Keycode.Minus: return '-';
-                    case Keycode.Plus: return '+';
-                    case Keycode.Star: return '*';
-                    case Keycode.Pound: return '#';
                     default: return '\0';
                 }
             }
@@ -307,17 +185,11 @@ namespace Android.Views
         {
         }
 
-        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context)
-        {
-        }
-
         public Context Context { get; }
 
         public virtual int Id { get; set; } = -1;
 
-        public IViewParent Parent => ParentGroup;
-
-        public View RootView
+        internal View RootView
         {
             get
             {
@@ -353,7 +225,7 @@ namespace Android.Views
             set => clickable = value;
         }
 
-        public bool LongClickable
+        internal bool LongClickable
         {
             get => longClickable;
             set => longClickable = value;
@@ -374,7 +246,7 @@ namespace Android.Views
             }
         }
 
-        public bool FocusableInTouchMode
+        internal bool FocusableInTouchMode
         {
             get => focusableInTouchMode;
             set
@@ -409,8 +281,6 @@ namespace Android.Views
 
         public bool VerticalScrollBarEnabled { get; set; } = true;
 
-        public bool HorizontalScrollBarEnabled { get; set; } = true;
-
         public ScrollbarStyles ScrollBarStyle { get; set; }
 
         public bool NestedScrollingEnabled { get; set; }
@@ -424,13 +294,9 @@ namespace Android.Views
 
         public virtual int Height => LayoutParameters != null && LayoutParameters.Height > 0 ? LayoutParameters.Height : 0;
 
-        public int MeasuredWidth => Width;
+        internal int ScrollX => scrollX;
 
-        public int MeasuredHeight => Height;
-
-        public int ScrollX => scrollX;
-
-        public int ScrollY => scrollY;
+        internal int ScrollY => scrollY;
 
         public bool HasOnClickListeners => click != null;
 
@@ -452,11 +318,11 @@ namespace Android.Views
             }
         }
 
-        public bool IsFocused => FindWindow()?.Focused == this;
+        internal bool IsFocused => FindWindow()?.Focused == this;
 
-        public bool HasFocus => HasFocusInside();
+        internal bool HasFocus => HasFocusInside();
 
-        public bool IsAttachedToWindow => RootView is DecorView;
+        internal bool IsAttachedToWindow => RootView is DecorView;
 
         public IBinder WindowToken => FindWindow()?.Token;
 
@@ -504,7 +370,7 @@ namespace Android.Views
 
         public event EventHandler<DragEventArgs> Drag;
 
-        public virtual bool PerformClick()
+        internal virtual bool PerformClick()
         {
             if (click == null)
                 return false;
@@ -512,7 +378,7 @@ namespace Android.Views
             return true;
         }
 
-        public virtual bool PerformLongClick()
+        internal bool PerformLongClick()
         {
             if (longClick == null)
                 return false;
@@ -521,11 +387,11 @@ namespace Android.Views
             return args.Handled;
         }
 
-        public virtual bool DispatchTouchEvent(MotionEvent e)
+        internal bool DispatchTouchEvent(MotionEvent e)
         {
             if (enabled && Touch != null)
             {
-                var args = new TouchEventArgs(true, e);
+                var args = new TouchEventArgs(true);
                 Touch(this, args);
                 if (args.Handled)
                     return true;
@@ -552,7 +418,7 @@ namespace Android.Views
         }
 
         /// <summary>Key handling of the focused view: its KeyPress handlers (handled unless they say no), then OnKeyDown/OnKeyUp.</summary>
-        public virtual bool DispatchKeyEvent(KeyEvent e)
+        internal bool DispatchKeyEvent(KeyEvent e)
         {
             if (enabled && KeyPress != null)
             {
@@ -564,22 +430,17 @@ namespace Android.Views
             return e.Action == KeyEventActions.Down ? OnKeyDown(e.KeyCode, e) : OnKeyUp(e.KeyCode, e);
         }
 
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        internal virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
         {
             return false;
         }
 
-        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e)
+        internal virtual bool OnKeyUp(Keycode keyCode, KeyEvent e)
         {
             return false;
         }
 
         public bool RequestFocus()
-        {
-            return RequestFocus(FocusSearchDirection.Down);
-        }
-
-        public bool RequestFocus(FocusSearchDirection direction)
         {
             return RequestFocusCore();
         }
@@ -621,25 +482,13 @@ namespace Android.Views
             return true;
         }
 
-        public bool PostDelayed(Action action, long delayMillis)
-        {
-            Phone.Queue.Post(action, delayMillis);
-            return true;
-        }
-
         public virtual void ScrollTo(int x, int y)
         {
             if (x == scrollX && y == scrollY)
                 return;
-            int oldX = scrollX, oldY = scrollY;
             scrollX = x;
             scrollY = y;
-            ScrollChange?.Invoke(this, new ScrollChangeEventArgs(this, x, y, oldX, oldY));
-        }
-
-        public void ScrollBy(int x, int y)
-        {
-            ScrollTo(scrollX + x, scrollY + y);
+            ScrollChange?.Invoke(this, new ScrollChangeEventArgs(y));
         }
 
         /// <summary>How far the content can scroll (0: it fits).</summary>
@@ -655,28 +504,7 @@ namespace Android.Views
             Background = resid == 0 ? null : Drawable.FromResource(Context, resid);
         }
 
-        public void SetBackgroundDrawable(Drawable d)
-        {
-            Background = d;
-        }
-
-        public void SetPadding(int left, int top, int right, int bottom)
-        {
-        }
-
         public void StartAnimation(Animations.Animation animation)
-        {
-        }
-
-        public void ClearAnimation()
-        {
-        }
-
-        public void Invalidate()
-        {
-        }
-
-        public void RequestLayout()
         {
         }
 
@@ -693,11 +521,6 @@ namespace Android.Views
         internal virtual View FindViewTraversal(int id)
         {
             return id == Id && id != -1 ? this : null;
-        }
-
-        public View FindViewWithTag(Java.Lang.Object tag)
-        {
-            return Walk().FirstOrDefault(v => v.Tag != null && v.Tag.Equals(tag));
         }
 
         /// <summary>This view and everything below it, depth first.</summary>
@@ -750,30 +573,20 @@ namespace Android.Views
 
         public interface IOnTouchListener : Android.Runtime.IJavaObject
         {
-            bool OnTouch(View v, MotionEvent e);
         }
 
         public interface IOnFocusChangeListener : Android.Runtime.IJavaObject
         {
-            void OnFocusChange(View v, bool hasFocus);
-        }
-
-        public interface IOnClickListener : Android.Runtime.IJavaObject
-        {
-            void OnClick(View v);
         }
 
         public class TouchEventArgs : EventArgs
         {
-            public TouchEventArgs(bool handled, MotionEvent e)
+            public TouchEventArgs(bool handled)
             {
                 Handled = handled;
-                Event = e;
             }
 
             public bool Handled { get; set; }
-
-            public MotionEvent Event { get; }
         }
 
         public class LongClickEventArgs : EventArgs
@@ -814,41 +627,20 @@ namespace Android.Views
 
         public class ScrollChangeEventArgs : EventArgs
         {
-            public ScrollChangeEventArgs(View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY)
+            public ScrollChangeEventArgs(int scrollY)
             {
-                V = v;
-                ScrollX = scrollX;
                 ScrollY = scrollY;
-                OldScrollX = oldScrollX;
-                OldScrollY = oldScrollY;
             }
 
-            public View V { get; }
-
-            public int ScrollX { get; }
-
             public int ScrollY { get; }
-
-            public int OldScrollX { get; }
-
-            public int OldScrollY { get; }
         }
 
         public class DragEventArgs : EventArgs
         {
-            public bool Handled { get; set; } = true;
         }
     }
 
-    public interface IViewParent : Android.Runtime.IJavaObject
-    {
-    }
-
-    public interface IViewManager : Android.Runtime.IJavaObject
-    {
-    }
-
-    public class ViewGroup : View, IViewParent, IViewManager
+    public class ViewGroup : View
     {
         internal readonly List<View> Children = new List<View>();
 
@@ -860,10 +652,6 @@ namespace Android.Views
         {
         }
 
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
         public int ChildCount => Children.Count;
 
         public View GetChildAt(int index)
@@ -871,17 +659,17 @@ namespace Android.Views
             return index >= 0 && index < Children.Count ? Children[index] : null;
         }
 
-        public int IndexOfChild(View child)
+        internal int IndexOfChild(View child)
         {
             return Children.IndexOf(child);
         }
 
-        public virtual void AddView(View child)
+        public void AddView(View child)
         {
             AddView(child, -1);
         }
 
-        public virtual void AddView(View child, int index)
+        internal void AddView(View child, int index)
         {
             if (child == null)
                 throw new ArgumentNullException(nameof(child));
@@ -894,18 +682,7 @@ namespace Android.Views
                 Children.Insert(index, child);
         }
 
-        public virtual void AddView(View child, LayoutParams layoutParams)
-        {
-            child.LayoutParameters = layoutParams;
-            AddView(child, -1);
-        }
-
-        public virtual void AddView(View child, int width, int height)
-        {
-            AddView(child, new LayoutParams(width, height));
-        }
-
-        public virtual void RemoveView(View child)
+        public void RemoveView(View child)
         {
             if (child == null || !Children.Contains(child))
                 return;
@@ -915,12 +692,7 @@ namespace Android.Views
             child.ParentGroup = null;
         }
 
-        public void RemoveViewAt(int index)
-        {
-            RemoveView(GetChildAt(index));
-        }
-
-        public virtual void RemoveAllViews()
+        internal void RemoveAllViews()
         {
             foreach (var child in Children.ToList())
                 RemoveView(child);
@@ -947,17 +719,11 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
-            public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
             {
                 Width = width;
                 Height = height;
-            }
-
-            public LayoutParams(LayoutParams source) : this(source.Width, source.Height)
-            {
             }
 
             public int Width { get; set; }
@@ -969,26 +735,6 @@ namespace Android.Views
         {
             public MarginLayoutParams(int width, int height) : base(width, height)
             {
-            }
-
-            public MarginLayoutParams(LayoutParams source) : base(source)
-            {
-            }
-
-            public int LeftMargin { get; set; }
-
-            public int TopMargin { get; set; }
-
-            public int RightMargin { get; set; }
-
-            public int BottomMargin { get; set; }
-
-            public void SetMargins(int left, int top, int right, int bottom)
-            {
-                LeftMargin = left;
-                TopMargin = top;
-                RightMargin = right;
-                BottomMargin = bottom;
             }
         }
     }
@@ -1010,19 +756,10 @@ namespace Android.Views
         {
         }
 
-        public GravityFlags Gravity { get; set; }
-
-        public float DimAmount { get; set; }
-
-        public SoftInput SoftInputMode { get; set; }
-
         public int CopyFrom(WindowManagerLayoutParams o)
         {
             Width = o.Width;
             Height = o.Height;
-            Gravity = o.Gravity;
-            DimAmount = o.DimAmount;
-            SoftInputMode = o.SoftInputMode;
             return 1;
         }
     }
@@ -1041,29 +778,11 @@ namespace Android.Views
 
         public View DecorView => Decor;
 
-        public View CurrentFocus => Focused;
-
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
 
         public void SetBackgroundDrawable(Drawable drawable)
         {
             Decor.Background = drawable;
-        }
-
-        public void SetLayout(int width, int height)
-        {
-            Attributes.Width = width;
-            Attributes.Height = height;
-        }
-
-        public void SetSoftInputMode(SoftInput mode)
-        {
-            Attributes.SoftInputMode = mode;
-        }
-
-        public void SetGravity(GravityFlags gravity)
-        {
-            Attributes.Gravity = gravity;
         }
 
         internal void MoveFocus(View to)
@@ -1096,20 +815,16 @@ namespace Android.Views
         public ContextThemeWrapper() : base(null)
         {
         }
-
-        public ContextThemeWrapper(Context baseContext, int themeResId) : base(baseContext)
-        {
-        }
     }
 
     public class LayoutInflater : Java.Lang.Object
     {
+        readonly Context context;
+
         LayoutInflater(Context context)
         {
-            Context = context;
+            this.context = context;
         }
-
-        public Context Context { get; }
 
         public static LayoutInflater From(Context context)
         {
@@ -1123,42 +838,29 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            return Inflater.Inflate(Context, resource, root, attachToRoot);
+            return Inflater.Inflate(context, resource, root, attachToRoot);
         }
     }
 
     public interface IMenu : Android.Runtime.IJavaObject
     {
-        IMenuItem Add(int groupId, int itemId, int order, string title);
         IMenuItem FindItem(int id);
         IMenuItem GetItem(int index);
         int Size();
         void RemoveItem(int id);
         void SetGroupCheckable(int group, bool checkable, bool exclusive);
-        void SetGroupVisible(int group, bool visible);
-        void SetGroupEnabled(int group, bool enabled);
-        bool HasVisibleItems { get; }
-        void Clear();
     }
 
     public interface IMenuItem : Android.Runtime.IJavaObject
     {
         int ItemId { get; }
-        int GroupId { get; }
-        int Order { get; }
         Java.Lang.ICharSequence TitleFormatted { get; }
         bool IsChecked { get; }
-        bool IsCheckable { get; }
         bool IsVisible { get; }
-        bool IsEnabled { get; }
         IMenuItem SetTitle(string title);
         IMenuItem SetTitle(Java.Lang.ICharSequence title);
-        IMenuItem SetTitle(int title);
         IMenuItem SetChecked(bool check);
-        IMenuItem SetCheckable(bool checkable);
         IMenuItem SetVisible(bool visible);
-        IMenuItem SetEnabled(bool enabled);
-        IMenuItem SetIcon(int iconRes);
     }
 
     internal sealed class MenuItem : Java.Lang.Object, IMenuItem
@@ -1166,20 +868,17 @@ namespace Android.Views
         readonly Menu menu;
         Java.Lang.ICharSequence title;
 
-        public MenuItem(Menu menu, int groupId, int itemId, int order, string title)
+        public MenuItem(Menu menu, int groupId, int itemId, string title)
         {
             this.menu = menu;
             GroupId = groupId;
             ItemId = itemId;
-            Order = order;
             this.title = new Android.Text.SpannableString(title ?? "");
         }
 
         public int ItemId { get; }
 
         public int GroupId { get; }
-
-        public int Order { get; }
 
         public Java.Lang.ICharSequence TitleFormatted => title;
 
@@ -1195,8 +894,6 @@ namespace Android.Views
 
         public bool IsEnabled { get; private set; } = true;
 
-        public int IconRes { get; private set; }
-
         public IMenuItem SetTitle(string value)
         {
             title = new Android.Text.SpannableString(value ?? "");
@@ -1211,11 +908,6 @@ namespace Android.Views
             return this;
         }
 
-        public IMenuItem SetTitle(int value)
-        {
-            return SetTitle(Phone.AppContext.Resources.GetString(value));
-        }
-
         public IMenuItem SetChecked(bool check)
         {
             if (check && Exclusive)
@@ -1226,12 +918,6 @@ namespace Android.Views
             return this;
         }
 
-        public IMenuItem SetCheckable(bool checkable)
-        {
-            IsCheckable = checkable;
-            return this;
-        }
-
         public IMenuItem SetVisible(bool visible)
         {
             IsVisible = visible;
@@ -1239,16 +925,9 @@ namespace Android.Views
             return this;
         }
 
-        public IMenuItem SetEnabled(bool enabled)
+        internal void SetEnabled(bool enabled)
         {
             IsEnabled = enabled;
-            return this;
-        }
-
-        public IMenuItem SetIcon(int iconRes)
-        {
-            IconRes = iconRes;
-            return this;
         }
 
         public override string ToString()
@@ -1291,7 +970,7 @@ namespace Android.Views
                 }
                 else if (e.Name.LocalName == "item")
                 {
-                    var item = new MenuItem(this, groupId, Phone.Res.IdOfReference(a.Android("id")), Items.Count, a.Text(a.Android("title")));
+                    var item = new MenuItem(this, groupId, Phone.Res.IdOfReference(a.Android("id")), a.Text(a.Android("title")));
                     item.Exclusive = exclusive;
                     if (a.Android("checkable") == "true")
                         item.IsCheckable = true;
@@ -1309,14 +988,6 @@ namespace Android.Views
         internal void Changed()
         {
             OnChanged?.Invoke();
-        }
-
-        public IMenuItem Add(int groupId, int itemId, int order, string title)
-        {
-            var item = new MenuItem(this, groupId, itemId, order, title);
-            Items.Add(item);
-            Changed();
-            return item;
         }
 
         public IMenuItem FindItem(int id)
@@ -1351,25 +1022,6 @@ namespace Android.Views
             }
         }
 
-        public void SetGroupVisible(int group, bool visible)
-        {
-            foreach (var item in Items.Where(i => i.GroupId == group))
-                item.SetVisible(visible);
-        }
-
-        public void SetGroupEnabled(int group, bool enabled)
-        {
-            foreach (var item in Items.Where(i => i.GroupId == group))
-                item.SetEnabled(enabled);
-        }
-
-        public bool HasVisibleItems => Items.Any(i => i.IsVisible);
-
-        public void Clear()
-        {
-            Items.Clear();
-            Changed();
-        }
     }
 }
 

@@ -23,12 +23,6 @@ namespace Android.Widget
         Long = 1
     }
 
-    public enum Orientation
-    {
-        Horizontal = 0,
-        Vertical = 1
-    }
-
     public class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : base(context)
@@ -39,9 +33,6 @@ namespace Android.Widget
         {
         }
 
-        public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
     }
 
     public class LinearLayout : ViewGroup
@@ -54,19 +45,7 @@ namespace Android.Widget
         {
         }
 
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        public Orientation Orientation { get; set; }
-
         public float WeightSum { get; set; }
-
-        internal override void ReadAttributes(AttributeSet a)
-        {
-            base.ReadAttributes(a);
-            Orientation = a.Android("orientation") == "vertical" ? Orientation.Vertical : Orientation.Horizontal;
-        }
 
         public new class LayoutParams : MarginLayoutParams
         {
@@ -74,37 +53,21 @@ namespace Android.Widget
             {
             }
 
-            public LayoutParams(int width, int height, float weight) : base(width, height)
-            {
-                Weight = weight;
-            }
-
             public float Weight { get; set; }
-
-            public GravityFlags Gravity { get; set; }
         }
     }
 
     public class RelativeLayout : ViewGroup
     {
-        public RelativeLayout(Context context) : base(context)
-        {
-        }
 
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
-        public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
     }
 
     public class AbsoluteLayout : ViewGroup
     {
-        public AbsoluteLayout(Context context) : base(context)
-        {
-        }
 
         public AbsoluteLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -113,15 +76,8 @@ namespace Android.Widget
 
     public class ScrollView : FrameLayout
     {
-        public ScrollView(Context context) : base(context)
-        {
-        }
 
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public ScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
         }
 
@@ -147,17 +103,11 @@ namespace Android.Widget
 
     public class HorizontalScrollView : FrameLayout
     {
-        public HorizontalScrollView(Context context) : base(context)
-        {
-        }
 
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
-        public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
     }
 
     public class TextView : View
@@ -174,18 +124,12 @@ namespace Android.Widget
         {
         }
 
-        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
         public enum BufferType
         {
             Normal = 0,
             Spannable = 1,
             Editable = 2
         }
-
-        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
@@ -199,27 +143,18 @@ namespace Android.Widget
             set => SetTextInternal(value);
         }
 
-        public Java.Lang.ICharSequence TextFormatted
-        {
-            get => new SpannableString(text);
-            set => SetTextInternal(value?.ToString());
-        }
-
         public string Hint { get; set; }
 
         public string Error { get; set; }
 
         public Typeface Typeface { get; set; }
 
-        public int CurrentTextColor { get; private set; } = unchecked((int)0xFF000000);
-
-        public float TextSize { get; set; } = 14f;
-
-        public GravityFlags Gravity { get; set; }
+        /// <summary>Nothing is drawn; the colour is kept for the host.</summary>
+        internal int TextColor = unchecked((int)0xFF000000);
 
         public bool ShowSoftInputOnFocus { get; set; } = true;
 
-        public int MaxLines { get; private set; } = int.MaxValue;
+        internal int MaxLines = int.MaxValue;
 
         /// <summary>The android:inputType of the layout ("number", "numberDecimal", "textPassword"...), or null.</summary>
         internal string InputKind;
@@ -229,11 +164,6 @@ namespace Android.Widget
             SetTextInternal(value);
         }
 
-        public void SetText(Java.Lang.ICharSequence value, BufferType type)
-        {
-            SetTextInternal(value?.ToString());
-        }
-
         public void SetText(int resid)
         {
             SetTextInternal(Context.GetString(resid));
@@ -241,12 +171,7 @@ namespace Android.Widget
 
         public void SetTextColor(Color color)
         {
-            CurrentTextColor = color.ToArgb();
-        }
-
-        public void SetTypeface(Typeface tf, TypefaceStyle style)
-        {
-            Typeface = tf;
+            TextColor = color.ToArgb();
         }
 
         public void SetFilters(IInputFilter[] filters)
@@ -255,26 +180,14 @@ namespace Android.Widget
             SetTextInternal(text);
         }
 
-        public IInputFilter[] GetFilters() => filters.ToArray();
-
         public void SetMaxLines(int maxLines)
         {
             MaxLines = maxLines;
         }
 
-        public void SetLines(int lines)
-        {
-            MaxLines = lines;
-        }
-
         public void SetSingleLine(bool singleLine)
         {
             MaxLines = singleLine ? 1 : int.MaxValue;
-        }
-
-        public void SetSingleLine()
-        {
-            SetSingleLine(true);
         }
 
         internal void SetTextInternal(string value)
@@ -284,7 +197,6 @@ namespace Android.Widget
                 if (value.Length > f.Max)
                     value = value.Substring(0, f.Max);
             string old = text;
-            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(old, 0, old.Length, value.Length));
             text = value;
             TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable ?? (editable = new Editable(this))));
@@ -337,14 +249,6 @@ namespace Android.Widget
 
             public int Length() => owner.text.Length;
 
-            public void Clear() => owner.Text = "";
-
-            public IEditable Append(string more)
-            {
-                owner.Text = owner.text + more;
-                return this;
-            }
-
             public override string ToString() => owner.text;
         }
     }
@@ -361,20 +265,14 @@ namespace Android.Widget
             Init();
         }
 
-        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-            Init();
-        }
-
         void Init()
         {
             Clickable = true;
             FocusableInTouchMode = true;
         }
 
-        public int SelectionStart { get; private set; }
-
-        public int SelectionEnd => SelectionStart;
+        /// <summary>The cursor (typing appends at the end, where a phone's cursor is after typing).</summary>
+        internal int SelectionStart;
 
         public void SetSelection(int index)
         {
@@ -383,13 +281,8 @@ namespace Android.Widget
             SelectionStart = index;
         }
 
-        public void SelectAll()
-        {
-            SelectionStart = 0;
-        }
-
         /// <summary>Keys typed into the focused field (the app's own keypad sends them through DispatchKeyEvent).</summary>
-        public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        internal override bool OnKeyDown(Keycode keyCode, KeyEvent e)
         {
             if (!Enabled)
                 return false;
@@ -423,43 +316,22 @@ namespace Android.Widget
         {
         }
 
-        public AutoCompleteTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        public int Threshold { get; set; } = 2;
     }
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context)
-        {
-        }
 
         public Button(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
-        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
     }
 
     public abstract class CompoundButton : Button
     {
         bool isChecked;
 
-        protected CompoundButton(Context context) : base(context)
-        {
-            Clickable = true;
-        }
-
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            Clickable = true;
-        }
-
-        protected CompoundButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
             Clickable = true;
         }
@@ -475,17 +347,18 @@ namespace Android.Widget
                     return;
                 isChecked = value;
                 CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
-                (ParentGroup as RadioGroup)?.ChildChecked(this, value);
+                for (var p = ParentGroup; p != null; p = p.ParentGroup)
+                    (p as RadioGroup)?.ChildChecked(this, value);
             }
         }
 
-        public virtual void Toggle()
+        internal virtual void Toggle()
         {
             Checked = !Checked;
         }
 
         /// <summary>A tap toggles, then the click handlers run, as Android's CompoundButton.performClick.</summary>
-        public override bool PerformClick()
+        internal override bool PerformClick()
         {
             Toggle();
             return base.PerformClick();
@@ -511,94 +384,40 @@ namespace Android.Widget
 
     public class Switch : CompoundButton
     {
-        public Switch(Context context) : base(context)
-        {
-        }
 
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
 
-    public class CheckBox : CompoundButton
-    {
-        public CheckBox(Context context) : base(context)
-        {
-        }
-
-        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
     public class RadioButton : CompoundButton
     {
-        public RadioButton(Context context) : base(context)
-        {
-        }
 
         public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
         /// <summary>A tap checks a radio button; it never unchecks it.</summary>
-        public override void Toggle()
+        internal override void Toggle()
         {
             if (!Checked)
                 Checked = true;
         }
     }
 
+    /// <summary>Checking one of its radio buttons unchecks the others.</summary>
     public class RadioGroup : LinearLayout
     {
-        public RadioGroup(Context context) : base(context)
-        {
-        }
-
         public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-        }
-
-        public int CheckedRadioButtonId { get; private set; } = -1;
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public void Check(int id)
-        {
-            if (id == -1)
-            {
-                ClearCheck();
-                return;
-            }
-            if (FindViewById(id) is RadioButton rb)
-                rb.Checked = true;
-        }
-
-        public void ClearCheck()
-        {
-            foreach (var rb in Children.OfType<RadioButton>())
-                rb.Checked = false;
-            CheckedRadioButtonId = -1;
         }
 
         internal void ChildChecked(CompoundButton button, bool isChecked)
         {
             if (!isChecked)
                 return;
-            foreach (var other in Children.OfType<RadioButton>().Where(r => r != button && r.Checked))
+            foreach (var other in Walk().OfType<RadioButton>().Where(r => r != button && r.Checked))
                 other.Checked = false;
-            CheckedRadioButtonId = button.Id;
-            CheckedChange?.Invoke(this, new CheckedChangeEventArgs(button.Id));
-        }
-
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(int checkedId)
-            {
-                CheckedId = checkedId;
-            }
-
-            public int CheckedId { get; }
         }
     }
 
@@ -612,22 +431,14 @@ namespace Android.Widget
         {
         }
 
-        public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
         /// <summary>What the image shows: a bitmap, a Uri or a resource.</summary>
         internal object Image;
-
-        public Drawable Drawable => Image as Drawable;
 
         public void SetImageBitmap(Bitmap bm) => Image = bm;
 
         public void SetImageURI(Android.Net.Uri uri) => Image = uri;
 
         public void SetImageResource(int resId) => Image = resId == 0 ? null : Drawable.FromResource(Context, resId);
-
-        public void SetImageDrawable(Drawable drawable) => Image = drawable;
 
         internal override void ReadAttributes(AttributeSet a)
         {
@@ -639,10 +450,6 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context)
-        {
-            Clickable = true;
-        }
 
         public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -655,15 +462,7 @@ namespace Android.Widget
         int progress;
         int max = 100;
 
-        public ProgressBar(Context context) : base(context)
-        {
-        }
-
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public ProgressBar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
         }
 
@@ -709,6 +508,8 @@ namespace Android.Widget
         internal override void ReadAttributes(AttributeSet a)
         {
             base.ReadAttributes(a);
+            if (a.Android("indeterminate") == "true")
+                Indeterminate = true;
             if (a.Android("max") is string m)
                 max = int.Parse(m);
             if (a.Android("progress") is string p)
@@ -718,9 +519,6 @@ namespace Android.Widget
 
     public abstract class AbsSeekBar : ProgressBar
     {
-        protected AbsSeekBar(Context context) : base(context)
-        {
-        }
 
         protected AbsSeekBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -729,79 +527,40 @@ namespace Android.Widget
 
     public class SeekBar : AbsSeekBar
     {
-        public SeekBar(Context context) : base(context)
-        {
-        }
 
         public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
-        public SeekBar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs)
-        {
-        }
-
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-
-        public event EventHandler<StartTrackingTouchEventArgs> StartTrackingTouch;
-
-        public event EventHandler<StopTrackingTouchEventArgs> StopTrackingTouch;
 
         internal override void OnProgressChanged(bool fromUser)
         {
-            ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, Progress, fromUser));
+            ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(Progress, fromUser));
         }
 
         /// <summary>The user drags the thumb to a value.</summary>
         internal void Drag(int value)
         {
-            StartTrackingTouch?.Invoke(this, new StartTrackingTouchEventArgs(this));
             SetProgressInternal(value, true);
-            StopTrackingTouch?.Invoke(this, new StopTrackingTouchEventArgs(this));
         }
 
         public class ProgressChangedEventArgs : EventArgs
         {
-            public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser)
+            public ProgressChangedEventArgs(int progress, bool fromUser)
             {
-                SeekBar = seekBar;
                 Progress = progress;
                 FromUser = fromUser;
             }
-
-            public SeekBar SeekBar { get; }
 
             public int Progress { get; }
 
             public bool FromUser { get; }
         }
-
-        public class StartTrackingTouchEventArgs : EventArgs
-        {
-            public StartTrackingTouchEventArgs(SeekBar seekBar)
-            {
-                SeekBar = seekBar;
-            }
-
-            public SeekBar SeekBar { get; }
-        }
-
-        public class StopTrackingTouchEventArgs : EventArgs
-        {
-            public StopTrackingTouchEventArgs(SeekBar seekBar)
-            {
-                SeekBar = seekBar;
-            }
-
-            public SeekBar SeekBar { get; }
-        }
     }
 
     public class VideoView : View
     {
-        public VideoView(Context context) : base(context)
-        {
-        }
 
         public VideoView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -811,56 +570,32 @@ namespace Android.Widget
 
         public bool IsPlaying { get; private set; }
 
-        public int CurrentPosition { get; private set; }
+        internal int CurrentPosition;
 
         public void SetVideoURI(Android.Net.Uri uri)
         {
             Video = uri;
         }
 
-        public void SetVideoPath(string path)
-        {
-            Video = Android.Net.Uri.Parse(path);
-        }
-
         public void Start() => IsPlaying = true;
-
-        public void Pause() => IsPlaying = false;
-
-        public void StopPlayback() => IsPlaying = false;
 
         public void SeekTo(int msec) => CurrentPosition = msec;
     }
 
     public class Toast : Java.Lang.Object
     {
-        string text;
+        readonly string text;
 
-        Toast(string text, ToastLength duration)
+        Toast(string text)
         {
             this.text = text;
-            Duration = duration;
         }
 
-        public ToastLength Duration { get; set; }
+        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
 
-        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text, duration);
-
-        public static Toast MakeText(Context context, Java.Lang.ICharSequence text, ToastLength duration) => new Toast(text?.ToString(), duration);
-
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId), duration);
-
-        public void SetText(string value) => text = value;
-
-        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
-        {
-        }
+        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId));
 
         public void Show() => Phone.ToastShown(text);
-
-        public void Cancel()
-        {
-        }
     }
 
     // ---- adapters ----
@@ -868,12 +603,8 @@ namespace Android.Widget
     public interface IAdapter : Android.Runtime.IJavaObject
     {
         int Count { get; }
-        bool HasStableIds { get; }
-        bool IsEmpty { get; }
-        int ViewTypeCount { get; }
         Java.Lang.Object GetItem(int position);
         long GetItemId(int position);
-        int GetItemViewType(int position);
         View GetView(int position, View convertView, ViewGroup parent);
         void RegisterDataSetObserver(Android.Database.DataSetObserver observer);
         void UnregisterDataSetObserver(Android.Database.DataSetObserver observer);
@@ -881,18 +612,11 @@ namespace Android.Widget
 
     public interface IListAdapter : IAdapter
     {
-        bool AreAllItemsEnabled();
-        bool IsEnabled(int position);
     }
 
     public interface ISpinnerAdapter : IAdapter
     {
         View GetDropDownView(int position, View convertView, ViewGroup parent);
-    }
-
-    public interface IFilterable : Android.Runtime.IJavaObject
-    {
-        Filter Filter { get; }
     }
 
     public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
@@ -901,25 +625,13 @@ namespace Android.Widget
 
         public abstract int Count { get; }
 
-        public virtual bool HasStableIds => false;
-
-        public virtual bool IsEmpty => Count == 0;
-
-        public virtual int ViewTypeCount => 1;
-
         public abstract Java.Lang.Object GetItem(int position);
 
         public abstract long GetItemId(int position);
 
-        public virtual int GetItemViewType(int position) => 0;
-
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
         public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
-
-        public virtual bool AreAllItemsEnabled() => true;
-
-        public virtual bool IsEnabled(int position) => true;
 
         public void RegisterDataSetObserver(Android.Database.DataSetObserver observer)
         {
@@ -931,60 +643,29 @@ namespace Android.Widget
             observers.Remove(observer);
         }
 
-        public virtual void NotifyDataSetChanged()
+        public void NotifyDataSetChanged()
         {
             foreach (var o in observers.ToList())
                 o.OnChanged();
         }
-
-        public virtual void NotifyDataSetInvalidated()
-        {
-            foreach (var o in observers.ToList())
-                o.OnInvalidated();
-        }
-    }
-
-    public abstract class BaseAdapter<T> : BaseAdapter
-    {
-        public abstract T this[int position] { get; }
-
-        public override Java.Lang.Object GetItem(int position) => Java.Lang.Object.Wrap(this[position]);
     }
 
     /// <summary>Items shown as text views (android's simple_list_item_1 and the like, or an app layout holding a
     /// TextView). The items are copied when the adapter is made, as Xamarin hands Java a copy of a .NET list.</summary>
-    public class ArrayAdapter : BaseAdapter, IFilterable
+    public class ArrayAdapter : BaseAdapter
     {
         internal readonly List<object> Items;
         readonly int resource;
-        readonly int textViewResourceId;
         int dropDownResource;
 
-        public ArrayAdapter(Context context, int textViewResourceId) : this(context, textViewResourceId, 0, (IEnumerable)null)
+        public ArrayAdapter(Context context, int textViewResourceId, IList objects) : this(context, textViewResourceId, (IEnumerable)objects)
         {
         }
 
-        public ArrayAdapter(Context context, int resource, int textViewResourceId) : this(context, resource, textViewResourceId, (IEnumerable)null)
-        {
-        }
-
-        public ArrayAdapter(Context context, int textViewResourceId, IList objects) : this(context, textViewResourceId, 0, objects)
-        {
-        }
-
-        public ArrayAdapter(Context context, int textViewResourceId, Java.Lang.Object[] objects) : this(context, textViewResourceId, 0, objects)
-        {
-        }
-
-        public ArrayAdapter(Context context, int resource, int textViewResourceId, IList objects) : this(context, resource, textViewResourceId, (IEnumerable)objects)
-        {
-        }
-
-        internal ArrayAdapter(Context context, int resource, int textViewResourceId, IEnumerable objects)
+        internal ArrayAdapter(Context context, int resource, IEnumerable objects)
         {
             Context = context;
             this.resource = resource;
-            this.textViewResourceId = textViewResourceId;
             dropDownResource = resource;
             Items = objects == null ? new List<object>() : objects.Cast<object>().Select(o => o is Java.Lang.Object j ? Java.Lang.Object.Unwrap(j) : o).ToList();
         }
@@ -1003,39 +684,10 @@ namespace Android.Widget
             return Items.FindIndex(i => Equals(i, value));
         }
 
-        public void Add(Java.Lang.Object item)
-        {
-            Items.Add(Java.Lang.Object.Unwrap(item));
-            NotifyDataSetChanged();
-        }
-
-        public void Insert(Java.Lang.Object item, int index)
-        {
-            Items.Insert(index, Java.Lang.Object.Unwrap(item));
-            NotifyDataSetChanged();
-        }
-
-        public void Remove(Java.Lang.Object item)
-        {
-            object value = Java.Lang.Object.Unwrap(item);
-            int i = Items.FindIndex(x => Equals(x, value));
-            if (i >= 0)
-                Items.RemoveAt(i);
-            NotifyDataSetChanged();
-        }
-
-        public void Clear()
-        {
-            Items.Clear();
-            NotifyDataSetChanged();
-        }
-
         public void SetDropDownViewResource(int resource)
         {
             dropDownResource = resource;
         }
-
-        public virtual Filter Filter => new ArrayFilter(this);
 
         public override View GetView(int position, View convertView, ViewGroup parent) => ItemView(position, convertView, parent, resource);
 
@@ -1051,101 +703,38 @@ namespace Android.Widget
                 else
                     view = LayoutInflater.From(Context).Inflate(layout, parent, false);
             }
-            var text = textViewResourceId == 0 ? view as TextView : view.FindViewById<TextView>(textViewResourceId);
-            if (text == null)
-                throw new Java.Lang.IllegalStateException("ArrayAdapter requires the resource ID to be a TextView");
+            var text = view as TextView ?? throw new Java.Lang.IllegalStateException("ArrayAdapter requires the resource ID to be a TextView");
             text.Text = GetItem(position)?.ToString() ?? "";
             return view;
-        }
-
-        sealed class ArrayFilter : Filter
-        {
-            readonly ArrayAdapter owner;
-
-            public ArrayFilter(ArrayAdapter owner)
-            {
-                this.owner = owner;
-            }
-
-            protected internal override void Apply(string constraint)
-            {
-            }
         }
     }
 
     public class ArrayAdapter<T> : ArrayAdapter
     {
-        public ArrayAdapter(Context context, int textViewResourceId) : base(context, textViewResourceId, 0, (IEnumerable)null)
+        public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) : base(context, textViewResourceId, (IEnumerable)objects)
         {
         }
 
-        public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) : base(context, textViewResourceId, 0, objects)
-        {
-        }
-
-        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : base(context, textViewResourceId, 0, objects)
-        {
-        }
-
-        public ArrayAdapter(Context context, int resource, int textViewResourceId, IList<T> objects) : base(context, resource, textViewResourceId, objects)
+        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : base(context, textViewResourceId, (IEnumerable)objects)
         {
         }
 
         public new T GetItem(int position) => (T)Items[position];
 
         public int GetPosition(T item) => Items.FindIndex(i => Equals(i, item));
-
-        public void Add(T item)
-        {
-            Items.Add(item);
-            NotifyDataSetChanged();
-        }
-
-        public void AddAll(ICollection<T> collection)
-        {
-            Items.AddRange(collection.Cast<object>());
-            NotifyDataSetChanged();
-        }
-
-        public void Insert(T item, int index)
-        {
-            Items.Insert(index, item);
-            NotifyDataSetChanged();
-        }
-
-        public void Remove(T item)
-        {
-            Items.Remove(item);
-            NotifyDataSetChanged();
-        }
-    }
-
-    public abstract class Filter : Java.Lang.Object
-    {
-        public void InvokeFilter(string constraint)
-        {
-            Apply(constraint);
-        }
-
-        protected internal abstract void Apply(string constraint);
     }
 
     // ---- adapter views ----
 
     public abstract class AdapterView : ViewGroup
     {
-        public const int InvalidPosition = -1;
+        const int InvalidPosition = -1;
 
         int selected = InvalidPosition;
         int notified = InvalidPosition;
         bool notifyPosted;
         bool layoutPosted;
         readonly Observer observer;
-
-        protected AdapterView(Context context) : base(context)
-        {
-            observer = new Observer(this);
-        }
 
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1158,40 +747,23 @@ namespace Android.Widget
 
         public Java.Lang.Object SelectedItem => selected >= 0 && RawAdapter != null && selected < RawAdapter.Count ? RawAdapter.GetItem(selected) : null;
 
-        public long SelectedItemId => selected >= 0 && RawAdapter != null && selected < RawAdapter.Count ? RawAdapter.GetItemId(selected) : long.MinValue;
-
-        public int Count => RawAdapter?.Count ?? 0;
-
-        public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter == null || position < 0 ? null : RawAdapter.GetItem(position);
+        internal int Count => RawAdapter?.Count ?? 0;
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
-
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
         public virtual void SetSelection(int position)
         {
             SetSelectedInternal(position);
         }
 
-        public bool PerformItemClick(View view, int position, long id)
+        internal bool PerformItemClick(View view, int position)
         {
             if (ItemClick == null)
                 return false;
-            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+            ItemClick(this, new ItemClickEventArgs(view, position));
             return true;
-        }
-
-        internal bool PerformItemLongClick(View view, int position, long id)
-        {
-            if (ItemLongClick == null)
-                return false;
-            var args = new ItemLongClickEventArgs(true, this, view, position, id);
-            ItemLongClick(this, args);
-            return args.Handled;
         }
 
         internal void SetSelectedInternal(int position)
@@ -1207,9 +779,7 @@ namespace Android.Widget
                     return;
                 notified = selected;
                 if (selected >= 0 && RawAdapter != null && selected < RawAdapter.Count)
-                    ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, SelectedView, selected, RawAdapter.GetItemId(selected)));
-                else
-                    NothingSelected?.Invoke(this, new NothingSelectedEventArgs(this));
+                    ItemSelected?.Invoke(this, new ItemSelectedEventArgs(SelectedView, selected));
             });
         }
 
@@ -1266,86 +836,37 @@ namespace Android.Widget
             }
 
             public override void OnChanged() => owner.DataChanged();
-
-            public override void OnInvalidated() => owner.DataChanged();
         }
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemClickEventArgs(View view, int position)
             {
-                Parent = parent;
                 View = view;
                 Position = position;
-                Id = id;
             }
-
-            public AdapterView Parent { get; }
 
             public View View { get; }
 
             public int Position { get; }
-
-            public long Id { get; }
-        }
-
-        public class ItemLongClickEventArgs : EventArgs
-        {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id)
-            {
-                Handled = handled;
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
-
-            public bool Handled { get; set; }
-
-            public AdapterView Parent { get; }
-
-            public View View { get; }
-
-            public int Position { get; }
-
-            public long Id { get; }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemSelectedEventArgs(View view, int position)
             {
-                Parent = parent;
                 View = view;
                 Position = position;
-                Id = id;
             }
-
-            public AdapterView Parent { get; }
 
             public View View { get; }
 
             public int Position { get; }
-
-            public long Id { get; }
-        }
-
-        public class NothingSelectedEventArgs : EventArgs
-        {
-            public NothingSelectedEventArgs(AdapterView parent)
-            {
-                Parent = parent;
-            }
-
-            public AdapterView Parent { get; }
         }
     }
 
     public abstract class AdapterView<T> : AdapterView where T : class, IAdapter
     {
-        protected AdapterView(Context context) : base(context)
-        {
-        }
 
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1360,10 +881,6 @@ namespace Android.Widget
     {
         IListAdapter adapter;
 
-        protected AbsListView(Context context) : base(context)
-        {
-        }
-
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -1377,12 +894,6 @@ namespace Android.Widget
                 adapter = value;
                 AdapterChanged(old, value, false);
             }
-        }
-
-        public bool SmoothScrollbar { get; set; }
-
-        public void SmoothScrollToPosition(int position)
-        {
         }
 
         /// <summary>One item view per position, made by the adapter.</summary>
@@ -1409,27 +920,17 @@ namespace Android.Widget
 
     public class ListView : AbsListView
     {
-        public ListView(Context context) : base(context)
-        {
-        }
 
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
-        public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs)
-        {
-        }
     }
 
     public abstract class AbsSpinner : AdapterView<ISpinnerAdapter>
     {
         ISpinnerAdapter adapter;
         readonly List<View> dropDown = new List<View>();
-
-        protected AbsSpinner(Context context) : base(context)
-        {
-        }
 
         protected AbsSpinner(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1445,11 +946,6 @@ namespace Android.Widget
                 adapter = value;
                 AdapterChanged(old, value, true);
             }
-        }
-
-        public void SetSelection(int position, bool animate)
-        {
-            SetSelection(position);
         }
 
         internal override View SelectedView => Children.FirstOrDefault();
@@ -1486,15 +982,8 @@ namespace Android.Widget
 
     public class Spinner : AbsSpinner
     {
-        public Spinner(Context context) : base(context)
-        {
-        }
 
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public Spinner(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs)
         {
         }
 
@@ -1518,10 +1007,6 @@ namespace Android.Widget
     {
         readonly SearchAutoComplete query;
         string lastQuery = "";
-
-        public SearchView(Context context) : this(context, null)
-        {
-        }
 
         public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1547,21 +1032,14 @@ namespace Android.Widget
 
         public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
 
+        /// <summary>The query text (for the host).</summary>
         public string Query => query.Text;
 
-        public string QueryHint
-        {
-            get => query.Hint;
-            set => query.Hint = value;
-        }
-
-        public bool Iconified { get; set; } = true;
-
-        public bool SubmitButtonEnabled { get; set; }
+        internal bool Iconified = true;
 
         public void SetQueryHint(string hint)
         {
-            QueryHint = hint;
+            query.Hint = hint;
         }
 
         public void SetIconifiedByDefault(bool iconified)
@@ -1574,12 +1052,6 @@ namespace Android.Widget
             Iconified = false;
         }
 
-        public void OnActionViewCollapsed()
-        {
-            query.Text = "";
-            Iconified = true;
-        }
-
         /// <summary>Sets the query text (QueryTextChange when it differs) and, when asked and not empty, submits it.</summary>
         public void SetQuery(string value, bool submit)
         {
@@ -1590,7 +1062,7 @@ namespace Android.Widget
 
         internal void Submit()
         {
-            QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(true, query.Text));
+            QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(query.Text));
         }
 
         internal void QueryChanged(string text)
@@ -1598,7 +1070,7 @@ namespace Android.Widget
             if (text == lastQuery)
                 return;
             lastQuery = text;
-            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(true, text));
+            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(text));
         }
 
         internal SearchAutoComplete QueryView => query;
@@ -1619,10 +1091,6 @@ namespace Android.Widget
             {
             }
 
-            public SearchAutoComplete(Context context, IAttributeSet attrs) : base(context, attrs)
-            {
-            }
-
             internal SearchAutoComplete(Context context, SearchView owner) : base(context)
             {
                 this.owner = owner;
@@ -1637,26 +1105,20 @@ namespace Android.Widget
 
         public class QueryTextChangeEventArgs : EventArgs
         {
-            public QueryTextChangeEventArgs(bool handled, string newText)
+            public QueryTextChangeEventArgs(string newText)
             {
-                Handled = handled;
                 NewText = newText;
             }
-
-            public bool Handled { get; set; }
 
             public string NewText { get; }
         }
 
         public class QueryTextSubmitEventArgs : EventArgs
         {
-            public QueryTextSubmitEventArgs(bool handled, string query)
+            public QueryTextSubmitEventArgs(string query)
             {
-                Handled = handled;
                 Query = query;
             }
-
-            public bool Handled { get; set; }
 
             public string Query { get; }
         }
@@ -1670,10 +1132,6 @@ namespace Android.Database
         public virtual void OnChanged()
         {
         }
-
-        public virtual void OnInvalidated()
-        {
-        }
     }
 }
 
@@ -1682,23 +1140,12 @@ namespace Android.Webkit
     public class WebSettings : Java.Lang.Object
     {
         public bool JavaScriptEnabled { get; set; }
-
-        public bool DomStorageEnabled { get; set; }
-
-        public bool BuiltInZoomControls { get; set; }
-
-        public bool LoadWithOverviewMode { get; set; }
-
-        public bool UseWideViewPort { get; set; }
     }
 
     /// <summary>Shows nothing, but has the geometry of what it loaded: 20 px a line of 40 characters of text
     /// (markup stripped) plus 20 px a block element; a page from the web counts 2000 px.</summary>
     public class WebView : Android.Widget.AbsoluteLayout
     {
-        public WebView(Context context) : base(context)
-        {
-        }
 
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -1706,7 +1153,7 @@ namespace Android.Webkit
 
         public WebSettings Settings { get; } = new WebSettings();
 
-        public string Url { get; private set; }
+        internal string Url;
 
         internal string Content;
 
@@ -1721,11 +1168,6 @@ namespace Android.Webkit
             text = Regex.Replace(System.Net.WebUtility.HtmlDecode(text), "\\s+", " ").Trim();
             int blocks = Regex.Matches(Content, "<(p|br|div|li|h[1-6]|tr)\\b", RegexOptions.IgnoreCase).Count;
             ContentHeight = (text.Length + 39) / 40 * 20 + blocks * 20;
-        }
-
-        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
-        {
-            LoadData(data, mimeType, encoding);
         }
 
         public void LoadUrl(string url)
@@ -1788,11 +1230,6 @@ namespace Android.Webkit
         public string GetMimeTypeFromExtension(string extension)
         {
             return extension != null && types.TryGetValue(extension, out var t) ? t : null;
-        }
-
-        public string GetExtensionFromMimeType(string mimeType)
-        {
-            return types.FirstOrDefault(kv => kv.Value == mimeType).Key;
         }
     }
 }

@@ -9,6 +9,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Android.StandIn;
+using Android.Support.Design.Internal;
+using Android.Support.Design.Widget;
 using Android.Support.V4.View;
 using Android.Support.V7.Widget;
 using Android.Views;
@@ -272,6 +274,9 @@ namespace FastPass.Device
         {
             public View View;
             public string Name;
+            /// <summary>
+            /// Null for a plain layout, which can be found but is not printed.
+            /// </summary>
             public string Text;
             public int Order;
         }
@@ -353,10 +358,39 @@ namespace FastPass.Device
                 lines.Add(new Line { View = view, Name = name, Order = order, Text = indent + name + " Spinner" + shown + Markers(view) + " {" + string.Join(" | ", choices) + "}" });
                 return;
             }
+            if (view is TabLayout || view is BottomNavigationItemView)
+            {
+                // Tabs and bottom bar items: one line with their labels (pick ID N, menu ID).
+                string labels;
+                if (view is TabLayout)
+                {
+                    var tabs = Phone.Items(view).Select(t => OneLine(TextOf(t))).ToList();
+                    labels = " (" + tabs.Count + " tabs" + (tabs.All(t => t.Length == 0) ? "" : ": " + string.Join(" | ", tabs)) + ")";
+                }
+                else
+                {
+                    labels = " \"" + OneLine(TextOf(view)) + "\"" + (((BottomNavigationItemView)view).IsChecked ? " [checked]" : "");
+                }
+                lines.Add(new Line { View = view, Name = name, Order = order, Text = indent + name + " " + view.GetType().Name + labels + Markers(view) });
+                return;
+            }
             string text = Describe(view, name);
+            bool plain = !view.HasOnClickListeners && !text.Contains("\"") && Containers.Contains(view.GetType().Name);
             if (name != "-" + suffix || text.Contains("\""))
             {
-                lines.Add(new Line { View = view, Name = name, Order = order, Text = indent + text });
+                lines.Add(new Line { View = view, Name = name, Order = order, Text = plain ? null : indent + text });
+            }
+            if (view is NavigationView navigation)
+            {
+                // The drawer's menu items have no views: listed for the menu command.
+                for (int i = 0; i < navigation.Menu.Size(); i++)
+                {
+                    IMenuItem item = navigation.Menu.GetItem(i);
+                    if (item.IsVisible)
+                    {
+                        lines.Add(new Line { Name = "", Order = order, Text = indent + "  " + (Phone.NameOf(item.ItemId) ?? "-") + " MenuItem \"" + item.TitleFormatted + "\"" + (item.IsChecked ? " [checked]" : "") });
+                    }
+                }
             }
             if (view is ViewGroup group)
             {
@@ -366,6 +400,15 @@ namespace FastPass.Device
                 }
             }
         }
+
+        /// <summary>
+        /// Layout types that show nothing of their own: left out of the print unless they take clicks.
+        /// </summary>
+        private static readonly HashSet<string> Containers = new HashSet<string>
+        {
+            "View", "LinearLayout", "RelativeLayout", "FrameLayout", "CardView", "DrawerLayout", "Toolbar", "TableLayout",
+            "TableRow", "GridLayout", "CoordinatorLayout", "AppBarLayout", "BottomNavigationView", "BottomNavigationMenuView",
+        };
 
         /// <summary>
         /// One view's line: name, type, text (or [hint] when empty) and its markers.
@@ -386,7 +429,11 @@ namespace FastPass.Device
             }
             else if (view is ViewPager pager)
             {
-                line.Append(" page " + pager.CurrentItem + " of " + Phone.Items(pager).Count);
+                line.Append(" page " + pager.CurrentItem + " of " + (pager.Adapter?.Count ?? 0));
+            }
+            else if (view is ProgressBar progress && !progress.Indeterminate)
+            {
+                line.Append(" " + progress.Progress + " of " + progress.Max);
             }
             return line + Markers(view);
         }
@@ -452,7 +499,7 @@ namespace FastPass.Device
                 screen.Append(" (in the background)");
             }
             screen.Append('\n');
-            foreach (Line line in Screen())
+            foreach (Line line in Screen().Where(l => l.Text != null))
             {
                 screen.Append(line.Text + "\n");
             }
@@ -467,6 +514,10 @@ namespace FastPass.Device
             foreach (var intent in Phone.TakeExternalIntents())
             {
                 screen.Append("intent for another app: " + Phone.Describe(intent) + "\n");
+            }
+            if (Phone.PendingRequest != null)
+            {
+                screen.Append("waiting for a file (choose PATH): " + Phone.Describe(Phone.PendingRequest) + "\n");
             }
             foreach (Exception crash in Take(Phone.Crashes, ref crashesSeen))
             {

@@ -192,7 +192,7 @@ namespace Android.StandIn
                         var items = l.ItemViews();
                         if (n < 0 || n >= items.Count)
                             return;
-                        done = l.PerformItemClick(items[n], n, l.Adapter.GetItemId(n));
+                        done = l.PerformItemClick(items[n], n);
                         break;
                     case RecyclerView r:
                         var views = r.ItemViews();
@@ -245,7 +245,7 @@ namespace Android.StandIn
                 foreach (var nav in root.Walk().OfType<NavigationView>().Where(OnScreen))
                 {
                     var item = nav.Menu.FindItem(itemId);
-                    if (item != null && item.IsVisible && item.IsEnabled)
+                    if (item != null && item.IsVisible && ((Android.Views.MenuItem)item).IsEnabled)
                     {
                         nav.Select(item);
                         done = true;
@@ -255,7 +255,7 @@ namespace Android.StandIn
                 foreach (var bar in root.Walk().OfType<BottomNavigationView>())
                 {
                     var item = bar.Menu.FindItem(itemId);
-                    if (item != null && item.IsVisible && item.IsEnabled && OnScreen(bar))
+                    if (item != null && item.IsVisible && ((Android.Views.MenuItem)item).IsEnabled && OnScreen(bar))
                     {
                         bar.Select(item);
                         done = true;
@@ -265,7 +265,7 @@ namespace Android.StandIn
                 foreach (var nav in root.Walk().OfType<NavigationView>())
                 {
                     var item = nav.Menu.FindItem(itemId);
-                    if (item != null && item.IsVisible && item.IsEnabled)
+                    if (item != null && item.IsVisible && ((Android.Views.MenuItem)item).IsEnabled)
                     {
                         nav.Select(item);
                         done = true;

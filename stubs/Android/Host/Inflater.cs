@@ -62,42 +62,6 @@ namespace Android.StandIn
                 return (int)(Phone.Res.Dimension(v.Substring(7)) ?? 0);
             return (int)ResourceTable.ParseDimension(v);
         }
-
-        public int AttributeCount => Element.Attributes().Count();
-
-        public string GetAttributeName(int index)
-        {
-            return Element.Attributes().ElementAt(index).Name.LocalName;
-        }
-
-        public string GetAttributeValue(int index)
-        {
-            return Element.Attributes().ElementAt(index).Value;
-        }
-
-        public string GetAttributeValue(string namespaceUri, string name)
-        {
-            return (string)Element.Attribute(XNamespace.Get(namespaceUri ?? "") + name) ?? (namespaceUri == null ? App(name) : null);
-        }
-
-        public bool GetAttributeBooleanValue(string namespaceUri, string attribute, bool defaultValue)
-        {
-            var v = GetAttributeValue(namespaceUri, attribute);
-            return v == null ? defaultValue : v == "true";
-        }
-
-        public int GetAttributeIntValue(string namespaceUri, string attribute, int defaultValue)
-        {
-            var v = GetAttributeValue(namespaceUri, attribute);
-            return v != null && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
-        }
-
-        public int GetAttributeResourceValue(string namespaceUri, string attribute, int defaultValue)
-        {
-            var v = GetAttributeValue(namespaceUri, attribute);
-            int id = Phone.Res.IdOfReference(v);
-            return id != 0 ? id : defaultValue;
-        }
     }
 
     internal static class Inflater

@@ -87,9 +87,7 @@ namespace Android.StandIn
         {
             var type = AppAssembly.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                 ?? throw new InvalidOperationException("No activity has [Activity(MainLauncher = true)]");
-            var intent = new Intent(Intent.ActionMain);
-            intent.AddCategory(Intent.CategoryLauncher);
-            intent.SetClass(AppContext, type);
+            var intent = new Intent(AppContext, type);
             intent.AddFlags(ActivityFlags.NewTask);
             Queue.Post(() => Launch(intent, null, -1));
             Drain();
@@ -379,7 +377,7 @@ namespace Android.StandIn
                 if (next.State == Activity.Life.Stopped)
                     next.PerformStart(true);
                 if (a.ResultTarget != null)
-                    Deliver(a.ResultTarget, a.ResultRequest, a.ResultCode, a.ResultData);
+                    Deliver(a.ResultTarget, a.ResultRequest, Result.Canceled, null);
                 if (next.State != Activity.Life.Resumed)
                     next.PerformResume();
             }
@@ -437,7 +435,7 @@ namespace Android.StandIn
                 var dialog = Dialogs.LastOrDefault();
                 if (dialog != null)
                 {
-                    dialog.OnBackPressed();
+                    dialog.BackPressed();
                     return;
                 }
                 var top = CurrentActivity;
@@ -680,8 +678,6 @@ namespace Android.StandIn
                 case Context.TelephonyService: return new Android.Telephony.TelephonyManager();
                 case Context.ConnectivityService: return new Android.Net.ConnectivityManager();
                 case Context.ActivityService: return new ActivityManager();
-                case Context.LayoutInflaterService: return LayoutInflater.From(context);
-                case Context.VibratorService: return new Android.OS.Vibrator();
                 default: return null;
             }
         }
