@@ -176,7 +176,10 @@ namespace FastPass.Gateway
             {
                 return Fail(reply, "QQ_REQUEST", "PricingRequest is required.");
             }
-            decimal total = p.HardwareAmount + p.PrinterAmount + p.SoftwareAmount + p.ServiceAndOtherAmount;
+            // The app sends its services amount as both SoftwareAmount and ServiceAndOtherAmount:
+            // software is part of services and other, so it is counted once.
+            decimal services = Math.Max(p.SoftwareAmount, p.ServiceAndOtherAmount);
+            decimal total = p.HardwareAmount + p.PrinterAmount + services;
             var combos = new List<Combo>();
             string problem = total <= 0 ? "The amounts must add up to more than zero." : Combos(p.LeaseTerm, p.LeaseType, p.PaymentFrequency, combos);
             if (problem != null)
@@ -186,7 +189,7 @@ namespace FastPass.Gateway
             var quote = NewQuote("QQ", p.SavePricingRequest, p.CustomerName, p.PricingRequestDescription, p.CountryCode, p.CurrencyCode, total);
             quote.HardwareAmount = p.HardwareAmount;
             quote.PrinterAmount = p.PrinterAmount;
-            quote.SoftwareAmount = p.SoftwareAmount + p.ServiceAndOtherAmount;
+            quote.SoftwareAmount = services;
             SetMargins(quote, p.FairMarketValueMargin, p.FinanceMargin, p.SubscriptionMargin);
             foreach (var c in combos)
             {
@@ -215,7 +218,10 @@ namespace FastPass.Gateway
             }
             decimal total = p.ProductCategoryList.Sum(x => x.UnitPrice * x.Quantity);
             var combos = new List<Combo>();
-            string problem = total <= 0 ? "The products must add up to more than zero." : Combos(p.LeaseTerm, p.LeaseType, p.PaymentFrequency, combos);
+            // Each term's options come in lease type code order (FINANCE before FMV), whatever the
+            // request's order: the saved quotes list shows both types as "Finance, FMV".
+            string types = string.Join(",", Split(p.LeaseType).OrderBy(x => x, StringComparer.Ordinal));
+            string problem = total <= 0 ? "The products must add up to more than zero." : Combos(p.LeaseTerm, types, p.PaymentFrequency, combos);
             if (problem != null)
             {
                 return Fail(reply, "DQ_INPUT", problem);
