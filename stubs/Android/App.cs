@@ -122,7 +122,7 @@ namespace Android.App
 
         public Intent Intent { get; set; }
 
-        public bool IsFinishing { get; internal set; }
+        internal bool IsFinishing;
 
         public Window Window => window;
 
@@ -416,7 +416,7 @@ namespace Android.App
         internal void Press(int which)
         {
             if (Buttons.TryGetValue(which, out var b))
-                b.Handler?.Invoke(this, new DialogClickEventArgs(which));
+                b.Handler?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
         }
     }

@@ -149,7 +149,7 @@ namespace Android.Content
 
         public string Type { get; private set; }
 
-        public ActivityFlags Flags { get; private set; }
+        internal ActivityFlags Flags;
 
         /// <summary>The extras (the same Bundle the intent holds), or null when none were put.</summary>
         public Bundle Extras => extras;
@@ -302,12 +302,6 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 
     public class ComponentName : Java.Lang.Object

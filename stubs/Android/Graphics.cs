@@ -234,10 +234,6 @@ namespace Android.Text
             text = source ?? "";
         }
 
-        public char CharAt(int index) => text[index];
-
-        public int Length() => text.Length;
-
         public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
         {
             Spans.Add((what, start, end));
@@ -259,21 +255,12 @@ namespace Android.Text
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
+        public TextChangedEventArgs(IEnumerable<char> text)
         {
             Text = text;
-            Start = start;
-            BeforeCount = before;
-            AfterCount = after;
         }
 
         public IEnumerable<char> Text { get; }
-
-        public int Start { get; }
-
-        public int BeforeCount { get; }
-
-        public int AfterCount { get; }
     }
 
     public class AfterTextChangedEventArgs : EventArgs

@@ -29,11 +29,9 @@ namespace Android.Runtime
 
 namespace Java.Lang
 {
+    /// <summary>Text (its ToString is the text).</summary>
     public interface ICharSequence : Android.Runtime.IJavaObject
     {
-        char CharAt(int index);
-        int Length();
-        string ToString();
     }
 
     public class Object : Android.Runtime.IJavaObject

@@ -91,18 +91,6 @@ namespace Android.Support.V4.App
         {
         }
 
-        public virtual void OnPause()
-        {
-        }
-
-        public virtual void OnStop()
-        {
-        }
-
-        public virtual void OnDestroy()
-        {
-        }
-
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
         }
@@ -302,12 +290,10 @@ namespace Android.Support.V4.App
                     case Fragment.Resumed:
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.Started);
                         f.State = Fragment.Started;
-                        f.OnPause();
                         break;
                     case Fragment.Started:
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.ActivityCreated);
                         f.State = Fragment.ActivityCreated;
-                        f.OnStop();
                         break;
                     case Fragment.ActivityCreated:
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.Created);
@@ -319,7 +305,6 @@ namespace Android.Support.V4.App
                         break;
                     case Fragment.Created:
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.Initializing);
-                        f.OnDestroy();
                         f.IsCreated = false;
                         f.State = Fragment.Initializing;
                         Active.Remove(f);
@@ -1138,36 +1123,6 @@ namespace Android.Support.V7.App
         public void SetView(Android.Views.View view)
         {
             SetViewCore(view);
-        }
-
-        public void SetMessage(string message)
-        {
-            MessageText = message;
-        }
-
-        public void SetMessage(Java.Lang.ICharSequence message)
-        {
-            MessageText = message?.ToString();
-        }
-
-        public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            SetButtonCore(whichButton, text, handler);
-        }
-
-        public void SetButton(string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            SetButtonCore(Positive, text, handler);
-        }
-
-        public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            SetButtonCore(Negative, text, handler);
-        }
-
-        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler)
-        {
-            SetButtonCore(Neutral, text, handler);
         }
 
         public class Builder : Java.Lang.Object

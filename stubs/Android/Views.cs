@@ -187,7 +187,7 @@ namespace Android.Views
 
         public Context Context { get; }
 
-        public virtual int Id { get; set; } = -1;
+        public int Id { get; set; } = -1;
 
         internal View RootView
         {
@@ -200,7 +200,7 @@ namespace Android.Views
             }
         }
 
-        public virtual ViewStates Visibility
+        public ViewStates Visibility
         {
             get => visibility;
             set
@@ -213,7 +213,7 @@ namespace Android.Views
             }
         }
 
-        public virtual bool Enabled
+        public bool Enabled
         {
             get => enabled;
             set => enabled = value;
@@ -277,7 +277,7 @@ namespace Android.Views
 
         public Drawable Background { get; set; }
 
-        public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
 
         public bool VerticalScrollBarEnabled { get; set; } = true;
 
@@ -292,7 +292,7 @@ namespace Android.Views
         /// <summary>Size in pixels from the layout's dp/px sizes; 0 where the layout gives none (nothing is measured).</summary>
         public int Width => LayoutParameters != null && LayoutParameters.Width > 0 ? LayoutParameters.Width : 0;
 
-        public virtual int Height => LayoutParameters != null && LayoutParameters.Height > 0 ? LayoutParameters.Height : 0;
+        public int Height => LayoutParameters != null && LayoutParameters.Height > 0 ? LayoutParameters.Height : 0;
 
         internal int ScrollX => scrollX;
 
@@ -1054,23 +1054,11 @@ namespace Android.Views.Animations
     {
     }
 
+    /// <summary>Animations are inert.</summary>
     public class DecelerateInterpolator : Java.Lang.Object, IInterpolator
     {
-        readonly float factor;
-
-        public DecelerateInterpolator()
-            : this(1f)
-        {
-        }
-
         public DecelerateInterpolator(float factor)
         {
-            this.factor = factor;
-        }
-
-        public float GetInterpolation(float input)
-        {
-            return factor == 1f ? 1f - (1f - input) * (1f - input) : (float)(1.0 - Math.Pow(1.0 - input, 2 * factor));
         }
     }
 }
@@ -1079,7 +1067,6 @@ namespace Android.Animation
 {
     public interface ITimeInterpolator : Android.Runtime.IJavaObject
     {
-        float GetInterpolation(float input);
     }
 }
 
@@ -1087,15 +1074,7 @@ namespace Android.Views.InputMethods
 {
     public enum HideSoftInputFlags
     {
-        None = 0,
-        ImplicitOnly = 1,
-        NotAlways = 2
-    }
-
-    public enum ShowFlags
-    {
-        Implicit = 1,
-        Forced = 2
+        None = 0
     }
 
     /// <summary>There is no soft keyboard: showing and hiding it are inert.</summary>
@@ -1104,15 +1083,6 @@ namespace Android.Views.InputMethods
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
         {
             return windowToken != null;
-        }
-
-        public bool ShowSoftInput(View view, ShowFlags flags)
-        {
-            return view != null;
-        }
-
-        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags)
-        {
         }
     }
 }

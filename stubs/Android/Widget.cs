@@ -95,10 +95,6 @@ namespace Android.Widget
             return true;
         }
 
-        public void SmoothScrollTo(int x, int y)
-        {
-            ScrollTo(x, y);
-        }
     }
 
     public class HorizontalScrollView : FrameLayout
@@ -198,7 +194,7 @@ namespace Android.Widget
                     value = value.Substring(0, f.Max);
             string old = text;
             text = value;
-            TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
+            TextChanged?.Invoke(this, new TextChangedEventArgs(value));
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable ?? (editable = new Editable(this))));
             OnTextSet(old, value);
         }
@@ -244,10 +240,6 @@ namespace Android.Widget
             {
                 this.owner = owner;
             }
-
-            public char CharAt(int index) => owner.text[index];
-
-            public int Length() => owner.text.Length;
 
             public override string ToString() => owner.text;
         }
@@ -604,7 +596,6 @@ namespace Android.Widget
     {
         int Count { get; }
         Java.Lang.Object GetItem(int position);
-        long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
         void RegisterDataSetObserver(Android.Database.DataSetObserver observer);
         void UnregisterDataSetObserver(Android.Database.DataSetObserver observer);
@@ -626,8 +617,6 @@ namespace Android.Widget
         public abstract int Count { get; }
 
         public abstract Java.Lang.Object GetItem(int position);
-
-        public abstract long GetItemId(int position);
 
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
@@ -675,8 +664,6 @@ namespace Android.Widget
         public override int Count => Items.Count;
 
         public override Java.Lang.Object GetItem(int position) => Java.Lang.Object.Wrap(Items[position]);
-
-        public override long GetItemId(int position) => position;
 
         public int GetPosition(Java.Lang.Object item)
         {

@@ -522,12 +522,6 @@ namespace Android.StandIn
             }
         }
 
-        internal static void NotificationsCleared()
-        {
-            lock (gate)
-                notifications.Clear();
-        }
-
         public static List<Notification> TakeNotifications()
         {
             lock (gate)

@@ -23,7 +23,6 @@ namespace Android.StandIn
         readonly Dictionary<string, string> colors = new Dictionary<string, string>(StringComparer.Ordinal);
         readonly Dictionary<string, string> integers = new Dictionary<string, string>(StringComparer.Ordinal);
         readonly Dictionary<string, string> dimens = new Dictionary<string, string>(StringComparer.Ordinal);
-        readonly Dictionary<string, string> bools = new Dictionary<string, string>(StringComparer.Ordinal);
         readonly Dictionary<string, string[]> arrays = new Dictionary<string, string[]>(StringComparer.Ordinal);
         readonly ConcurrentDictionary<string, XElement> files = new ConcurrentDictionary<string, XElement>();
         readonly string resDir;
@@ -80,9 +79,6 @@ namespace Android.StandIn
                         break;
                     case "dimen":
                         dimens[name] = e.Value.Trim();
-                        break;
-                    case "bool":
-                        bools[name] = e.Value.Trim();
                         break;
                     case "string-array":
                     case "array":
@@ -235,11 +231,6 @@ namespace Android.StandIn
             return int.Parse(s, CultureInfo.InvariantCulture);
         }
 
-        public bool? Bool(string name)
-        {
-            return bools.TryGetValue(name, out var s) ? bool.Parse(Resolve(s, "bool", bools)) : (bool?)null;
-        }
-
         public float? Dimension(string name)
         {
             if (!dimens.TryGetValue(name, out var s))
@@ -307,7 +298,5 @@ namespace Android.StandIn
             string path = Path.Combine(resDir, folder, name + ".xml");
             return files.GetOrAdd(path, p => System.IO.File.Exists(p) ? XDocument.Load(p, LoadOptions.SetLineInfo).Root : null);
         }
-
-        public IEnumerable<string> StringNames => strings.Keys;
     }
 }
