@@ -262,7 +262,7 @@ namespace Android.InputMethodServices
             Key?.Invoke(this, new KeyEventArgs(code));
         }
 
-        public class KeyEventArgs : EventArgs
+        public new class KeyEventArgs : EventArgs
         {
             public KeyEventArgs(Android.Views.Keycode primaryCode)
             {

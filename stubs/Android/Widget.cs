@@ -186,7 +186,9 @@ namespace Android.Widget
             MaxLines = singleLine ? 1 : int.MaxValue;
         }
 
-        internal void SetTextInternal(string value)
+        /// <summary>Sets the text; cursor is where an editable field's cursor ends up (0 for text set by code, as
+        /// Android's setText; after the character for typing) before the watchers run.</summary>
+        internal void SetTextInternal(string value, int cursor = 0)
         {
             value = value ?? "";
             foreach (var f in filters.OfType<InputFilterLengthFilter>())
@@ -194,9 +196,14 @@ namespace Android.Widget
                     value = value.Substring(0, f.Max);
             string old = text;
             text = value;
+            OnTextChanging(Math.Min(cursor, value.Length));
             TextChanged?.Invoke(this, new TextChangedEventArgs(value));
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable ?? (editable = new Editable(this))));
             OnTextSet(old, value);
+        }
+
+        internal virtual void OnTextChanging(int cursor)
+        {
         }
 
         internal virtual void OnTextSet(string oldText, string newText)
@@ -263,7 +270,7 @@ namespace Android.Widget
             FocusableInTouchMode = true;
         }
 
-        /// <summary>The cursor (typing appends at the end, where a phone's cursor is after typing).</summary>
+        /// <summary>The cursor: typing inserts there.</summary>
         internal int SelectionStart;
 
         public void SetSelection(int index)
@@ -280,21 +287,30 @@ namespace Android.Widget
                 return false;
             if (keyCode == Keycode.Del)
             {
-                if (Text.Length > 0)
-                    Text = Text.Substring(0, Text.Length - 1);
+                int at = Math.Min(SelectionStart, Text.Length);
+                if (at > 0)
+                    SetTextInternal(Text.Remove(at - 1, 1), at - 1);
                 return true;
             }
             char c = e.Character;
             if (c == '\0')
                 return false;
-            if (Accepts(c))
-                Text += c;
+            Type(c);
             return true;
         }
 
-        internal override void OnTextSet(string oldText, string newText)
+        /// <summary>A typed character goes in at the cursor (a number field drops what it can't take).</summary>
+        internal void Type(char c)
         {
-            SelectionStart = newText.Length;
+            if (!Accepts(c))
+                return;
+            int at = Math.Min(SelectionStart, Text.Length);
+            SetTextInternal(Text.Insert(at, c.ToString()), at + 1);
+        }
+
+        internal override void OnTextChanging(int cursor)
+        {
+            SelectionStart = cursor;
         }
     }
 
@@ -532,7 +548,7 @@ namespace Android.Widget
         }
 
         /// <summary>The user drags the thumb to a value.</summary>
-        internal void Drag(int value)
+        internal void DragTo(int value)
         {
             SetProgressInternal(value, true);
         }

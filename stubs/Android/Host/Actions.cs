@@ -149,8 +149,8 @@ namespace Android.StandIn
                 bool submit = text.EndsWith("\n", StringComparison.Ordinal);
                 text = text.TrimEnd('\n');
                 var search = v as Android.Widget.SearchView;
-                var field = search != null ? search.QueryView : v as TextView;
-                if (field == null || !field.Enabled || !(field is EditText) || !field.Focusable || !Reachable(field))
+                var field = search != null ? search.QueryView : v as EditText;
+                if (field == null || !field.Enabled || !field.Focusable || !Reachable(field))
                     return;
                 if (!field.IsFocused)
                 {
@@ -161,8 +161,7 @@ namespace Android.StandIn
                 if (field.Text.Length > 0)
                     field.Text = "";
                 foreach (char c in text)
-                    if (field.Accepts(c))
-                        field.Text = field.Text + c;
+                    field.Type(c);
                 if (submit)
                     search?.Submit();
                 typed = true;
@@ -218,7 +217,7 @@ namespace Android.StandIn
                     case SeekBar sb:
                         if (!sb.Enabled)
                             return;
-                        sb.Drag(n);
+                        sb.DragTo(n);
                         done = true;
                         break;
                     case RadioGroup g:

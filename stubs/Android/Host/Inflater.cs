@@ -180,7 +180,7 @@ namespace Android.StandIn
                     ? "Android.InputMethodServices." + n.Substring(27)
                     : string.Join(".", n.Split('.').Select(s => s.Length == 0 ? s : char.ToUpperInvariant(s[0]) + s.Substring(1)));
                 t = platform.GetType(dotted) ?? app?.GetType(dotted)
-                    ?? app?.GetTypes().FirstOrDefault(x => string.Equals(x.FullName, n, StringComparison.OrdinalIgnoreCase));
+                    ?? Phone.AppTypes.FirstOrDefault(x => string.Equals(x.FullName, n, StringComparison.OrdinalIgnoreCase));
                 if (t == null || !typeof(View).IsAssignableFrom(t))
                     throw new InflateException("Binary XML: error inflating class " + n + ": no such view type");
                 return t;

@@ -38,11 +38,12 @@ namespace Android.StandIn
         static string dataDir;
 
         internal static UiQueue Queue = new UiQueue();
-        internal static ResourceTable Res = new ResourceTable(null, null);
+        internal static ResourceTable Res = new ResourceTable(new Type[0], null);
         internal static Android.Content.Res.Resources AppResources = new Android.Content.Res.Resources();
         internal static Application AppContext;
         internal static ManifestInfo Manifest = new ManifestInfo();
         internal static Assembly AppAssembly;
+        internal static Type[] AppTypes = new Type[0];
         internal static readonly BroadcastRegistry Broadcasts = new BroadcastRegistry();
 
         /// <summary>Exceptions that escaped a UI item (on a phone they would close the app).</summary>
@@ -61,10 +62,18 @@ namespace Android.StandIn
             if (AppAssembly != null)
                 Reset(false);
             AppAssembly = app;
+            try
+            {
+                AppTypes = app.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                AppTypes = e.Types.Where(t => t != null).ToArray();
+            }
             Phone.dataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(Phone.dataDir);
             Queue.UiThread = System.Threading.Thread.CurrentThread;
-            Res = new ResourceTable(app, appDir);
+            Res = new ResourceTable(AppTypes, appDir);
             AppResources = new Android.Content.Res.Resources();
             Manifest = ReadManifest(Path.Combine(appDir ?? ".", "Properties", "AndroidManifest.xml"), app);
             AppContext = new Application();
@@ -85,7 +94,7 @@ namespace Android.StandIn
         /// <summary>Starts the activity whose [Activity] has MainLauncher = true, then drains.</summary>
         public static void Launch()
         {
-            var type = AppAssembly.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
+            var type = AppTypes.FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                 ?? throw new InvalidOperationException("No activity has [Activity(MainLauncher = true)]");
             var intent = new Intent(AppContext, type);
             intent.AddFlags(ActivityFlags.NewTask);
@@ -723,10 +732,7 @@ namespace Android.StandIn
                 targets = registered.Where(r => r.Filter != null && r.Filter.HasAction(intent.Action)).ToList();
             foreach (var t in targets)
                 Phone.Queue.Post(() => t.Receiver.OnReceive(t.Context, intent));
-            var app = Phone.AppAssembly;
-            if (app == null)
-                return;
-            foreach (var type in app.GetTypes())
+            foreach (var type in Phone.AppTypes)
             {
                 if (!typeof(BroadcastReceiver).IsAssignableFrom(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null)
                     continue;

@@ -27,10 +27,10 @@ namespace Android.StandIn
         readonly ConcurrentDictionary<string, XElement> files = new ConcurrentDictionary<string, XElement>();
         readonly string resDir;
 
-        public ResourceTable(Assembly app, string appDir)
+        public ResourceTable(Type[] appTypes, string appDir)
         {
             resDir = Path.Combine(appDir ?? ".", "Resources");
-            var resource = app?.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetNestedTypes().Length > 0);
+            var resource = appTypes.FirstOrDefault(t => t.Name == "Resource" && t.GetNestedTypes().Length > 0);
             if (resource != null)
             {
                 foreach (var nested in resource.GetNestedTypes())
