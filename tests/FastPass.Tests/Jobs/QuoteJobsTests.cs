@@ -197,6 +197,7 @@ namespace FastPass.Tests.Jobs
             Assert.Contains("Your quote was saved successfully.", s.Run("click tv_Save"));
             var saved = state.QuotesOf(User).Last(q => q.Kind == "DQQ" && q.Saved);
             Assert.Equal(("Tailspin Toys", 16600m), (saved.CustomerName, saved.Total));
+            s.Run("button OK");
             string list = s.Run("menu Nav_firmqoute");
             Assert.Contains("tv_CustomerName#0 TextView \"Tailspin Toys\"", list);
             Assert.Contains("tv_LeaseType#0 TextView \"FMV,Finance\"", list);
