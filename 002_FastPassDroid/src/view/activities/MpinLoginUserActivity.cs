@@ -72,37 +72,37 @@ namespace FastPass.Droid.view.activities
                     {
                         ConfigRefreshFrequency refreshFrequency = configSettingsResponse.ConfigurationDataset.ConfigRefreshFrequency;
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(UserProfileSyncTime).Hours.ToString()) >= refreshFrequency.UserPreferenceNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(UserProfileSyncTime).TotalHours.ToString()) >= refreshFrequency.UserProfileNodeRefreshTime)
                         {
                             ConfigUpdate += "UserProfile ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(PricingSyncTime).Hours.ToString()) >= refreshFrequency.PricingNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(PricingSyncTime).TotalHours.ToString()) >= refreshFrequency.PricingNodeRefreshTime)
                         {
                             ConfigUpdate += "Pricing ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(AdobeSyncTime).Hours.ToString()) >= refreshFrequency.AdobeNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(AdobeSyncTime).TotalHours.ToString()) >= refreshFrequency.AdobeNodeRefreshTime)
                         {
                             ConfigUpdate += "Adobe ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(CreditSyncTime).Hours.ToString()) >= refreshFrequency.CreditNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(CreditSyncTime).TotalHours.ToString()) >= refreshFrequency.CreditNodeRefreshTime)
                         {
                             ConfigUpdate += "Credit ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(UserPrefSyncTime).Hours.ToString()) >= refreshFrequency.UserPreferenceNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(UserPrefSyncTime).TotalHours.ToString()) >= refreshFrequency.UserPreferenceNodeRefreshTime)
                         {
                             ConfigUpdate += "UserPreferences ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(LocalizationSyncTime).Hours.ToString()) >= refreshFrequency.LocalizationNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(LocalizationSyncTime).TotalHours.ToString()) >= refreshFrequency.LocalizationNodeRefreshTime)
                         {
                             ConfigUpdate += "Localization ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(ConfigRefreshFrequencySyncTime).Hours.ToString()) >= refreshFrequency.ConfigRefreshFrequencyTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(ConfigRefreshFrequencySyncTime).TotalHours.ToString()) >= refreshFrequency.ConfigRefreshFrequencyTime)
                         {
                             ConfigUpdate += "ConfigRefreshFrequency ";
                         }
