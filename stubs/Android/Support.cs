@@ -1475,7 +1475,8 @@ namespace Android.Support.Design.Internal
             }
         }
 
-        public bool IsChecked => item?.IsChecked == true;
+        /// <summary>Shown checked only while checkable (SetGroupCheckable(0, false, ...) clears the look).</summary>
+        public bool IsChecked => item is Android.Views.MenuItem m && m.IsCheckable && m.IsChecked;
     }
 }
 

@@ -372,6 +372,14 @@ namespace FastPass.Device
                     labels = " \"" + OneLine(TextOf(view)) + "\"" + (((BottomNavigationItemView)view).IsChecked ? " [checked]" : "");
                 }
                 lines.Add(new Line { View = view, Name = name, Order = order, Text = indent + name + " " + view.GetType().Name + labels + Markers(view) });
+                if (view is BottomNavigationItemView tab)
+                {
+                    // Views the app adds to a bar item (the dashboard badge) follow its line.
+                    for (int c = 1; c < tab.ChildCount; c++)
+                    {
+                        Walk(tab.GetChildAt(c), suffix, depth + 1, order, lines);
+                    }
+                }
                 return;
             }
             string text = Describe(view, name);

@@ -70,7 +70,6 @@ namespace FastPass.Droid.androidutils
 
                 // The progress indicator is dismissed before the response is processed.
                 hPProgressBar.DismissProgres();
-                notificationResponse = null;
 
                 if (notificationResponse != null && notificationResponse.TransactionResult.ResultSuccess && notificationResponse.GetMessagesResponseDetails != null && notificationResponse.GetMessagesResponseDetails.MessageDetails != null && notificationResponse.GetMessagesResponseDetails.MessageDetails.Count > 0)
                 {

@@ -133,6 +133,7 @@ namespace FastPass.Droid.jobservice
 						else
 						{
 							var intent = new Intent(CommonClass.BroadCastID);
+							intent.PutExtra("notify", "1");
 							SendBroadcast(intent);
 						}
 					}
