@@ -141,6 +141,8 @@ namespace FastPass.Tests.Jobs
             string[] remote = { "ANDROID_CURRENT_VERSION=" + current, "ANDROID_MIN_VERSION=" + min, "ANDROID_UPGRADE_REQUIRED=" + required };
             using (Session s = Session.Start(remoteConfig: remote))
             {
+                // No messages today, so no notification pop-up covers the update dialog.
+                s.Gateway.State.Notices.Clear();
                 string update = Do(s, LogIn);
                 Assert.Contains("tv_update_available TextView \"Update Available\"", update);
                 Assert.Equal(optional, update.Contains("tv_not_now"));
