@@ -123,6 +123,11 @@ namespace FastPass.Device
                         {
                             return error;
                         }
+                        // A final \n is the keyboard's Enter (it submits a search).
+                        if (text.EndsWith("\\n", StringComparison.Ordinal))
+                        {
+                            text = text.Substring(0, text.Length - 2) + "\n";
+                        }
                         return Act(() => Phone.Type(view, text)) ? null : id + " takes no typing (disabled or not a text field)";
                     }
                 case "click":

@@ -414,12 +414,13 @@ namespace FastPass.Gateway
         {
             var reply = new PartnerResponse { TransactionDetail = Detail(r?.TransactionDetail), GetPartnerDetailsByPartnerNameDetail = new GetPartnerDetailsByPartnerNameDetail { PartnerDetails = new List<PartnerDetail>() } };
             var d = r?.GetPartnerDetailsByPartnerNameRequestDetail;
-            if (string.IsNullOrWhiteSpace(d?.SearchText))
+            if (d == null)
             {
-                return Fail(reply, "PARTNER_TEXT", "SearchText is required.");
+                return Fail(reply, "PARTNER_TEXT", "GetPartnerDetailsByPartnerNameRequestDetail is required.");
             }
+            // An empty SearchText lists every partner of the country (the app then filters on the device).
             reply.GetPartnerDetailsByPartnerNameDetail.PartnerDetails = state.Partners
-                .Where(p => Contains(p.Name, d.SearchText) && (string.IsNullOrEmpty(d.CountryCode) || p.Address?.CountryCodeIso2 == d.CountryCode))
+                .Where(p => Contains(p.Name, d.SearchText ?? "") && (string.IsNullOrEmpty(d.CountryCode) || p.Address?.CountryCodeIso2 == d.CountryCode))
                 .Select(Clone).ToList();
             reply.TransactionResult = Ok();
             return reply;
@@ -525,8 +526,11 @@ namespace FastPass.Gateway
                 customer.Contacts.Add(new CustomerContact { FirstName = c.CustomerContactFirstName, LastName = c.CustomerContactLastName, EmailAddress = c.CustomerContactEmail, PhoneNumber = c.CustomerContactPhone });
             }
 
-            var partner = state.Partners.FirstOrDefault(x => x.PhxSupplierID == r.TransactionDetail?.PartnerSupplierId?.ToString());
-            var rep = partner?.PartnerREP?.FirstOrDefault(x => x.REPID == (d.RepresentativeInfo?.PartnerRepID ?? 0));
+            // The partner whose rep the request names (the one picked in partner search), else the supplier's.
+            long repId = d.RepresentativeInfo?.PartnerRepID ?? 0;
+            var partner = state.Partners.FirstOrDefault(x => repId != 0 && x.PartnerREP != null && x.PartnerREP.Any(p => p.REPID == repId))
+                ?? state.Partners.FirstOrDefault(x => x.PhxSupplierID == r.TransactionDetail?.PartnerSupplierId?.ToString());
+            var rep = partner?.PartnerREP?.FirstOrDefault(x => x.REPID == repId);
             var rules = state.Credit;
             Outcome outcome = amount <= rules.ApproveUpTo ? rules.Approved : amount > rules.DeclineAbove ? rules.Declined : rules.MoreInfo;
             var deal = new Deal
