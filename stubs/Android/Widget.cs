@@ -95,10 +95,6 @@ namespace Android.Widget
             return true;
         }
 
-        public void SmoothScrollTo(int x, int y)
-        {
-            ScrollTo(x, y);
-        }
     }
 
     public class HorizontalScrollView : FrameLayout
@@ -190,7 +186,9 @@ namespace Android.Widget
             MaxLines = singleLine ? 1 : int.MaxValue;
         }
 
-        internal void SetTextInternal(string value)
+        /// <summary>Sets the text; cursor is where an editable field's cursor ends up (0 for text set by code, as
+        /// Android's setText; after the character for typing) before the watchers run.</summary>
+        internal void SetTextInternal(string value, int cursor = 0)
         {
             value = value ?? "";
             foreach (var f in filters.OfType<InputFilterLengthFilter>())
@@ -198,9 +196,14 @@ namespace Android.Widget
                     value = value.Substring(0, f.Max);
             string old = text;
             text = value;
-            TextChanged?.Invoke(this, new TextChangedEventArgs(value, 0, old.Length, value.Length));
+            OnTextChanging(Math.Min(cursor, value.Length));
+            TextChanged?.Invoke(this, new TextChangedEventArgs(value));
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable ?? (editable = new Editable(this))));
             OnTextSet(old, value);
+        }
+
+        internal virtual void OnTextChanging(int cursor)
+        {
         }
 
         internal virtual void OnTextSet(string oldText, string newText)
@@ -245,10 +248,6 @@ namespace Android.Widget
                 this.owner = owner;
             }
 
-            public char CharAt(int index) => owner.text[index];
-
-            public int Length() => owner.text.Length;
-
             public override string ToString() => owner.text;
         }
     }
@@ -271,7 +270,7 @@ namespace Android.Widget
             FocusableInTouchMode = true;
         }
 
-        /// <summary>The cursor (typing appends at the end, where a phone's cursor is after typing).</summary>
+        /// <summary>The cursor: typing inserts there.</summary>
         internal int SelectionStart;
 
         public void SetSelection(int index)
@@ -288,21 +287,30 @@ namespace Android.Widget
                 return false;
             if (keyCode == Keycode.Del)
             {
-                if (Text.Length > 0)
-                    Text = Text.Substring(0, Text.Length - 1);
+                int at = Math.Min(SelectionStart, Text.Length);
+                if (at > 0)
+                    SetTextInternal(Text.Remove(at - 1, 1), at - 1);
                 return true;
             }
             char c = e.Character;
             if (c == '\0')
                 return false;
-            if (Accepts(c))
-                Text += c;
+            Type(c);
             return true;
         }
 
-        internal override void OnTextSet(string oldText, string newText)
+        /// <summary>A typed character goes in at the cursor (a number field drops what it can't take).</summary>
+        internal void Type(char c)
         {
-            SelectionStart = newText.Length;
+            if (!Accepts(c))
+                return;
+            int at = Math.Min(SelectionStart, Text.Length);
+            SetTextInternal(Text.Insert(at, c.ToString()), at + 1);
+        }
+
+        internal override void OnTextChanging(int cursor)
+        {
+            SelectionStart = cursor;
         }
     }
 
@@ -540,7 +548,7 @@ namespace Android.Widget
         }
 
         /// <summary>The user drags the thumb to a value.</summary>
-        internal void Drag(int value)
+        internal void DragTo(int value)
         {
             SetProgressInternal(value, true);
         }
@@ -604,7 +612,6 @@ namespace Android.Widget
     {
         int Count { get; }
         Java.Lang.Object GetItem(int position);
-        long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
         void RegisterDataSetObserver(Android.Database.DataSetObserver observer);
         void UnregisterDataSetObserver(Android.Database.DataSetObserver observer);
@@ -626,8 +633,6 @@ namespace Android.Widget
         public abstract int Count { get; }
 
         public abstract Java.Lang.Object GetItem(int position);
-
-        public abstract long GetItemId(int position);
 
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
@@ -675,8 +680,6 @@ namespace Android.Widget
         public override int Count => Items.Count;
 
         public override Java.Lang.Object GetItem(int position) => Java.Lang.Object.Wrap(Items[position]);
-
-        public override long GetItemId(int position) => position;
 
         public int GetPosition(Java.Lang.Object item)
         {
