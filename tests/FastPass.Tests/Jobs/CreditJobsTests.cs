@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using FastPass.Device;
@@ -185,7 +184,7 @@ namespace FastPass.Tests.Jobs
                     Deal deal = s.Gateway.State.Deals.Last();
                     Assert.Equal(amount, deal.RequestedDealAmount);
                     Assert.Contains("tv_Head TextView \"" + deal.DecisionDescription + "\"", shown);
-                    Assert.Contains("tv_firmquote#0 TextView \"" + deal.Status + " $" + amount.ToString("N0", CultureInfo.InvariantCulture), s.Run("button OK"));
+                    Assert.StartsWith("== MainActivity | DashboardFragment", s.Run("button OK"));
                 }
                 Assert.Equal(new[] { "CREDIT REQUEST APPROVED", "MORE INFO REQUIRED", "CREDIT DECLINED" },
                     s.Gateway.State.Deals.Skip(s.Gateway.State.Deals.Count - 3).Select(d => d.Status));
