@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Android.Graphics.Drawables;
 using Android.StandIn;
 using Android.Support.Design.Internal;
 using Android.Support.Design.Widget;
@@ -435,7 +436,13 @@ namespace FastPass.Device
             {
                 line.Append(" " + progress.Progress + " of " + progress.Max);
             }
-            return line + Markers(view);
+            line.Append(Markers(view));
+            if (view is Button && view.Background is ColorDrawable paint)
+            {
+                // The colour the app painted a button: its selection on the settings and quote screens.
+                line.Append(" [bg #" + ((uint)paint.Color.ToArgb()).ToString("X8") + "]");
+            }
+            return line.ToString();
         }
 
         private static string Markers(View view)

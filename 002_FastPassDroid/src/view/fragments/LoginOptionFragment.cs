@@ -54,9 +54,10 @@ namespace FastPass.Droid.view.fragments
                 new Handler().PostDelayed(() => {
                     bool IsTutorialSeenLoginOption = UtilMethods.GetTutorialSeenStatus(CommonClass.SeentutorialInLoginOptions);
                     if (!IsTutorialSeenLoginOption) {
-                        // The user may have navigated away during the delay; the tip is shown only
-                        // if this fragment is still the one in the container.
-                        var theFragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.fragment_container);
+                        // The user may have navigated away during the delay (this fragment is then
+                        // detached and has no Activity); the tip is shown only if this fragment is
+                        // still the one in the container.
+                        var theFragment = Activity?.SupportFragmentManager.FindFragmentById(Resource.Id.fragment_container);
                         if (theFragment is LoginOptionFragment) {
                             ShowAppIntro();
                     }}

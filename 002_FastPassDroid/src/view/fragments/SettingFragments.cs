@@ -49,14 +49,6 @@ namespace FastPass.Droid.view.fragments
                 tv_loginoptions.Text = UtilMethods.GetLocalizationString(Resources.GetString(Resource.String.SETTINGS_LOGINOPTION), Resources.GetString(Resource.String.login_options));
                 tv_tutorial.Text = UtilMethods.GetLocalizationString(Resources.GetString(Resource.String.TUTORIAL_TUTORIAL), Resources.GetString(Resource.String.tutorials));
 
-                // Firm quote defaults are offered to the roles TutorialFragment shows the firm quote
-                // video to: a known role that is not an admin role.
-                var userRole = UtilMethods.GetUserAccessLevelId_fromConfig();
-                if (string.IsNullOrEmpty(userRole) || GetString(Resource.String.UR_Admin).CaseInsensitiveContains(userRole, StringComparison.OrdinalIgnoreCase))
-                {
-                    tv_firmquotesettings.Visibility = ViewStates.Gone;
-                }
-
                 tv_quickquotesettings.Click += (s, e) => OpenSetting(Resource.Id.framelayout, new QuickQuoteSettingsFragment());
                 tv_firmquotesettings.Click += (s, e) => OpenSetting(Resource.Id.settings_main_container, new FirmQuoteSettingsFragment());
                 tv_loginoptions.Click += (s, e) => OpenSetting(Resource.Id.fragment_container, new LoginOptionFragment());
@@ -80,6 +72,12 @@ namespace FastPass.Droid.view.fragments
             {
                 UtilMethods.ResetTimer(Activity);
                 ll_settings.Visibility = ViewStates.Gone;
+                // After a return through another container this list sits beside an earlier one, whose
+                // container of that id comes first: the list then steps aside so the screen shows.
+                if (view.FindViewById(containerId) != Activity.FindViewById(containerId))
+                {
+                    view.Visibility = ViewStates.Gone;
+                }
                 Activity.SupportFragmentManager.BeginTransaction().Replace(containerId, fragment).Commit();
             }
             catch (Exception ex)
