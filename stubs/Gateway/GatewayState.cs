@@ -203,7 +203,8 @@ namespace FastPass.Gateway
         public string StatusFirmQuote { get; set; }
         public string StatusLeaseDocs { get; set; }
         /// <summary>
-        /// ReadyForCDSAcceptance of a firm quote within the approved amount, and of one above it.
+        /// ReadyForCDSAcceptance of a firm quote for a deal without an OtherCondition (accepted at
+        /// once), and for one with it (the app asks for the signer first).
         /// </summary>
         public string ReadyForAcceptance { get; set; }
         public string NotReadyForAcceptance { get; set; }

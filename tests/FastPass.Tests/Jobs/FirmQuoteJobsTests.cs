@@ -3,8 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using FastPass.Device;
-using FastPass.Gateway;
-using FastPass.Models;
 using Xunit;
 
 namespace FastPass.Tests.Jobs
