@@ -563,8 +563,6 @@ namespace Android.Content.PM
         public string VersionName { get; internal set; }
 
         public int VersionCode { get; internal set; }
-
-        public long LongVersionCode => VersionCode;
     }
 
     /// <summary>Answers from the app's Properties/AndroidManifest.xml.</summary>

@@ -253,16 +253,6 @@ namespace Android.Text
     {
     }
 
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(IEnumerable<char> text)
-        {
-            Text = text;
-        }
-
-        public IEnumerable<char> Text { get; }
-    }
-
     public class AfterTextChangedEventArgs : EventArgs
     {
         public AfterTextChangedEventArgs(IEditable editable)

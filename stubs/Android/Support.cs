@@ -62,10 +62,6 @@ namespace Android.Support.V4.App
         /// <summary>True unless a pager says otherwise; the pager may set it before the fragment has a view.</summary>
         public virtual bool UserVisibleHint { get; set; } = true;
 
-        public virtual void OnAttach(Context context)
-        {
-        }
-
         public virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -76,14 +72,6 @@ namespace Android.Support.V4.App
         }
 
         public virtual void OnViewCreated(Android.Views.View view, Bundle savedInstanceState)
-        {
-        }
-
-        public virtual void OnActivityCreated(Bundle savedInstanceState)
-        {
-        }
-
-        public virtual void OnStart()
         {
         }
 
@@ -243,7 +231,6 @@ namespace Android.Support.V4.App
                     case Fragment.Initializing:
                         f.Manager = this;
                         f.State = Fragment.Created;
-                        f.OnAttach((Context)HostActivity);
                         if (!f.IsCreated)
                         {
                             f.IsCreated = true;
@@ -268,12 +255,10 @@ namespace Android.Support.V4.App
                             f.OnViewCreated(view, null);
                         }
                         f.State = Fragment.ActivityCreated;
-                        f.OnActivityCreated(null);
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.ActivityCreated);
                         break;
                     case Fragment.ActivityCreated:
                         f.State = Fragment.Started;
-                        f.OnStart();
                         f.ChildManagerOrNull?.DispatchHostState(Fragment.Started);
                         break;
                     case Fragment.Started:

@@ -273,8 +273,6 @@ namespace Android.Views
             location[1] = (int)Y;
         }
 
-        public Java.Lang.Object Tag { get; set; }
-
         public Drawable Background { get; set; }
 
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
@@ -554,8 +552,6 @@ namespace Android.Views
                 FocusableInTouchMode = ft == "true";
             if (a.Android("alpha") is string alpha)
                 Alpha = float.Parse(alpha, System.Globalization.CultureInfo.InvariantCulture);
-            if (a.Android("tag") is string tag)
-                Tag = a.Text(tag);
             if (a.Android("background") is string bg)
                 Background = Drawable.FromAttribute(Context, bg);
             LayoutParameters = new ViewGroup.MarginLayoutParams(a.Size("layout_width"), a.Size("layout_height"));

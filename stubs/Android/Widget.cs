@@ -127,12 +127,10 @@ namespace Android.Widget
             Editable = 2
         }
 
-        public event EventHandler<TextChangedEventArgs> TextChanged;
-
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
-        /// <summary>Setting it runs the text watchers (BeforeTextChanged, TextChanged, AfterTextChanged) every time,
-        /// also from inside a watcher, as Android does.</summary>
+        /// <summary>Setting it raises AfterTextChanged every time, also from inside a handler, as Android
+        /// does.</summary>
         public string Text
         {
             get => text;
@@ -197,7 +195,6 @@ namespace Android.Widget
             string old = text;
             text = value;
             OnTextChanging(Math.Min(cursor, value.Length));
-            TextChanged?.Invoke(this, new TextChangedEventArgs(value));
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable ?? (editable = new Editable(this))));
             OnTextSet(old, value);
         }
@@ -344,8 +341,6 @@ namespace Android.Widget
             Clickable = true;
         }
 
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
         public virtual bool Checked
         {
             get => isChecked;
@@ -354,7 +349,6 @@ namespace Android.Widget
                 if (isChecked == value)
                     return;
                 isChecked = value;
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
                 for (var p = ParentGroup; p != null; p = p.ParentGroup)
                     (p as RadioGroup)?.ChildChecked(this, value);
             }
@@ -377,16 +371,6 @@ namespace Android.Widget
             base.ReadAttributes(a);
             if (a.Android("checked") == "true")
                 isChecked = true;
-        }
-
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked)
-            {
-                IsChecked = isChecked;
-            }
-
-            public bool IsChecked { get; }
         }
     }
 

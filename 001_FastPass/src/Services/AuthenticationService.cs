@@ -85,7 +85,7 @@ namespace FastPass.Services
             {
 
                 responseObject.StatusCode = "Error";
-                if(e.Message.Contains("401 (Unauthorized)"))
+                if(e.Message== "401 (Unauthorized)")
                 {
                     responseObject.StatusCode = "Invalid Credentials";
                 }
@@ -196,7 +196,7 @@ namespace FastPass.Services
                 var responseObject = new ServiceResponse();
 
                 responseObject.StatusCode = "Error";
-                if (e.Message.Contains("401 (Unauthorized)"))
+                if (e.Message == "401 (Unauthorized)")
                 {
                     responseObject.StatusCode = "Invalid Credentials";
                 }

@@ -86,7 +86,7 @@ namespace FastPass.Services
             catch (Exception e)
             {
                 var msg = e.Message;
-                if(e.Message.Contains("401 (Unauthorized)"))
+                if(e.Message== "401 (Unauthorized)")
                 {
                     SellaRen.isAuthenticated = false;
                 }

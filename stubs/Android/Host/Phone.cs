@@ -545,18 +545,6 @@ namespace Android.StandIn
 
         public static string NotificationText(Notification n) => n.Text;
 
-        /// <summary>The intent that opening the notification would start, or null.</summary>
-        public static Intent NotificationIntent(Notification n) => n.ContentIntent?.Intent;
-
-        public static List<Intent> ExternalIntents
-        {
-            get
-            {
-                lock (gate)
-                    return external.ToList();
-            }
-        }
-
         public static List<Intent> TakeExternalIntents()
         {
             lock (gate)
@@ -689,9 +677,6 @@ namespace Android.StandIn
 
         /// <summary>The resource name of an id ("btn_login"), or null.</summary>
         public static string NameOf(int id) => Res.Find(id).Name;
-
-        /// <summary>The Resource class an id belongs to ("Id", "Layout", "String"...), or null.</summary>
-        public static string KindOf(int id) => Res.Find(id).Kind;
 
         public static int IdOf(string kind, string name) => Res.IdOf(kind, name);
 

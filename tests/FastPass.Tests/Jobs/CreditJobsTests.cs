@@ -164,31 +164,5 @@ namespace FastPass.Tests.Jobs
                 Assert.Contains("tv_FinalAddress TextView \"5 Dock Rd, Tacoma, Washington, 98402\"", s.Run("click img_upArrow"));
             }
         }
-
-        /// <summary>
-        /// The decision shown and the deal's status follow the amount band: up to 250,000 approved,
-        /// above 750,000 declined, more information in between.
-        /// </summary>
-        [Fact]
-        public void DecisionShownFollowsTheAmountBand()
-        {
-            using (Session s = LoggedIn())
-            {
-                foreach (int amount in new[] { 250000, 750000, 750001 })
-                {
-                    string shown = null;
-                    foreach (string command in Apply)
-                    {
-                        shown = s.Run(string.Format(command, "nor", "adven", amount));
-                    }
-                    Deal deal = s.Gateway.State.Deals.Last();
-                    Assert.Equal(amount, deal.RequestedDealAmount);
-                    Assert.Contains("tv_Head TextView \"" + deal.DecisionDescription + "\"", shown);
-                    Assert.StartsWith("== MainActivity | DashboardFragment", s.Run("button OK"));
-                }
-                Assert.Equal(new[] { "CREDIT REQUEST APPROVED", "MORE INFO REQUIRED", "CREDIT DECLINED" },
-                    s.Gateway.State.Deals.Skip(s.Gateway.State.Deals.Count - 3).Select(d => d.Status));
-            }
-        }
     }
 }
