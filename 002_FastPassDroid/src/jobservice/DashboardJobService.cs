@@ -124,8 +124,8 @@ namespace FastPass.Droid.jobservice
 					bool isItemupdated = IsDealsUpdated(objDash);
 					if (isItemupdated)
 					{
-						// In the background the user gets a notification; in the foreground the
-						// visible list is told to refresh by broadcast.
+						// In the background the user gets a notification; in the foreground a
+						// broadcast has MainActivity badge the Dashboard tab.
 						if (isApplicationInTheBackground())
 						{
 							ShowNotification();

@@ -11,8 +11,8 @@ using Xunit;
 namespace FastPass.Tests.Jobs
 {
     /// <summary>
-    /// J1-J7, J21, J22: start, log in, licence, links, PIN, MPIN login, version check, log out,
-    /// session timeout; then the PIN rules and the session expiry on a 401.
+    /// J2-J7, J21, J22 (J1 is Device/DeviceStartTests): log in, licence, links, PIN, MPIN login,
+    /// version check, log out, session timeout; then the PIN rules and the session expiry on a 401.
     /// </summary>
     public class AuthJobsTests
     {

@@ -337,8 +337,8 @@ namespace FastPass.Droid.view.customviews
                     // throws InvalidCastException when OK is tapped.
                     MainActivity mainActivity = (MainActivity)context;
                     mainActivity.LoadFragment(Resource.Id.Nav_Dashboard);
-                    // Menu item 0 is checked by hand so the bottom bar matches the overview
-                    // fragment just loaded.
+                    // Menu item 0 is checked by hand so the bottom bar matches the dashboard
+                    // just loaded.
                     mainActivity.bottom_navigation.Menu.GetItem(0).SetChecked(true);
                 };
                 builder.Show();
