@@ -85,7 +85,7 @@ namespace FastPass.Services
             {
 
                 responseObject.StatusCode = "Error";
-                if(e.Message== "401 (Unauthorized)")
+                if(e.Message.Contains("401 (Unauthorized)"))
                 {
                     responseObject.StatusCode = "Invalid Credentials";
                 }

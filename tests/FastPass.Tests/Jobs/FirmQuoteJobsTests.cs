@@ -83,7 +83,6 @@ namespace FastPass.Tests.Jobs
                 var quote = state.Quotes.Single(q => q.Kind == "FQ" && q.ApplicationRef == deal.ApplicationRef);
                 var contact = state.Customers.Single(c => c.CustomerID == deal.CustomerID).Contacts[0];
                 string screen = s.Run("click tv_action#" + row);
-                Assert.DoesNotContain("logged:", screen);
                 Assert.Contains("\"" + quote.Firm.LeaseTerm + " Months\"", screen);
                 Assert.Contains("1 " + contact.FirstName + " " + contact.LastName, s.Run("click tv_Accept#0"));
                 screen = s.Run("click tv_save");

@@ -249,8 +249,8 @@ namespace FastPass.Droid.view.fragments
                 base.UserVisibleHint = value;
 
                 // The pager sets this hint when the page changes, and the setter can run before
-                // OnCreateView. The tv_totalAmt check skips the view and title updates until the
-                // views exist and the page is attached.
+                // OnCreateView. The tv_totalAmt check skips the view updates until the views
+                // exist.
                 if (value.Equals(true))
                 {
 
@@ -286,11 +286,11 @@ namespace FastPass.Droid.view.fragments
                             // again with the current total.
                             DifferentColorCircularBorder2 border1 = new DifferentColorCircularBorder2(interiorLayout);
                             displayPieChart(border1);
-                            // This cast assumes the host is MainActivity. Any other host throws, and
-                            // the catch above logs the exception.
-                            MainActivity main = (MainActivity)Activity;
-                            main.tv_label.Text = UtilMethods.GetLocalizationString(Resources.GetString(Resource.String.Local_1855), Resources.GetString(Resource.String.Local_1025));
                         }
+                        // This cast assumes the host is MainActivity. Any other host throws, and
+                        // the catch above logs the exception.
+                        MainActivity main = (MainActivity)Activity;
+                        main.tv_label.Text = UtilMethods.GetLocalizationString(Resources.GetString(Resource.String.Local_1855), Resources.GetString(Resource.String.Local_1025));
                     }
                     catch (Exception e)
                     {
