@@ -1,6 +1,7 @@
 // Stands in for a phone and its launcher (see Session.cs): the console program a person works the app
 // with, one command a line on standard input, the screen printed after each.
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace FastPass.Device
@@ -11,6 +12,7 @@ namespace FastPass.Device
         {
             string gatewayUrl = null;
             string dataDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".fastpass-device");
+            var remoteConfig = new List<string>();
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--gateway" && i + 1 < args.Length)
@@ -21,13 +23,17 @@ namespace FastPass.Device
                 {
                     dataDir = args[++i];
                 }
+                else if (args[i] == "--remote" && i + 1 < args.Length && args[i + 1].Contains("="))
+                {
+                    remoteConfig.Add(args[++i]);
+                }
                 else
                 {
-                    Console.Error.WriteLine("usage: FastPass.Device [--gateway URL] [--data DIR]");
+                    Console.Error.WriteLine("usage: FastPass.Device [--gateway URL] [--data DIR] [--remote KEY=VALUE]...");
                     return 2;
                 }
             }
-            using (Session session = Session.Start(gatewayUrl, dataDir))
+            using (Session session = Session.Start(gatewayUrl, dataDir, remoteConfig.ToArray()))
             {
                 Console.WriteLine("gateway " + session.GatewayUrl + ", data " + session.DataDir);
                 Console.Write(session.Show());

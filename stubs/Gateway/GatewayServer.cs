@@ -67,14 +67,15 @@ namespace FastPass.Gateway
         /// <summary>
         /// Points the library at the gateway: every static string or Uri member of SellaRen whose
         /// value is an http(s) address, and AuthenticationService.loginUri, get the scheme, host
-        /// and port of baseUrl; their paths stay. Service classes read the addresses when they are
+        /// and port of baseUrl; their paths stay. The links opened in the browser (the members
+        /// named ...Link) keep their addresses. Service classes read the addresses when they are
         /// constructed, so call this before making them.
         /// </summary>
         public static void PointLibraryAt(string baseUrl)
         {
             var target = new Uri(baseUrl);
             var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
-            foreach (var field in typeof(SellaRen).GetFields(flags).Where(f => !f.IsLiteral && !f.IsInitOnly))
+            foreach (var field in typeof(SellaRen).GetFields(flags).Where(f => !f.IsLiteral && !f.IsInitOnly && !f.Name.EndsWith("Link")))
             {
                 field.SetValue(null, Repoint(field.GetValue(null), target));
             }

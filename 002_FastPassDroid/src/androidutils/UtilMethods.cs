@@ -46,16 +46,10 @@ namespace FastPass.Droid.androidutils
         const string NotificationSyncTimeKey = "NotificationSyncTime";
         const string SyncTimeFormat = "MM/dd/yyyy hh:mm:ss tt";
 
-        static readonly object timerLock = new object();
         static readonly Action sessionTimeout = SessionTimedOut;
         static Handler timeoutHandler;
         static MainActivity timeoutActivity;
         static long timeoutMillis;
-
-        static readonly object configLock = new object();
-        static string cachedConfigJson;
-        static ConfigSettingsResponse cachedConfig;
-        static readonly Dictionary<string, string> currencySymbols = new Dictionary<string, string>();
 
         #region Configuration and cookies
 
@@ -418,18 +412,12 @@ namespace FastPass.Droid.androidutils
             {
                 if (!string.IsNullOrEmpty(key))
                 {
-                    lock (configLock)
+                    ConfigSettingsResponse config = GetConfigSettingsFromDevice();
+                    List<Localization> rows = config != null && config.ConfigurationDataset != null ? config.ConfigurationDataset.LocalizationConfiglist : null;
+                    if (rows != null)
                     {
-                        ConfigSettingsResponse config = GetCachedConfig();
-                        List<Localization> rows = config != null && config.ConfigurationDataset != null ? config.ConfigurationDataset.LocalizationConfiglist : null;
-                        if (rows != null)
-                        {
-                            if (!ReferenceEquals(LocalizationData.localizedData, rows))
-                            {
-                                LocalizationData.SetLocalizationFromConfig(rows);
-                            }
-                            value = LocalizationData.GetLocalizedValues(DeviceLocale.getLanguage(), key);
-                        }
+                        LocalizationData.SetLocalizationFromConfig(rows);
+                        value = LocalizationData.GetLocalizedValues(DeviceLocale.getLanguage(), key);
                     }
                 }
             }
@@ -470,25 +458,6 @@ namespace FastPass.Droid.androidutils
         }
 
         /// <summary>
-        /// The stored configuration parsed once per stored text, for reading only (the caller
-        /// holds configLock while it uses the result).
-        /// </summary>
-        static ConfigSettingsResponse GetCachedConfig()
-        {
-            string json = Application.Context.GetSharedPreferences(SellaRen.ConfigData, FileCreationMode.Private).GetString(SellaRen.getConfigData, null);
-            if (string.IsNullOrEmpty(json))
-            {
-                return null;
-            }
-            if (json != cachedConfigJson)
-            {
-                cachedConfig = JsonConvert.DeserializeObject<ConfigSettingsResponse>(json);
-                cachedConfigJson = json;
-            }
-            return cachedConfig;
-        }
-
-        /// <summary>
         /// The validation texts of a failed result, one a line; empty when the result has none.
         /// </summary>
         public static string GetValidationText_ErrorMessages(Context context, TransactionResult transactionResult)
@@ -519,20 +488,17 @@ namespace FastPass.Droid.androidutils
         {
             try
             {
-                lock (timerLock)
+                if (timeoutHandler == null)
                 {
-                    if (timeoutHandler == null)
-                    {
-                        timeoutHandler = new Handler();
-                    }
-                    timeoutHandler.RemoveCallbacks(sessionTimeout);
-                    timeoutActivity = null;
-                    timeoutMillis = GetAppTimeOutMillis();
-                    if (timeoutMillis > 0)
-                    {
-                        timeoutActivity = activity;
-                        timeoutHandler.PostDelayed(sessionTimeout, timeoutMillis);
-                    }
+                    timeoutHandler = new Handler();
+                }
+                timeoutHandler.RemoveCallbacks(sessionTimeout);
+                timeoutActivity = null;
+                timeoutMillis = GetAppTimeOutMillis();
+                if (timeoutMillis > 0)
+                {
+                    timeoutActivity = activity;
+                    timeoutHandler.PostDelayed(sessionTimeout, timeoutMillis);
                 }
             }
             catch (Exception ex)
@@ -548,13 +514,10 @@ namespace FastPass.Droid.androidutils
         {
             try
             {
-                lock (timerLock)
+                if (timeoutHandler != null && timeoutActivity != null)
                 {
-                    if (timeoutHandler != null && timeoutActivity != null)
-                    {
-                        timeoutHandler.RemoveCallbacks(sessionTimeout);
-                        timeoutHandler.PostDelayed(sessionTimeout, timeoutMillis);
-                    }
+                    timeoutHandler.RemoveCallbacks(sessionTimeout);
+                    timeoutHandler.PostDelayed(sessionTimeout, timeoutMillis);
                 }
             }
             catch (Exception ex)
@@ -567,14 +530,11 @@ namespace FastPass.Droid.androidutils
         {
             try
             {
-                lock (timerLock)
+                if (timeoutHandler != null)
                 {
-                    if (timeoutHandler != null)
-                    {
-                        timeoutHandler.RemoveCallbacks(sessionTimeout);
-                    }
-                    timeoutActivity = null;
+                    timeoutHandler.RemoveCallbacks(sessionTimeout);
                 }
+                timeoutActivity = null;
             }
             catch (Exception ex)
             {
@@ -584,14 +544,9 @@ namespace FastPass.Droid.androidutils
 
         static void SessionTimedOut()
         {
-            MainActivity activity;
-            lock (timerLock)
+            if (timeoutActivity != null)
             {
-                activity = timeoutActivity;
-            }
-            if (activity != null)
-            {
-                activity.redirectToLogin();
+                timeoutActivity.redirectToLogin();
             }
         }
 
@@ -943,15 +898,12 @@ namespace FastPass.Droid.androidutils
         /// </summary>
         static string GetUserCurrencyCode(out string countryCode)
         {
-            lock (configLock)
+            ConfigSettingsResponse config = GetConfigSettingsFromDevice();
+            ConfigurationDataset dataset = config != null ? config.ConfigurationDataset : null;
+            countryCode = dataset != null && dataset.UserProfile != null ? dataset.UserProfile.UserCountryCode : null;
+            if (dataset != null && dataset.Pricing != null && !string.IsNullOrWhiteSpace(dataset.Pricing.UserCurrencyCode))
             {
-                ConfigSettingsResponse config = GetCachedConfig();
-                ConfigurationDataset dataset = config != null ? config.ConfigurationDataset : null;
-                countryCode = dataset != null && dataset.UserProfile != null ? dataset.UserProfile.UserCountryCode : null;
-                if (dataset != null && dataset.Pricing != null && !string.IsNullOrWhiteSpace(dataset.Pricing.UserCurrencyCode))
-                {
-                    return dataset.Pricing.UserCurrencyCode.Trim().ToUpperInvariant();
-                }
+                return dataset.Pricing.UserCurrencyCode.Trim().ToUpperInvariant();
             }
             return SetCurrency(countryCode);
         }
@@ -973,17 +925,7 @@ namespace FastPass.Droid.androidutils
             {
                 string countryCode;
                 string currencyCode = GetUserCurrencyCode(out countryCode);
-                lock (currencySymbols)
-                {
-                    string cacheKey = currencyCode + "|" + countryCode;
-                    string symbol;
-                    if (!currencySymbols.TryGetValue(cacheKey, out symbol))
-                    {
-                        symbol = FindCurrencySymbol(currencyCode, countryCode);
-                        currencySymbols[cacheKey] = symbol;
-                    }
-                    return symbol;
-                }
+                return FindCurrencySymbol(currencyCode, countryCode);
             }
             catch (Exception ex)
             {

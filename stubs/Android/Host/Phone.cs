@@ -1,6 +1,6 @@
 // Stand-in for the Android platform (Mono.Android cannot be had on this machine): the phone itself - the
 // activity stack, windows, broadcasts, pickers and everything the host (stubs/Device, the tests) drives or
-// reads. The app never calls this class. Its API is described in /work/notes/android-host-api.md.
+// reads. The app never calls this class.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,6 @@
 // Stand-in for the Android platform (Mono.Android), which cannot be had on this machine: the phone's main
 // thread. One queue of UI items with a virtual clock, and the SynchronizationContext that brings `await`
-// back to it. Plain managed code; see /work/notes/android-host-api.md.
+// back to it. Plain managed code.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -206,6 +206,9 @@ namespace FastPass.Tests.Jobs
             using (Session session = Session.Start())
             {
                 string before = LogIn(session, session.Gateway, Partner);
+                // Once in the background and back, the badge still comes.
+                session.Run("home");
+                session.Run("home");
                 Thread.Sleep(1000);
                 var deals = session.Gateway.State.DealsOf(Partner);
                 var moved = deals.First(d => d.Status == "MORE INFO REQUIRED");

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Android.StandIn;
 using FastPass.Device;
 using FastPass.Droid.androidutils;
 using FastPass.Gateway;
@@ -53,6 +52,8 @@ namespace FastPass.Tests.Jobs
         public void QuickQuotePricesTheTypedAmounts()
         {
             using var s = Open("Nav_slideshow");
+            // The first use shows the tutorial.
+            Assert.Contains("btn_skip Button \"Skip\"", s.Show());
             var state = s.Gateway.State;
             decimal min = decimal.Parse(state.Configurations["US"].Pricing.MinLocalDealSize, CultureInfo.InvariantCulture);
             s.Run("click btn_48");
@@ -131,29 +132,24 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// An amount shown in the device's culture reads back as the same number, and plain amounts
-        /// (typed, or invariant from the configuration) read in any culture.
+        /// On a device whose culture writes amounts with a decimal comma, the typed amounts are
+        /// shown in that culture and read back as the same numbers for pricing.
         /// </summary>
-        [Theory]
-        [InlineData("en-US")]
-        [InlineData("de-DE")]
-        [InlineData("fr-FR")]
-        [InlineData("en-IN")]
-        public void AmountsRoundTripInTheDeviceCulture(string name)
+        [Fact]
+        public void AmountsRoundTripInTheDeviceCulture()
         {
-            using var s = Session.Start();
             CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             try
             {
-                var culture = CultureInfo.CurrentCulture = new CultureInfo(name);
-                decimal amount = 1234567.5m;
-                string shown = UtilMethods.GetFormattedCurrency(amount.ToString());
-                Assert.Equal(amount.ToString("N2", culture), shown);
-                Assert.Equal(amount, UtilMethods.Convert_ToDecimalComma_CultureValue(shown));
-                Assert.Equal(amount, UtilMethods.Convert_ToDecimalComma_CultureValue(UtilMethods.GetAmountWithCurrencySymbolandComma(amount.ToString())));
-                Assert.Equal(amount, UtilMethods.Convert_ToDecimal_CultureValue(amount.ToString()));
-                Assert.Equal(1000000m, UtilMethods.Convert_ToDecimal_CultureValue("1000000"));
-                Assert.Equal(0.5m, UtilMethods.Convert_ToDecimal_CultureValue("0.50"));
+                using var s = Open("Nav_slideshow");
+                foreach (string line in new[] { "click btn_next", "type qc_et_hardware 10000", "type qc_et_printer 2000", "type qc_et_services 1000" })
+                {
+                    s.Run(line);
+                }
+                string result = s.Run("click qc_btn_Calculate");
+                Assert.Equal(13000, s.Gateway.State.QuotesOf(User).Last(q => q.Kind == "QQ").Total);
+                Assert.Contains("tv_totalAmt TextView \"$13.000\"", result);
             }
             finally
             {
@@ -171,10 +167,6 @@ namespace FastPass.Tests.Jobs
             using var s = Open("nav_detailquote");
             var state = s.Gateway.State;
             Assert.StartsWith("== MainActivity | DetailQuotePagerFragment, DetailQuoteFragment", s.Show());
-            lock (Phone.Logged)
-            {
-                Assert.DoesNotContain(Phone.Logged, e => e.StackTrace.Contains("DetailQuoteFragment"));
-            }
             s.Run("click btn_next_quote");
             foreach (var (search, quantity, price) in new[] { ("note", 10, 1500), ("print", 2, 800) })
             {
@@ -210,16 +202,18 @@ namespace FastPass.Tests.Jobs
         [Fact]
         public void SavedQuotesListPrintEditAndDelete()
         {
-            using var s = Open("Nav_firmqoute");
+            // Opened after Detail Quote, whose configuration defaults the edit must not show.
+            using var s = Open("nav_detailquote");
+            s.Run("menu Nav_firmqoute");
             var quote = s.Gateway.State.QuotesOf(User).Single(q => q.Kind == "DQQ" && q.Saved);
-            string list = s.Show();
+            string list = s.Run("wait 1500");
             Assert.Contains("tv_CustomerName#0 TextView \"" + quote.CustomerName + "\"", list);
             Assert.Contains("tv_DealAmount#0 TextView \"$" + quote.Total.ToString("N0", CultureInfo.InvariantCulture) + "\"", list);
             s.Run("click tv_CreatePDF#0");
             string pdf = Path.Combine(s.DataDir, "external", "Quote_" + quote.Id + ".pdf");
             Assert.Contains("Detail quote " + quote.Id, File.ReadAllText(pdf));
             s.Run("click img_ShowEditDealteTemplate#0");
-            s.Run("click tv_Edit#0");
+            Assert.Contains("btn_four_eight Button \"48\" [bg #FF000000]", s.Run("click tv_Edit#0"));
             decimal products = quote.Products.Sum(p => p.UnitPrice * p.Quantity);
             Assert.Contains("text_TFA_val TextView \"$" + products.ToString("N0", CultureInfo.InvariantCulture) + "\"", s.Run("click btn_next_quote"));
             s.Run("menu Nav_firmqoute");

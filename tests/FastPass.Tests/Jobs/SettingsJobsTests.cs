@@ -112,6 +112,8 @@ namespace FastPass.Tests.Jobs
                 Assert.Contains("btn_fmw Button \"FMV\"" + grey, firm);
                 Assert.Contains("btn_arrears Button \"Arrears\"" + green, firm);
                 Assert.Contains("versiontxtview TextView \"" + (5 / 2.0) + "\"", firm);
+                // With the commission hidden, Next still reads a commission and goes on.
+                Assert.Contains("FirmQuoteAddproductFragment", Do(s, "menu nav_setting;click tv_firmquotesettings;click toggle_visible_in_firmquote;click btn_save;menu Nav_Dashboard;click tv_action" + row + ";click txtview_Next"));
             }
         }
 

@@ -95,9 +95,6 @@ namespace FastPass.Droid.view.activities
                     SetMinimumLatency(CommonClass.MinLatency).SetOverrideDeadline(CommonClass.OverrideDeadline).SetRequiredNetworkType(NetworkType.Unmetered);
                 jobInfo = jobbuilder.Build();
                 dashBoardBroadcast = new DashBoardBroadcastReceiver(this);
-                // The receiver must be registered before the job first fires, because the badge
-                // broadcast from DashBoardJobService arrives through CommonClass.BroadCastID.
-                RegisterReceiver(dashBoardBroadcast, new IntentFilter(CommonClass.BroadCastID));
                 /* END Bottom tab bar job service */
                 getConfigResponse();
                 // Entering the main screen clears any pending quick-quote-to-credit hand-off left
@@ -817,9 +814,17 @@ namespace FastPass.Droid.view.activities
         }
         #endregion
 
+        protected override void OnStart()
+        {
+            base.OnStart();
+            // Registered on every start, before the job first fires, because the badge broadcast
+            // from DashBoardJobService arrives through CommonClass.BroadCastID.
+            RegisterReceiver(dashBoardBroadcast, new IntentFilter(CommonClass.BroadCastID));
+        }
+
         protected override void OnStop()
         {
-            // The receiver is registered only in OnCreate. The IllegalArgumentException catch
+            // The receiver is registered in OnStart. The IllegalArgumentException catch
             // covers the case where it was never registered or is already unregistered.
             if (dashBoardBroadcast != null)
             {

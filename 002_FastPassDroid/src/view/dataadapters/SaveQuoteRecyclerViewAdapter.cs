@@ -298,6 +298,8 @@ namespace FastPass.Droid.view.dataadapters
                                 // and saved with Apply, which writes in the background.
                                 preferenceEditor.PutString(SellaRen.GetQQCommission, items[position1].Commission.ToString());
                                 preferenceEditor.Apply();
+                                // The editor reads these preferences, not the configuration's defaults.
+                                CommonClass_DetailQuote.ShowConfigDataOnDetailQuoteClick = false;
 
                                 Returnresponse(items[position1].SingleProduct);
 

@@ -946,11 +946,10 @@ namespace FastPass.Droid.view.fragments
                         {
                             DetailQuotePagerFragment.pager.setAllowedSwipeDirection(SwipeDirection.right);
                         }
-                        // The pager sets the hint of its first page before that page's view is
-                        // created, so this page's views (not the static field, which may hold an
-                        // earlier page's) are checked first. A non-empty field means a custom term
-                        // is in use, so its panel is shown again.
-                        if (view != null)
+                        // The field can still be null if this runs before the view is created. A
+                        // non-empty field means a custom term is in use, so its panel is shown
+                        // again.
+                        if(edit_nonstandardTerm != null)
                         {
                             if (edit_nonstandardTerm.Text != "")
                             {
@@ -963,6 +962,10 @@ namespace FastPass.Droid.view.fragments
                             {
                                 tv_term_selectall.Visibility = ViewStates.Visible;
                             }
+                        }
+                        else
+                        {
+                            tv_term_selectall.Visibility = ViewStates.Visible;
                         }
                         
                     }

@@ -1018,9 +1018,7 @@ namespace FastPass.Droid.view.fragments
                         {
                             FirmquotepagerFragment.pager.setAllowedSwipeDirection(SwipeDirection.right);
                         }
-                        // The pager sets the hint before OnCreateView when it first adds this
-                        // page, so the panels are touched only once this page's views exist.
-                        if (view != null)
+                        if(edit_nonstandardTerm != null)
                         {
                             if (edit_nonstandardTerm.Text != "")
                             {
@@ -1033,6 +1031,10 @@ namespace FastPass.Droid.view.fragments
                             {
                                 tv_term_selectall.Visibility = ViewStates.Visible;
                             }
+                        }
+                        else
+                        {
+                            tv_term_selectall.Visibility = ViewStates.Visible;
                         }
                        
                     }

@@ -315,8 +315,9 @@ namespace FastPass.Droid.view.fragments
                             myAction = () =>
                             {
                                 // The flag is checked again when the delayed action runs, so a
-                                // hint already shown during the wait is not shown twice.
-                                if (UtilMethods.GetTutorialSeenStatus(CommonClass.SeentutorialInQuotelist) == false)
+                                // hint already shown during the wait is not shown twice; a page
+                                // left during the wait (no Activity) shows none.
+                                if (Activity != null && UtilMethods.GetTutorialSeenStatus(CommonClass.SeentutorialInQuotelist) == false)
                                 {
                                     ShowAppIntro(iv_show);
                                 }

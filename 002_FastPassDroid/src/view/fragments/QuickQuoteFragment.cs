@@ -884,7 +884,7 @@ namespace FastPass.Droid.view.fragments
                 {
                     if (UtilMethods.GetTutorialSeenStatus(CommonClass.SeentutorialInQuickQuote) == false)
                     {
-                        Android.Support.V4.App.Fragment fragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.container);
+                        Android.Support.V4.App.Fragment fragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.main_content);
                         if (fragment is QuickQuotePagerFragment)
                         {
                             ShowAppIntro();

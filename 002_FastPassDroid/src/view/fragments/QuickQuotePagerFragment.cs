@@ -196,7 +196,7 @@ namespace FastPass.Droid.view.fragments
                                 // have left this screen, so the spotlight starts only if this
                                 // fragment is still in the main container. Otherwise it would draw
                                 // over another screen.
-                                var fragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.main_container);
+                                var fragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.main_content);
                                 if (fragment is QuickQuotePagerFragment)
                                 {
                                     ShowAppIntro();
