@@ -112,23 +112,23 @@ namespace FastPass.Droid.androidutils
                 firebaseRemoteConfig.SetConfigSettings(configSettings);
 
                 var isUpgradeRequired = firebaseRemoteConfig.GetString(CommonClass.ANDROID_UPGRADE_REQUIRED);
-                // Versions are compared as integers after removing dots, e.g. "2.0.0" becomes 200.
+                // Versions are compared part by part as integers, missing parts counting as 0.
                 // A non-numeric part throws FormatException. That is caught below and logged, so
                 // neither the dialog nor the main screen is shown.
-                var appVersionCode = Convert.ToInt32(UtilMethods.GetVersion().Replace(".", ""));
-                var appMinVersionCode = Convert.ToInt32(firebaseRemoteConfig.GetString(CommonClass.ANDROID_MIN_VERSION).Replace(".", ""));
-                var appCurrentVersionCode = Convert.ToInt32(firebaseRemoteConfig.GetString(CommonClass.ANDROID_CURRENT_VERSION).Replace(".", ""));
+                var appVersionCode = UtilMethods.GetVersion();
+                var appMinVersionCode = firebaseRemoteConfig.GetString(CommonClass.ANDROID_MIN_VERSION);
+                var appCurrentVersionCode = firebaseRemoteConfig.GetString(CommonClass.ANDROID_CURRENT_VERSION);
 
 
                 // Only an exact match with the current version skips the dialog. Any other upgrade
                 // flag than YES or NO leaves the user on this screen.
-                if (appVersionCode != appCurrentVersionCode)
+                if (CompareVersions(appVersionCode, appCurrentVersionCode) != 0)
                 {
                     if (isUpgradeRequired.ToUpper() == "NO")
                     {
                         // With no forced upgrade, the update is still mandatory when the app is
                         // below the minimum version.
-                        if (appVersionCode < appMinVersionCode)
+                        if (CompareVersions(appVersionCode, appMinVersionCode) < 0)
                         {
                             ShowAppUpdateDilogue(context, true);
                         }
@@ -156,6 +156,21 @@ namespace FastPass.Droid.androidutils
             {
                 AppLoggerDroid.TrackErrorWithException(context, ex);
             }
+        }
+        private static int CompareVersions(string a, string b)
+        {
+            var pa = a.Split('.');
+            var pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                var x = i < pa.Length ? Convert.ToInt32(pa[i]) : 0;
+                var y = i < pb.Length ? Convert.ToInt32(pb[i]) : 0;
+                if (x != y)
+                {
+                    return x.CompareTo(y);
+                }
+            }
+            return 0;
         }
         /// <summary>
         /// Shows the update dialog. It cannot be closed by back or an outside touch, so a mandatory
@@ -201,14 +216,16 @@ namespace FastPass.Droid.androidutils
                     try
                     {
                         rateIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse("market://details?id=" + UtilMethods.PackageName));
+                        // NewTask is needed when the context is not an Activity.
+                        rateIntent.AddFlags(ActivityFlags.NewTask);
+                        context.StartActivity(rateIntent);
                     }
                     catch (ActivityNotFoundException)
                     {
                         rateIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse("http://play.google.com/store/apps/details?id=" + UtilMethods.PackageName));
+                        rateIntent.AddFlags(ActivityFlags.NewTask);
+                        context.StartActivity(rateIntent);
                     }
-                    // NewTask is needed when the context is not an Activity.
-                    rateIntent.AddFlags(ActivityFlags.NewTask);
-                    context.StartActivity(rateIntent);
                 };
                 // Only reachable for optional updates, since the button is hidden otherwise.
                 tv_not_now.Click += (object a, EventArgs b) =>
