@@ -90,8 +90,15 @@ namespace Java.Lang
             return Wrapped != null ? Wrapped.GetHashCode() : base.GetHashCode();
         }
 
+        static long lastHandle;
+        IntPtr handle = new IntPtr(System.Threading.Interlocked.Increment(ref lastHandle));
+
+        /// <summary>Like a JNI reference: non-zero until Dispose.</summary>
+        public IntPtr Handle => handle;
+
         public void Dispose()
         {
+            handle = IntPtr.Zero;
             Dispose(true);
         }
 

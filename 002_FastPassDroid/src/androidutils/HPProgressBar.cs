@@ -37,7 +37,11 @@ namespace FastPass.Droid.androidutils
             try
             {
                 if (builder != null)
+                {
+                    if (builder.Handle != IntPtr.Zero && builder.IsShowing)
+                        builder.Dismiss();
                     builder.Dispose();
+                }
                 builder = new Android.Support.V7.App.AlertDialog.Builder(context).Create();
                 LayoutInflater inflater = LayoutInflater.From(context);
                 View dialogView = inflater.Inflate(Resource.Layout.CustomProgressAlert, null);
