@@ -536,6 +536,11 @@ namespace FastPass.Droid.view.activities
                     ctx.hpProgressBar.DismissProgres();
                     FirebaseVersionCheck.CheckForUpgrade(ctx);
                 }
+                else
+                {
+                    ctx.hpProgressBar.DismissProgres();
+                    FirebaseVersionCheck.CheckForUpgrade(ctx);
+                }
             }
         }
 
