@@ -559,6 +559,7 @@ namespace FastPass.Droid.view.activities
             {
                 AppLoggerDroid.TrackErrorWithException(this, e);
                 hpProgressBar.DismissProgres();
+                errorMessage = LocalizationData.GetLocalizedValue(currentLanguage, this.Resources.GetString(Resource.String.error_LoginCompletionDetails));
             }
             if (!String.IsNullOrEmpty(errorMessage))
             {
