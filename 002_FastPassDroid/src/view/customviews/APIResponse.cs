@@ -75,24 +75,21 @@ namespace FastPass.Droid.view.customviews
                 pricingRequest.PaymentFrequency = pricingRequest.PaymentFrequency.Contains(MON) && pricingRequest.PaymentFrequency.Contains(QUA) ? ALL : pricingRequest.PaymentFrequency;
 
                 pricingRequest.LeaseType = string.Join(",", CommonClass_DetailQuote.DQL_LeaseType);
-                // The three lease type checks run in this order and each one zeroes the other two
-                // margins. When several types are selected, the last matching block wins: with
-                // Subscription and Finance both picked, only FinanceMargin keeps the commission
-                // and the other two end at 0.
+                // The three margins start at 0 and each selected lease type sets its own margin
+                // to the commission, so every selected type keeps the commission and the types
+                // that were not selected stay at 0.
+                pricingRequest.SubscriptionMargin = pricingRequest.FinanceMargin = pricingRequest.FairMarketValueMargin = 0;
                 if (CommonClass_DetailQuote.DQL_LeaseType.Contains(Subscription))
                 {
                     pricingRequest.SubscriptionMargin = CommonClass_DetailQuote.DQ_Commission;
-                    pricingRequest.FinanceMargin = pricingRequest.FairMarketValueMargin = 0;
                 }
                 if (CommonClass_DetailQuote.DQL_LeaseType.Contains(FMV))
                 {
                     pricingRequest.FairMarketValueMargin = CommonClass_DetailQuote.DQ_Commission;
-                    pricingRequest.FinanceMargin = pricingRequest.SubscriptionMargin = 0;
                 }
                 if (CommonClass_DetailQuote.DQL_LeaseType.Contains(Finance))
                 {
                     pricingRequest.FinanceMargin = CommonClass_DetailQuote.DQ_Commission;
-                    pricingRequest.FairMarketValueMargin = pricingRequest.SubscriptionMargin = 0;
                 }
 
                 // The lease types are mapped to their service codes only after the margin checks,
