@@ -55,8 +55,7 @@ namespace FastPass.Droid.view.customviews
         }
 
         /// <summary>
-        /// On any failure this returns the response stored by the previous call on this instance,
-        /// or the empty object it started with. It never returns a fresh error object. The progress
+        /// On any failure this returns a new empty response object. The progress
         /// bar is dismissed only on the failure path; on success the caller dismisses it.
         /// </summary>
         public async Task<CustomerOverviewSubmitResponse> SubmitCreditPP_CustomerOverview(HPProgressBar hpProgressBar, Context context, CustomerOverviewSubmitRequest payload)
@@ -70,6 +69,7 @@ namespace FastPass.Droid.view.customviews
             {
                 AppLoggerDroid.TrackErrorWithException(context, ex);
                 hpProgressBar.DismissProgres();
+                customerOverviewSubmitResponse = new CustomerOverviewSubmitResponse();
                 return customerOverviewSubmitResponse;
             }
         }
@@ -113,8 +113,7 @@ namespace FastPass.Droid.view.customviews
             }
         }
         /// <summary>
-        /// On an exception this returns whatever addressValidationResponse already held: the
-        /// previous result, or the empty instance from construction.
+        /// On an exception this returns a new empty AddressValidationResponse.
         /// </summary>
         public async Task<AddressValidationResponse> Returnresponse_InstallationValidation(Context context, string strCity, string strStateCode, string strZipcode)
         {
@@ -158,12 +157,13 @@ namespace FastPass.Droid.view.customviews
             catch (Exception ex)
             {
                 AppLoggerDroid.TrackErrorWithException(context, ex);
+                addressValidationResponse = new AddressValidationResponse();
             }
             return addressValidationResponse;
         }
 
         /// <summary>
-        /// Same pattern as the address check. If the call fails, the state list from the previous
+        /// Same request setup as the address check. If the call fails, the state list from the previous
         /// call is returned, so an old list can be shown after a failure.
         /// </summary>
         public async Task<GetStateListResponse> Returnresponse_StateList(Context context)
@@ -578,7 +578,7 @@ namespace FastPass.Droid.view.customviews
         /// <summary>
         /// Partner lookup. When searchText is empty and isPartnerName is set, it searches for the
         /// logged-in user's own supplier name. On any exception it returns null, unlike the other
-        /// lookups here, which return their last stored response.
+        /// lookups here, which return a response object.
         /// </summary>
         public async Task<PartnerResponse> Returnresponse(Context context, String searchText,bool isPartnerName)
         {
@@ -775,8 +775,7 @@ namespace FastPass.Droid.view.customviews
             }
         }
         /// <summary>
-        /// Customer search. On an exception it returns the result from the previous call on this
-        /// instance, or the empty object it started with.
+        /// Customer search. On an exception it returns a new empty response object.
         /// </summary>
         public async Task<CustomerSearchResponse> Returnresponse_CustomerSearch(Context context, string searchText, string strsearchtype,string strUid,CustomerAddress custAddress)
         {
@@ -807,7 +806,7 @@ namespace FastPass.Droid.view.customviews
                     if (!string.IsNullOrEmpty(CreditAppCommon.partnerDetails[0].PhxSupplierID))
                     {
                         // Convert.ToInt64 throws on a non-numeric PhxSupplierID. The catch then
-                        // returns the previous search response.
+                        // returns an empty search response.
                         transactionDetail.PartnerSupplierId = Convert.ToInt64(CreditAppCommon.partnerDetails[0].PhxSupplierID.ToString());
                     }
                     if (!string.IsNullOrEmpty(CreditAppCommon.partnerDetails[0].Name))
@@ -840,6 +839,7 @@ namespace FastPass.Droid.view.customviews
             catch (Exception ex)
             {
                 AppLoggerDroid.TrackErrorWithException(context, ex);
+                customerSearchResponse = new CustomerSearchResponse();
             }
             return customerSearchResponse;
         }
