@@ -38,16 +38,17 @@ namespace FastPass.Droid.view.dataadapters
                 ConfigSettingsResponse configSettingsResponse = UtilMethods.GetConfigSettingsFromDevice();
 
                 dashboardToFileUpload.transactionDetailType = configSettingsResponse.TransactionDetail;
-                // The null check covers only the partner id; the lines below dereference
-                // UserProfile again, so a null profile throws. GetItem then logs the error and
-                // returns null.
+                // The null check covers the partner id and the source entry details taken
+                // from UserProfile.
                 if (configSettingsResponse.ConfigurationDataset.UserProfile != null)
+                {
                     dashboardToFileUpload.transactionDetailType.PartnerSupplierId = UtilMethods.GetFamPartnerId_forFAM(ctx, configSettingsResponse.ConfigurationDataset.UserProfile, null);
 
-                dashboardToFileUpload.sourceEntryType.Email = configSettingsResponse.ConfigurationDataset.UserProfile.Email;
-                dashboardToFileUpload.sourceEntryType.FirstName = configSettingsResponse.ConfigurationDataset.UserProfile.UserFirstName;
-                dashboardToFileUpload.sourceEntryType.LastName = configSettingsResponse.ConfigurationDataset.UserProfile.UserLastName;
-                dashboardToFileUpload.sourceEntryType.Phone = configSettingsResponse.ConfigurationDataset.UserProfile.UserPhoneNumber;
+                    dashboardToFileUpload.sourceEntryType.Email = configSettingsResponse.ConfigurationDataset.UserProfile.Email;
+                    dashboardToFileUpload.sourceEntryType.FirstName = configSettingsResponse.ConfigurationDataset.UserProfile.UserFirstName;
+                    dashboardToFileUpload.sourceEntryType.LastName = configSettingsResponse.ConfigurationDataset.UserProfile.UserLastName;
+                    dashboardToFileUpload.sourceEntryType.Phone = configSettingsResponse.ConfigurationDataset.UserProfile.UserPhoneNumber;
+                }
                 // A new transaction id is generated on every GetItem call, so each page instance
                 // gets its own id.
                 dashboardToFileUpload.transactionDetailType.TransactionId = UtilMethods.getNewTransactionID();
@@ -55,7 +56,7 @@ namespace FastPass.Droid.view.dataadapters
                 dashboardToFileUpload.CreditApplicationId = CreditApplicationId;
 
                 // Falls back to the partner id passed in only when the config produced 0.
-                // Convert.ToInt64 throws on non-numeric text, which is logged and yields a null
+                // Convert.ToInt64 throws on non-numeric text, which is logged and yields an empty
                 // fragment.
                 if ((dashboardToFileUpload.transactionDetailType.PartnerSupplierId == 0) && !string.IsNullOrEmpty(PartnerId))
                     dashboardToFileUpload.transactionDetailType.PartnerSupplierId = Convert.ToInt64(PartnerId);
@@ -66,7 +67,7 @@ namespace FastPass.Droid.view.dataadapters
             {
                 AppLoggerDroid.TrackErrorWithException(Android.App.Application.Context, ex);
             }
-            return null;
+            return new global::Android.Support.V4.App.Fragment();
         }
     }
 }
