@@ -401,6 +401,7 @@ namespace FastPass.Droid.view.dataadapters
             }
             catch (Exception ex)
             {
+                hpProgressBar.DismissProgres();
                 AppLoggerDroid.TrackErrorWithException(ctx, ex);
             }
             return "";
