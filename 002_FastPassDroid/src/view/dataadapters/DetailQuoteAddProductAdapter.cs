@@ -85,6 +85,7 @@ namespace FastPass.Droid.view.dataadapters
         public static decimal DQ_GrandTotal = 0;
         public static decimal DQ_FinalTotal = 0;
         public static int PositionCount = 0;
+        private HashSet<DetailQuoteRecyclerViewAdapterViewHolder> deleteBoundHolders = new HashSet<DetailQuoteRecyclerViewAdapterViewHolder>();
         
         public event EventHandler<DetailQuoteuoteRecyclerViewAdapterClickEventArgs> ItemClick;
         public event EventHandler<DetailQuoteuoteRecyclerViewAdapterClickEventArgs> ItemLongClick;
@@ -137,9 +138,10 @@ namespace FastPass.Droid.view.dataadapters
                 commonErrorMessages = CommonErrorMessages.Instance;
                 
                 // Both totals are reset from the stored quote total whenever a new holder is
-                // created. Any uncommitted edit total held in DQ_GrandTotal is discarded at that
-                // point.
-                DQ_GrandTotal = UtilMethods.Convert_ToDecimal_CultureValue(CommonClass_DetailQuote.DQ_TotalAmount.ToString());
+                // created, except that the running total DQ_GrandTotal is kept while a row edit
+                // is open.
+                if (!CommonClass_DetailQuote.isDQEditOpen)
+                    DQ_GrandTotal = UtilMethods.Convert_ToDecimal_CultureValue(CommonClass_DetailQuote.DQ_TotalAmount.ToString());
                 
                 DQ_FinalTotal = UtilMethods.Convert_ToDecimal_CultureValue(CommonClass_DetailQuote.DQ_TotalAmount.ToString());
                 
@@ -350,6 +352,7 @@ namespace FastPass.Droid.view.dataadapters
                 };
 
                 // onclick to delete the selected row data
+                if (deleteBoundHolders.Add(holder))
                 holder.deleteBtn.Click += (o, a) => {
 
                     try
@@ -452,16 +455,17 @@ namespace FastPass.Droid.view.dataadapters
                         // committed total and the row's stored values are replaced.
                         if (!string.IsNullOrEmpty(holder.priceEdit.Text) && !string.IsNullOrEmpty(holder.quantityEdit.Text))
                         {
+                            // The quantity must parse as an int. A decimal quantity passes the
+                            // earlier check but throws here, before anything is committed.
+                            int.Parse(holder.quantityEdit.Text);
                             DQ_FinalTotal = DQ_GrandTotal;
                             holder.editLayout.Visibility = ViewStates.Gone;
                             holder.card1.Visibility = ViewStates.Visible;
                             holder.mainLayout.Visibility = ViewStates.Visible;
                             items[position].Price = holder.priceEdit.Text;
                             items[position].Quantity = holder.quantityEdit.Text;
-                            // The quantity must parse as an int here. A decimal quantity passes
-                            // the earlier check but throws at this step. Example: price 2.50 ×
-                            // quantity 4 gives a line total of 10.00, shown after the StrTotal
-                            // label.
+                            // Example: price 2.50 × quantity 4 gives a line total of 10.00,
+                            // shown after the StrTotal label.
                             items[position].Total = CommonClass.StrTotal + UtilMethods.GetFormattedCurrency((UtilMethods.Convert_ToDecimal_CultureValue(holder.priceEdit.Text) * int.Parse(holder.quantityEdit.Text)).ToString());
                             items[position].CalculateTotal = UtilMethods.Convert_ToDecimal_CultureValue(holder.priceEdit.Text) * int.Parse(holder.quantityEdit.Text);
                             holder.tv_Amt.Text = holder.quantityEdit.Text;
