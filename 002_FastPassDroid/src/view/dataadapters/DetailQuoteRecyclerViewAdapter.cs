@@ -198,12 +198,12 @@ namespace FastPass.Droid.view.dataadapters
 
                 // Only Monthly and Quarterly are mapped. Any other non-empty frequency keeps
                 // whatever text the holder showed before.
-                if (items[position].PaymentFrequency.Equals(ctx.GetString(Resource.String.Monthly)))
+                if (string.Equals(items[position].PaymentFrequency, ctx.GetString(Resource.String.Monthly)))
                 {
 
                     holder.tv_freq.Text = UtilMethods.GetLocalization(ctx.GetString(Resource.String.Monthly));
                 }
-                else if (items[position].PaymentFrequency.Equals(ctx.GetString(Resource.String.Quarterly)))
+                else if (string.Equals(items[position].PaymentFrequency, ctx.GetString(Resource.String.Quarterly)))
                 {
                     holder.tv_freq.Text = UtilMethods.GetLocalization(ctx.GetString(Resource.String.Quarterly));
                 }
@@ -250,8 +250,11 @@ namespace FastPass.Droid.view.dataadapters
                     }
                 }
 
-                // Click is subscribed again on every bind, so a recycled holder gathers several
-                // handlers and one tap can run this more than once.
+                // Click is subscribed once per holder. The handler does not depend on the row, so
+                // a recycled holder keeps its single handler.
+                if (!holder.applyClickBound)
+                {
+                holder.applyClickBound = true;
                 holder.tv_apply.Click += (s, e) =>
                 {
                     try
@@ -274,6 +277,7 @@ namespace FastPass.Droid.view.dataadapters
                     }
                     catch (Exception EX) { AppLoggerDroid.TrackErrorWithException(ctx, EX); }
                 };
+                }
             }
             catch (Exception ex)
             {
@@ -309,6 +313,7 @@ namespace FastPass.Droid.view.dataadapters
         public TextView tv_freq { get; set; }
 
         public TextView tv_apply { get; set; }
+        public bool applyClickBound { get; set; }
 
         public DetailQuoteItemAdapterViewHolder(View itemView, Action<DetailQuoteRecyclerViewAdapterClickEventArgs> clickListener,
                                    Action<DetailQuoteRecyclerViewAdapterClickEventArgs> longClickListener) : base(itemView)
