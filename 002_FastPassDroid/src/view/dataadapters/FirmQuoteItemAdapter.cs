@@ -54,6 +54,7 @@ namespace FastPass.Droid.view.dataadapters
         int getColorGreen, getColorGray;
         Color Green, Gray;
         public bool isAcceptProposalEnable = true;
+        private HashSet<FirmQuoteItemAdapterViewHolder> wiredHolders = new HashSet<FirmQuoteItemAdapterViewHolder>();
         public FirmQuoteItemAdapter(List<LeasePaymentOption> data, Context context)
         {
             try
@@ -225,6 +226,7 @@ namespace FastPass.Droid.view.dataadapters
                     holder.tv_freq_old.Text = UtilMethods.GetLocalization(ctx.GetString(Resource.String.quarterly));
                 }
                 // Click event
+                if (!wiredHolders.Add(holder)) return;
                 holder.tv_Accept.Click += (s, e) =>
                 {
                     try
@@ -235,10 +237,9 @@ namespace FastPass.Droid.view.dataadapters
                         // repeat taps.
                         if (!IsAccepted)
                         {
-                            // The null check reads the bound position, but the comparison reads
-                            // the holder's current AdapterPosition. These refer to the same item
-                            // only while no rows have been inserted or removed since binding.
-                            if (!string.IsNullOrEmpty(items[position].ReadyForCDSAcceptance) &&
+                            // The null check and the comparison both read the holder's current
+                            // AdapterPosition.
+                            if (!string.IsNullOrEmpty(items[holder.AdapterPosition].ReadyForCDSAcceptance) &&
                                 items[holder.AdapterPosition].ReadyForCDSAcceptance == ctx.GetString(Resource.String.ContainsSS))
                             {
                                 ALRITRO.Droid.Utility.AppLoggerDroid.GetEvent(ctx, TAG, ctx.GetString(Resource.String.Analytics_FQReview_AcceptAndSignButtonClick));
@@ -375,9 +376,9 @@ namespace FastPass.Droid.view.dataadapters
                                 userPreferences.FQFrequencies = items[pos].PaymentTerm;
                                 crs.ConfigurationDataset.UserPreferences = userPreferences;
                                 configSettingCommonCode.SetSharedPreferanceConfigData(crs, prefs, SellaRen.GetFQDataPref);
-                                // The null test reads the bound position, but the value is taken
-                                // from the holder's current position.
-                                String program = UtilMethods.ProgramType(String.IsNullOrEmpty(items[position].Program) ? "" : items[pos].Program);
+                                // The null test and the value both use the holder's current
+                                // position.
+                                String program = UtilMethods.ProgramType(String.IsNullOrEmpty(items[pos].Program) ? "" : items[pos].Program);
                                 // Convert.ToInt32 throws OverflowException when the credit
                                 // application number exceeds Int32.MaxValue, and the edit stops in
                                 // the catch.
@@ -502,6 +503,7 @@ namespace FastPass.Droid.view.dataadapters
             catch (Exception ex)
             {
                 IsDeleted = false;
+                hPProgressBar.DismissProgres();
                 ALRITRO.Droid.Utility.AppLoggerDroid.TrackErrorWithException(ctx, ex);
             }
         }
