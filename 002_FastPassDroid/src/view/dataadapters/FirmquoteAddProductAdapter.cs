@@ -306,17 +306,18 @@ namespace FastPass.Droid.view.dataadapters
 						if(quantity==0) { holder.quantityEdit.Text = ""; }
 					}
 					if (!string.IsNullOrEmpty(holder.priceEdit.Text) && !string.IsNullOrEmpty(holder.quantityEdit.Text)){
+						int.Parse(holder.quantityEdit.Text);
 						// finalTotal becomes the committed total that Cancel later restores.
 						finalTotal = grandTotal;
 						holder.editLayout.Visibility = ViewStates.Gone;
 						holder.card1.Visibility = ViewStates.Visible;
 						holder.mainLayout.Visibility = ViewStates.Visible;
-						items[position].Price = holder.priceEdit.Text;
-						items[position].Quantity = holder.quantityEdit.Text;
+						items[holder.Position].Price = holder.priceEdit.Text;
+						items[holder.Position].Quantity = holder.quantityEdit.Text;
 						// Quantity is read with int.Parse, so a quantity with a decimal part
 						// throws and the row is not saved.
-						items[position].Total = CommonClass.StrTotal + UtilMethods.GetFormattedCurrency((UtilMethods.Convert_ToDecimal_CultureValue(holder.priceEdit.Text) * int.Parse(holder.quantityEdit.Text)).ToString());
-						items[position].CalculateTotal=UtilMethods.Convert_ToDecimal_CultureValue(holder.priceEdit.Text) * int.Parse(holder.quantityEdit.Text);
+						items[holder.Position].Total = CommonClass.StrTotal + UtilMethods.GetFormattedCurrency((UtilMethods.Convert_ToDecimal_CultureValue(holder.priceEdit.Text) * int.Parse(holder.quantityEdit.Text)).ToString());
+						items[holder.Position].CalculateTotal=UtilMethods.Convert_ToDecimal_CultureValue(holder.priceEdit.Text) * int.Parse(holder.quantityEdit.Text);
 						holder.tv_Amt.Text = holder.quantityEdit.Text;
 						holder.tv_total.Text =CommonClass.StrTotal+UtilMethods.GetFormattedCurrency((UtilMethods.Convert_ToDecimal_CultureValue(holder.priceEdit.Text) * int.Parse(holder.quantityEdit.Text)).ToString());
 						holder.priceEdit.SetBackgroundResource(Resource.Drawable.added_layout);
