@@ -167,6 +167,9 @@ namespace FastPass.Droid.view.dataadapters
                 // Items are looked up by holder.Position at click time, so the amount belongs to
                 // the row that is currently shown, not necessarily the one bound when the handler
                 // was attached.
+                if (!holder.applyClickAttached)
+                {
+                holder.applyClickAttached = true;
                 holder.tv_apply.Click += delegate
                 {
                     try
@@ -203,6 +206,7 @@ namespace FastPass.Droid.view.dataadapters
                         AppLoggerDroid.TrackErrorWithException(ctx, ex);
                     }
                 };
+                }
             }
             catch (Exception ex)
             {
@@ -226,6 +230,7 @@ namespace FastPass.Droid.view.dataadapters
         public TextView tv_amount { get; set; }
         public TextView tv_freq { get; set; }
         public TextView tv_apply { get; set; }
+        public bool applyClickAttached { get; set; }
 
         public QuickQuoteRecyclerViewAdapterViewHolder(View itemView, Action<QuickQuoteRecyclerViewAdapterClickEventArgs> clickListener, Action<QuickQuoteRecyclerViewAdapterClickEventArgs> longClickListener) : base(itemView)
         {
