@@ -386,11 +386,16 @@ namespace FastPass.Droid.view.dataadapters
                     else
                     {
                         // When the server refuses and gives no validation text, no message is
-                        // shown and the progress bar and IsDeleted are left as they are.
+                        // shown, but the progress bar is closed and IsDeleted is cleared.
                         string ValidationMessage = UtilMethods.GetValidationText_ErrorMessages(ctx, deleteSavedFirmQuoteResponse.TransactionResult);
                         if (!string.IsNullOrEmpty(ValidationMessage))
                         {
                             ErrorMessage = ValidationMessage;
+                        }
+                        else
+                        {
+                            IsDeleted = false;
+                            hPProgressBar.DismissProgres();
                         }
                     }
                 }
@@ -462,9 +467,11 @@ namespace FastPass.Droid.view.dataadapters
                 IsEdited = true;
 
                 decimal amt; amt = 0;
-                // The detail-quote total is reset, but SavedQuoteTotalAmout and
-                // addproductarraylist are not, so a second edit adds on top of the first.
+                // The detail-quote total, SavedQuoteTotalAmout and addproductarraylist are
+                // reset, so a second edit starts from an empty list.
                 CommonClass_DetailQuote.DQ_TotalAmount = 0;
+                CommonClass_DetailQuote.SavedQuoteTotalAmout = 0;
+                addproductarraylist = new List<AddProductDetails>();
 
                 List<ProductListDetail> productDetails = new List<ProductListDetail>();
 
@@ -532,6 +539,11 @@ namespace FastPass.Droid.view.dataadapters
                         if (!string.IsNullOrEmpty(ValidationMessage))
                         {
                             ErrorMessage = ValidationMessage;
+                        }
+                        else
+                        {
+                            IsEdited = false;
+                            hPProgressBar.DismissProgres();
                         }
                     }
                 }
