@@ -91,6 +91,12 @@ namespace Android.OS
 
         public long GetLong(string key) => Read(key, 0L);
 
+        public void PutInt(string key, int value) => map[key] = value;
+
+        public int GetInt(string key) => Read(key, 0);
+
+        public bool ContainsKey(string key) => key != null && map.ContainsKey(key);
+
         internal void PutParcelable(string key, IParcelable value) => map[key] = value;
 
         /// <summary>Any value, wrapped as a Java object (strings keep their text; a Bitmap stays a Bitmap).</summary>

@@ -35,6 +35,11 @@ namespace FastPass.Droid.view.fragments
 			// Resets the shared comment list each time the fragment is created, so comments from a
 			// previous application do not carry over.
 			CommonClass.CreditAppDocComments = new System.Collections.Generic.List<string>();
+			if (Arguments != null && Arguments.ContainsKey("creditAppId"))
+			{
+				creditApplicationId = Arguments.GetInt("creditAppId");
+				PartnerId = Arguments.GetString("partnerId");
+			}
 			base.OnCreate(savedInstanceState);
 		}
 
@@ -168,6 +173,10 @@ namespace FastPass.Droid.view.fragments
 			}
 		}
 
+		public AdditionalDocPagerFragment()
+		{
+		}
+
 		/// <summary>
 		/// The values go into static fields that OnCreateView reads.
 		/// </summary>
@@ -177,6 +186,10 @@ namespace FastPass.Droid.view.fragments
 			{
 				creditApplicationId = creditAppId;
 				PartnerId = partnerId;
+				Bundle args = new Bundle();
+				args.PutInt("creditAppId", creditAppId);
+				args.PutString("partnerId", partnerId);
+				Arguments = args;
 			}
 			catch (Exception ex)
 			{
