@@ -234,12 +234,12 @@ namespace FastPass.Droid.view.fragments
                     Show_Layouts_InstallationAddress(strShow_EnterInstallAddress);
                 };
 
-                // The cached state code and zip/postal code are cleared before the entry layout is
-                // shown again, so a value from an earlier entry is not sent if the user does not
-                // pick again.
+                // The cached zip/postal code is cleared and the state code is reset to the state
+                // the spinner shows before the entry layout is shown again, so a stale value from
+                // an earlier entry is not sent if the user does not pick again.
                 imgDownArrow.Click += (s, e) =>
                 {
-                    strStateCode = "";
+                    strStateCode = spinner_StateList.SelectedItemPosition > 0 ? stateCode_adapter.GetItem(spinner_StateList.SelectedItemPosition).ToString() : "";
                     strZipOrPostalCode = "";
                     Show_Layouts_InstallationAddress(strShow_EnterInstallAddress);
                 };
