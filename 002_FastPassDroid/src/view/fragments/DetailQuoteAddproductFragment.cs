@@ -731,6 +731,11 @@ namespace FastPass.Droid.view.fragments
                         // The lookup needs the exact group name picked from the list. Text that
                         // was typed and never selected finds no row.
                         var productListDetail = CommonClass.Addproducts_response.Where(p => p.ProductGroupName == searchText).FirstOrDefault();
+                        if (productListDetail == null)
+                        {
+                            commonErrorMessages.ShowErrorAlertDialog(Activity, UtilMethods.GetLocalizationString(Resources.GetString(Resource.String.NoLeaseOptionHeader), Resources.GetString(Resource.String.NoLeaseOptionMessage)), true);
+                            return;
+                        }
                         ProductGroupCode = productListDetail.ProductGroupCode;
                         ProductGroupType = productListDetail.ProductGroupType;
                         /********Pie chart amount calculation*******/
