@@ -123,9 +123,9 @@ namespace FastPass.Droid.view.fragments
                 // Not awaited: the view is returned at once and the spinner is filled in when the
                 // contacts arrive. Exceptions are caught inside, so none are lost unobserved.
                 LoadCustomerDataAsync();
-                // Throws if ConfigurationDataset is null, and the catch then skips the spinner and
+                // Null-safe, so a missing ConfigurationDataset does not skip the spinner and
                 // Save handlers wired below.
-                var adobeResponse = configSettingsResponse.ConfigurationDataset.Adobe;
+                var adobeResponse = configSettingsResponse?.ConfigurationDataset?.Adobe;
 
                 sp_customercontact.ItemSelected += spinner_CustomerSelected;
 
@@ -266,11 +266,10 @@ namespace FastPass.Droid.view.fragments
                     ESignatureService eSignatureService = new ESignatureService();
                     EsignatureRequest esignatureRequest = new EsignatureRequest();
                     CustomerSignatoryApprover approver = new CustomerSignatoryApprover();
-                    // FamID and AlternateTypeTemplateID are always sent as 0 even though famId and
-                    // alternateTemplateId are passed in. UseAdobeEsign follows the switch.
-                    // long.Parse throws on any non-digit left after spaces and dashes were
-                    // stripped, for example "+1" or "(555)", and the request is then never sent.
-                    esignatureRequest = new EsignatureRequest { TransactionDetail = transactionDetail, SourceEntryPerson = sourceEntryPerson, CustomerSignatoryApprover = new CustomerSignatoryApprover { FirstName = firstName, LastName = lastName, Email = email, Country = UtilMethods.GetUserCountryCode(), PhoneCountryCode = UtilMethods.GetCountryBasedPhoneCode(), PhoneNumber = long.Parse(phoneNumber) }, CreditApplicationID = creditappId, FamID = 0, QuoteNumber = quoteNumber, DocumenttoCustomer = true, PaymentDelegationFlag = false, UseAdobeEsign = docSwitch.Checked, AlternateTypeTemplateID = 0 };
+                    // FamID and AlternateTypeTemplateID are sent from famId and
+                    // alternateTemplateId. UseAdobeEsign follows the switch.
+                    // ValidateFormAsync only lets through a phone number that long.Parse can read.
+                    esignatureRequest = new EsignatureRequest { TransactionDetail = transactionDetail, SourceEntryPerson = sourceEntryPerson, CustomerSignatoryApprover = new CustomerSignatoryApprover { FirstName = firstName, LastName = lastName, Email = email, Country = UtilMethods.GetUserCountryCode(), PhoneCountryCode = UtilMethods.GetCountryBasedPhoneCode(), PhoneNumber = long.Parse(phoneNumber) }, CreditApplicationID = creditappId, FamID = famId, QuoteNumber = quoteNumber, DocumenttoCustomer = true, PaymentDelegationFlag = false, UseAdobeEsign = docSwitch.Checked, AlternateTypeTemplateID = alternateTemplateId };
 
                     AppLoggerDroid.ServicePayload(GetString(Resource.String.service_call_email_client), esignatureRequest, Activity);
 
@@ -378,7 +377,7 @@ namespace FastPass.Droid.view.fragments
                     tv_err_email.Visibility = ViewStates.Visible;
                     isFormValidated = false;
                 }
-                if (TextUtils.IsEmpty(strPhone))
+                if (TextUtils.IsEmpty(strPhone) || !long.TryParse(strPhone, out _))
                 {
                     edt_phone.RequestFocus();
                     tv_err_phone.Visibility = ViewStates.Visible;
