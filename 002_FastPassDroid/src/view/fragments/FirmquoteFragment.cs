@@ -1178,10 +1178,9 @@ namespace FastPass.Droid.view.fragments
                                 // MaxTerm at 0 and no term limit is applied.
                                 if (string.IsNullOrEmpty(conditionDetails.TermUpperLimit) == false && conditionDetails.TermUpperLimit.Trim().ToUpper().Contains("M"))
                                 {
-                                    // Only upper-case "M" is removed, though the check above also
-                                    // matches lower case, so "48m" reaches Convert.ToInt32
-                                    // unchanged and throws into the outer catch.
-                                    conditionDetails.TermUpperLimit = conditionDetails.TermUpperLimit.Replace("M", "");
+                                    // The value is upper-cased before "M" is removed, so "48m"
+                                    // and "48M" both become 48.
+                                    conditionDetails.TermUpperLimit = conditionDetails.TermUpperLimit.Trim().ToUpper().Replace("M", "");
                                     MaxTerm = Convert.ToInt32(conditionDetails.TermUpperLimit);
                                 }
                                 if (MaxTerm != 0)
