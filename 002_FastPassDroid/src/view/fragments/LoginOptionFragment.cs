@@ -24,7 +24,7 @@ namespace FastPass.Droid.view.fragments
         private TextView tv_loginoptions, tv_pinlogin, reset_pin, logout;
         String currentLanguage = DeviceLocale.getLanguage();
         public static string TAG = "LoginOption";
-        CommonErrorMessages commonErrorMessages;
+        CommonErrorMessages commonErrorMessages = CommonErrorMessages.Instance;
         LinearLayout ll_logout;
         public override void OnCreate(Bundle savedInstanceState)
         {
@@ -229,8 +229,6 @@ namespace FastPass.Droid.view.fragments
             catch (Exception ex)
             {
                 s = false;
-                // commonErrorMessages is never assigned in this class, so this line depends on it
-                // being set before an exception occurs.
                 commonErrorMessages.ShowErrorAlertDialog(Activity, ex.Message, false);
                 AppLoggerDroid.TrackErrorWithException(Activity, ex); // log exception
             }
