@@ -485,7 +485,7 @@ namespace FastPass.Droid.view.fragments
                 {
                     //When partner detail we have already then binding it
                     CreditAppCommon.partnerDetails = this.partnerResponse.GetPartnerDetailsByPartnerNameDetail.PartnerDetails
-                    .Where(x => x.Name.CaseInsensitiveContains(strPartnerName, StringComparison.InvariantCultureIgnoreCase)).ToList();
+                    .Where(x => string.Equals(x.Name, strPartnerName, StringComparison.Ordinal)).ToList();
                 }
                               
                 // Changing the page in code is the only way forward, because the pager has swiping
