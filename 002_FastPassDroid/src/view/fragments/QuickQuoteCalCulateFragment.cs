@@ -843,11 +843,12 @@ namespace FastPass.Droid.view.fragments
                     var response = await quickQuoteService.GetQuickQuotes(pricing, cookieContainer);
                     // GetApiResponse returns null on any failure, so the null branch below covers
                     // service errors as well as authentication loss.
-                    Quotes = GetApiResponse(response);
+                    List<LeasePaymentOptions> apiQuotes = GetApiResponse(response);
+                    Quotes = apiQuotes ?? new List<LeasePaymentOptions>();
 
                     // A non-null but empty list means the call worked but no options fit, which is
                     // reported as no data and is not retried.
-                    if (Quotes != null)
+                    if (apiQuotes != null)
                     {
                         if (Quotes.Count > 0)
                         {
