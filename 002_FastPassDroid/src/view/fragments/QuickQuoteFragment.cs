@@ -882,7 +882,7 @@ namespace FastPass.Droid.view.fragments
                 Handler handler = new Handler();
                 Action myAction = () =>
                 {
-                    if (UtilMethods.GetTutorialSeenStatus(CommonClass.SeentutorialInQuickQuote) == false)
+                    if (Activity != null && UtilMethods.GetTutorialSeenStatus(CommonClass.SeentutorialInQuickQuote) == false)
                     {
                         Android.Support.V4.App.Fragment fragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.main_content);
                         if (fragment is QuickQuotePagerFragment)
