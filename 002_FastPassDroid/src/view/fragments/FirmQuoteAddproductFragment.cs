@@ -851,9 +851,13 @@ namespace FastPass.Droid.view.fragments
                     if (CommonClass.Addproducts_response != null && CommonClass.Addproducts_response.Count > 0)
                     {
                         // FirstOrDefault returns null if the search text no longer matches a
-                        // product name exactly; the next line then throws and the exception is
-                        // logged.
+                        // product name exactly; the user then sees the empty-list message.
                         var pro_list_det = CommonClass.Addproducts_response.Where(p => p.ProductGroupName == searchText).FirstOrDefault();
+                        if (pro_list_det == null)
+                        {
+                            commonErrorMessages.ShowErrorAlertDialog(Activity, UtilMethods.GetLocalizationString(Resources.GetString(Resource.String.empty_list_message), Resources.GetString(Resource.String.Hardcstring_empty_list_message)), true);
+                            return;
+                        }
                         ProductGroupCode = pro_list_det.ProductGroupCode;
                         ProductGroupType = pro_list_det.ProductGroupType;
 
