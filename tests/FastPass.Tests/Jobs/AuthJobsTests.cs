@@ -136,6 +136,7 @@ namespace FastPass.Tests.Jobs
         [InlineData("2.1.0", "2.0.0", "NO", true)]
         [InlineData("2.1.0", "2.0.0", "YES", false)]
         [InlineData("2.2.0", "2.1.0", "NO", false)]
+        [InlineData("2.1.0", "1.10.0", "NO", true)]
         public void J7_AVersionOtherThanTheCurrentOneAsksForTheUpdate(string current, string min, string required, bool optional)
         {
             string[] remote = { "ANDROID_CURRENT_VERSION=" + current, "ANDROID_MIN_VERSION=" + min, "ANDROID_UPGRADE_REQUIRED=" + required };

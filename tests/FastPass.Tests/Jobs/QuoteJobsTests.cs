@@ -167,6 +167,8 @@ namespace FastPass.Tests.Jobs
             using var s = Open("nav_detailquote");
             var state = s.Gateway.State;
             Assert.StartsWith("== MainActivity | DetailQuotePagerFragment, DetailQuoteFragment", s.Show());
+            // A 3% commission, which each of the two selected lease types carries.
+            s.Run("pick seekBar 6");
             s.Run("click btn_next_quote");
             foreach (var (search, quantity, price) in new[] { ("note", 10, 1500), ("print", 2, 800) })
             {
@@ -181,7 +183,7 @@ namespace FastPass.Tests.Jobs
             Assert.Contains("tv_totalAmt TextView \"$16,600\"", result);
             foreach (string type in new[] { "FMV", "FINANCE" })
             {
-                Assert.Contains("\"$" + Monthly(state, type, 16600, 48).ToString("N2", CultureInfo.InvariantCulture) + "/\"", result);
+                Assert.Contains("\"$" + Monthly(state, type, 16600 * 1.03m, 48).ToString("N2", CultureInfo.InvariantCulture) + "/\"", result);
             }
             Assert.Contains("Please enter a customer name.", s.Run("click tv_Save"));
             s.Run("button OK");
@@ -215,6 +217,11 @@ namespace FastPass.Tests.Jobs
             s.Run("click img_ShowEditDealteTemplate#0");
             Assert.Contains("btn_four_eight Button \"48\" [bg #FF000000]", s.Run("click tv_Edit#0"));
             decimal products = quote.Products.Sum(p => p.UnitPrice * p.Quantity);
+            Assert.Contains("text_TFA_val TextView \"$" + products.ToString("N0", CultureInfo.InvariantCulture) + "\"", s.Run("click btn_next_quote"));
+            // A second edit shows the same products and total, not the first edit's added again.
+            s.Run("menu Nav_firmqoute");
+            s.Run("click img_ShowEditDealteTemplate#0");
+            s.Run("click tv_Edit#0");
             Assert.Contains("text_TFA_val TextView \"$" + products.ToString("N0", CultureInfo.InvariantCulture) + "\"", s.Run("click btn_next_quote"));
             s.Run("menu Nav_firmqoute");
             s.Run("click img_ShowEditDealteTemplate#0");
