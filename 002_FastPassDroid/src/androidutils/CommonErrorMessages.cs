@@ -63,7 +63,7 @@ namespace FastPass.Droid.androidutils
 
                 // Falls back to the bundled "OK" text when the localized lookup returns nothing.
                 var corbtnok = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.btnok), context.Resources.GetString(Resource.String.OK));
-                CancelText.Text = string.IsNullOrEmpty(corbtnok) ? context.Resources.GetString(Resource.String.OK) : corbtnok;//E1-Update
+                CancelText.Text = string.IsNullOrEmpty(corbtnok) ? context.Resources.GetString(Resource.String.OK) : corbtnok;
                 CancelText.Click += (sender, e) =>
                 {
                     builder.Dismiss();

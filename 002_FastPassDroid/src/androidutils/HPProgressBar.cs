@@ -49,7 +49,7 @@ namespace FastPass.Droid.androidutils
 
                 if (string.IsNullOrEmpty(strMessage))
                 {
-                    tv_message.Text = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle), context.Resources.GetString(Resource.String.Cor_Loading));//E1-Update
+                    tv_message.Text = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle), context.Resources.GetString(Resource.String.Cor_Loading));
                 }
                 else
                 {
@@ -73,7 +73,7 @@ namespace FastPass.Droid.androidutils
                 string msg = "";
                 if (string.IsNullOrEmpty(strMessage))
                 {
-                    msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle), context.Resources.GetString(Resource.String.Cor_Loading));//E1-Update
+                    msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle), context.Resources.GetString(Resource.String.Cor_Loading));
                 }
                 else
                 {
@@ -100,7 +100,7 @@ namespace FastPass.Droid.androidutils
                     {
                         if (string.IsNullOrEmpty(strMessage))
                         {
-                            msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle), context.Resources.GetString(Resource.String.Cor_Loading));//E1-Update
+                            msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle), context.Resources.GetString(Resource.String.Cor_Loading));
                         }
                         else
                         {
@@ -109,19 +109,19 @@ namespace FastPass.Droid.androidutils
                     }
                     else if (stopwatch.ElapsedMilliseconds >= 15001 && stopwatch.ElapsedMilliseconds <= 30000)
                     {
-                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle1), context.Resources.GetString(Resource.String.progressbartitle1Eng));//E1-Update
+                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle1), context.Resources.GetString(Resource.String.progressbartitle1Eng));
                     }
                     else if (stopwatch.ElapsedMilliseconds >= 30001 && stopwatch.ElapsedMilliseconds <= 45000)
                     {
-                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle2), context.Resources.GetString(Resource.String.progressbartitle2Eng));//E1-Update
+                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle2), context.Resources.GetString(Resource.String.progressbartitle2Eng));
                     }
                     else if (stopwatch.ElapsedMilliseconds >= 45001 && stopwatch.ElapsedMilliseconds <= 60000)
                     {
-                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle3), context.Resources.GetString(Resource.String.progressbartitle3Eng));//E1-Update
+                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle3), context.Resources.GetString(Resource.String.progressbartitle3Eng));
                     }
                     else
                     {
-                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle4), context.Resources.GetString(Resource.String.progressbartitle4Eng));//E1-Update
+                        msg = UtilMethods.GetLocalizationString(context.Resources.GetString(Resource.String.progressbartitle4), context.Resources.GetString(Resource.String.progressbartitle4Eng));
                     }
 
                     // The timer runs on a thread-pool thread, so the view may only be updated

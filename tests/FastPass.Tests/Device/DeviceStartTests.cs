@@ -9,7 +9,7 @@ namespace FastPass.Tests.Device
     public class DeviceStartTests
     {
         /// <summary>
-        /// J1 as the device starts it: a new install goes from the splash to the login, the licence, the
+        /// Logging in as the device starts it: a new install goes from the splash to the login, the licence, the
         /// new PIN and the dashboard of the user's deals; the next start with the same data asks for the PIN.
         /// </summary>
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 namespace FastPass.Tests.Jobs
 {
     /// <summary>
-    /// J2-J7, J21, J22 (J1 is Device/DeviceStartTests): log in, licence, links, PIN, MPIN login,
+    /// Log in (the first start is in Device/DeviceStartTests), licence, links, PIN, MPIN login,
     /// version check, log out, session timeout; then the PIN rules and the session expiry on a 401.
     /// </summary>
     public class AuthJobsTests
@@ -38,7 +38,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J2_LoginChecksBlankWrongAndZeroLevelThenStoresTheConfiguration()
+        public void LoginChecksBlankWrongAndZeroLevelThenStoresTheConfiguration()
         {
             using (Session s = Session.Start())
             {
@@ -59,7 +59,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J3_TheLicenceMustBeReadAndDeclineLeavesItUnaccepted()
+        public void TheLicenceMustBeReadAndDeclineLeavesItUnaccepted()
         {
             using (Session s = Session.Start())
             {
@@ -74,7 +74,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J4_ForgotPasswordAndPrivacyOpenTheBrowser()
+        public void ForgotPasswordAndPrivacyOpenTheBrowser()
         {
             using (Session s = Session.Start())
             {
@@ -85,7 +85,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J5_CreateConfirmAndChangeThePin()
+        public void CreateConfirmAndChangeThePin()
         {
             using (Session s = Session.Start())
             {
@@ -105,7 +105,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J6_TheNextStartLogsInWithThePin()
+        public void TheNextStartLogsInWithThePin()
         {
             using (Session first = Session.Start())
             {
@@ -137,7 +137,7 @@ namespace FastPass.Tests.Jobs
         [InlineData("2.1.0", "2.0.0", "YES", false)]
         [InlineData("2.2.0", "2.1.0", "NO", false)]
         [InlineData("2.1.0", "1.10.0", "NO", true)]
-        public void J7_AVersionOtherThanTheCurrentOneAsksForTheUpdate(string current, string min, string required, bool optional)
+        public void AVersionOtherThanTheCurrentOneAsksForTheUpdate(string current, string min, string required, bool optional)
         {
             string[] remote = { "ANDROID_CURRENT_VERSION=" + current, "ANDROID_MIN_VERSION=" + min, "ANDROID_UPGRADE_REQUIRED=" + required };
             using (Session s = Session.Start(remoteConfig: remote))
@@ -156,7 +156,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J21_LogoutAsksThenClearsTheUserAndTheLicenceStaysAccepted()
+        public void LogoutAsksThenClearsTheUserAndTheLicenceStaysAccepted()
         {
             using (Session s = Session.Start())
             {
@@ -172,7 +172,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J22_TheSessionTimesOutAfterTheConfiguredIdleTime()
+        public void TheSessionTimesOutAfterTheConfiguredIdleTime()
         {
             using (Session s = Session.Start())
             {

@@ -7,7 +7,7 @@ using Xunit;
 namespace FastPass.Tests.Jobs
 {
     /// <summary>
-    /// J12 credit application and J13 additional documents, worked on the device as a user does.
+    /// The credit application and its additional documents, worked on the device as a user does.
     /// </summary>
     public class CreditJobsTests
     {
@@ -47,7 +47,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J12: a new customer for a partner picked by search; a postal code of the wrong form gets
+        /// A new customer for a partner picked by search; a postal code of the wrong form gets
         /// the address check's message; the request sent carries what was typed, its decision and
         /// reference are shown, and the deal is on the dashboard under the picked partner.
         /// </summary>
@@ -86,7 +86,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J13 after a submit that needs documents: Next with nothing chosen and None without a saved
+        /// Additional documents after a submit that needs them: Next with nothing chosen and None without a saved
         /// comment are refused with their messages; then a file attached, a photo and None with a
         /// comment are uploaded, the success dialog shows and the deal moves to MORE INFO PROVIDED.
         /// </summary>

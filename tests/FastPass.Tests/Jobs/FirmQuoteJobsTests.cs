@@ -8,7 +8,7 @@ using Xunit;
 namespace FastPass.Tests.Jobs
 {
     /// <summary>
-    /// J14 firm quote and J15 accepting a firm quote, worked on the device from the dashboard of
+    /// The firm quote and accepting a firm quote, worked on the device from the dashboard of
     /// the first user of the gateway's data.
     /// </summary>
     public class FirmQuoteJobsTests

@@ -14,7 +14,8 @@ using Xunit;
 namespace FastPass.Tests.Jobs
 {
     /// <summary>
-    /// J8-J10, J16, J23-J25 worked on the device.
+    /// Notices, navigation, the dashboard, lease documents, the background job, the network receiver
+    /// and service monitoring, worked on the device.
     /// </summary>
     public class MainJobsTests
     {
@@ -36,7 +37,7 @@ namespace FastPass.Tests.Jobs
         };
 
         /// <summary>
-        /// J8: the day's notices are stored and listed; fetched once a day, so a maintenance notice
+        /// The day's notices are stored and listed; fetched once a day, so a maintenance notice
         /// starting later that day blocks only a new install, with its pop-up.
         /// </summary>
         [Fact]
@@ -87,7 +88,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J9: bottom tabs and drawer items switch screens (the tab bar shows no tab chosen on a
+        /// Bottom tabs and drawer items switch screens (the tab bar shows no tab chosen on a
         /// drawer-only screen); a dealer lands on Quick Quote with no Dashboard or Credit Apps anywhere.
         /// </summary>
         [Fact]
@@ -117,7 +118,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J10 and the next-action rule: each kept deal is a row (newest first) with its status, amount
+        /// The dashboard and the next-action rule: each kept deal is a row (newest first) with its status, amount
         /// and next action; declined deals are left out; an action opens its screen.
         /// </summary>
         [Fact]
@@ -148,7 +149,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J16: Print Lease Documents saves the deal's lease agreement PDF and hands it to a viewer; a
+        /// Print Lease Documents saves the deal's lease agreement PDF and hands it to a viewer; a
         /// deal with no accepted quote gets the server's message.
         /// </summary>
         [Fact]
@@ -175,7 +176,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J23: with the app in the background, the dashboard job finds the deal that changed and posts
+        /// With the app in the background, the dashboard job finds the deal that changed and posts
         /// a notification.
         /// </summary>
         [Fact]
@@ -236,7 +237,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J24: each change of the network reaches the receiver, which shows its toast.
+        /// Each change of the network reaches the receiver, which shows its toast.
         /// </summary>
         [Fact]
         public void NetworkChangeShowsTheReceiversToast()
@@ -251,7 +252,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J25: every service call of a login is posted to the monitoring store under the user's name
+        /// Every service call of a login is posted to the monitoring store under the user's name
         /// and the API's name, with its measured time.
         /// </summary>
         [Fact]

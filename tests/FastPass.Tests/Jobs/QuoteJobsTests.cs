@@ -10,7 +10,7 @@ using Xunit;
 namespace FastPass.Tests.Jobs
 {
     /// <summary>
-    /// J11 quick quote, J17 detail quote, J18 saved quotes, and the quick quote rules they rest on.
+    /// Quick quote, detail quote, saved quotes, and the quick quote rules they rest on.
     /// </summary>
     public class QuoteJobsTests
     {
@@ -45,7 +45,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J11: a total under the minimum deal size is refused; the amounts typed are priced for the
+        /// A total under the minimum deal size is refused; the amounts typed are priced for the
         /// chosen type and term, the PDF is the priced quote and Apply for credit opens the application.
         /// </summary>
         [Fact]
@@ -158,7 +158,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J17: products typed on the second page are priced on their total; saving needs a customer
+        /// Products typed on the second page are priced on their total; saving needs a customer
         /// name and stores the quote under it, listed first among the saved quotes.
         /// </summary>
         [Fact]
@@ -198,7 +198,7 @@ namespace FastPass.Tests.Jobs
         }
 
         /// <summary>
-        /// J18: the saved detail quotes are listed; a row's PDF is that quote, Edit reopens its
+        /// The saved detail quotes are listed; a row's PDF is that quote, Edit reopens its
         /// products and Delete removes it from the server.
         /// </summary>
         [Fact]

@@ -16,7 +16,7 @@ using Xunit;
 namespace FastPass.Tests.Jobs
 {
     /// <summary>
-    /// J19 contact us, J20 settings; then the settings rules the defaults rest on
+    /// Contact us and settings; then the settings rules the defaults rest on
     /// (ConfigSettingCommonCode: what can be selected together and saved, the commission limit).
     /// </summary>
     public class SettingsJobsTests
@@ -53,7 +53,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J19_ContactUsNeedsCommentsThenMailsWhatWasTyped()
+        public void ContactUsNeedsCommentsThenMailsWhatWasTyped()
         {
             using (Session s = Session.Start())
             {
@@ -72,7 +72,7 @@ namespace FastPass.Tests.Jobs
         }
 
         [Fact]
-        public void J20_SettingsDefaultsAreSavedAndUsedByTheQuoteScreens()
+        public void SettingsDefaultsAreSavedAndUsedByTheQuoteScreens()
         {
             using (Session s = Session.Start())
             {
