@@ -120,17 +120,17 @@ namespace FastPass.Droid.view.dataadapters
                 mainLayout = (LinearLayout)itemView.FindViewById(FastPass.Droid.Resource.Id.mainLayout);
                 editLayout = (RelativeLayout)itemView.FindViewById(FastPass.Droid.Resource.Id.quote_Editrelativelay);
                 editBtn = (TextView)itemView.FindViewById(FastPass.Droid.Resource.Id.Edit);
-                deleteBtn = (TextView)itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.Delete);
-                submitBtn = (TextView)itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_Submit);
-                cancelBtn = (TextView)itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_Cancel);
+                deleteBtn = itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.Delete);
+                submitBtn = itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_Submit);
+                cancelBtn = itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_Cancel);
                 
-                card1 = (CardView)itemView.FindViewById<CardView>(FastPass.Droid.Resource.Id.cardView1);
-                priceEdit = (EditText)itemView.FindViewById<EditText>(FastPass.Droid.Resource.Id.et_Price);
-                quantityEdit = (EditText)itemView.FindViewById<EditText>(FastPass.Droid.Resource.Id.et_Qty);
-                txtPrice = (TextView)itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.et_Price);
-                txtQuantity = (TextView)itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.et_Qty);
-                tv_Amt = (TextView)itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_Amt);
-                tv_title = (TextView)itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_ModelNumber);
+                card1 = itemView.FindViewById<CardView>(FastPass.Droid.Resource.Id.cardView1);
+                priceEdit = itemView.FindViewById<EditText>(FastPass.Droid.Resource.Id.et_Price);
+                quantityEdit = itemView.FindViewById<EditText>(FastPass.Droid.Resource.Id.et_Qty);
+                txtPrice = itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.et_Price);
+                txtQuantity = itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.et_Qty);
+                tv_Amt = itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_Amt);
+                tv_title = itemView.FindViewById<TextView>(FastPass.Droid.Resource.Id.tv_ModelNumber);
                 amtVal1 = (TextView)itemView.FindViewById(FastPass.Droid.Resource.Id.tv_valueAmt);
                 printerTxt1 = (TextView)itemView.FindViewById(FastPass.Droid.Resource.Id.tv_valueModelNumber);
                 printerEditTxt = (TextView)itemView.FindViewById(FastPass.Droid.Resource.Id.tv_valueEditprinter);
