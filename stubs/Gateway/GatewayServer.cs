@@ -2,6 +2,7 @@
 // It listens on a loopback address, answers each POST by the last segment of its path, and keeps
 // its data in memory (GatewayState), starting from data.json.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -136,7 +137,7 @@ namespace FastPass.Gateway
             }
             if (operation.Equals("login", StringComparison.OrdinalIgnoreCase))
             {
-                Login(context, state);
+                Login(context, state, body);
                 return;
             }
 
@@ -157,14 +158,14 @@ namespace FastPass.Gateway
         }
 
         /// <summary>
-        /// The sign-in stand-in: ?user=&amp;password= checked against the users; on success a session
-        /// cookie and HP_GW_USERID (the portal user id, which for a user the portal does not know
-        /// is "0").
+        /// The sign-in stand-in: the form fields user and password of the body checked against the
+        /// users; on success a session cookie and HP_GW_USERID (the portal user id, which for a user
+        /// the portal does not know is "0").
         /// </summary>
-        private static void Login(HttpContext context, GatewayState state)
+        private static void Login(HttpContext context, GatewayState state, string body)
         {
-            var query = context.Request.Query;
-            GatewayUser user = state.SignIn(query["user"], query["password"]);
+            var form = Microsoft.AspNetCore.WebUtilities.QueryHelpers.ParseQuery(body);
+            GatewayUser user = state.SignIn(form.GetValueOrDefault("user"), form.GetValueOrDefault("password"));
             if (user == null)
             {
                 context.Response.StatusCode = StatusCodes.Status401Unauthorized;

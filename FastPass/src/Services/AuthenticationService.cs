@@ -48,14 +48,12 @@ namespace FastPass.Services
                 querystringBuilder.Append(SellaRen.idpid);
                 querystringBuilder.Append("&interactive=");
                 querystringBuilder.Append(SellaRen.interactive);
-                querystringBuilder.Append("&user=");
-                querystringBuilder.Append(WebUtility.UrlEncode(username));
-                querystringBuilder.Append("&password=");
-                querystringBuilder.Append(WebUtility.UrlEncode(password));
+                // The credentials go in the form body, not in the address.
+                var credentials = new FormUrlEncodedContent(new Dictionary<string, string> { { "user", username }, { "password", password } });
                 var querystringString = loginUri + querystringBuilder.ToString();
               
                 apiCall.requestTimeStamp = System.DateTime.Now;
-                using (HttpResponseMessage response = await clientObject.PostAsync(querystringString, request))
+                using (HttpResponseMessage response = await clientObject.PostAsync(querystringString, credentials))
                 {
 
                     var responseString = response.Content.ReadAsStringAsync().Result;
