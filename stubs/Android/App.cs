@@ -603,6 +603,12 @@ namespace Android.App.Job
         public abstract bool OnStartJob(JobParameters @params);
 
         public abstract bool OnStopJob(JobParameters @params);
+
+        /// <summary>The job's work has ended. The stand-in holds no wake lock for a running job, so there is
+        /// nothing to release, and a job that ends is not scheduled again.</summary>
+        public void JobFinished(JobParameters @params, bool wantsReschedule)
+        {
+        }
     }
 
     public class JobInfo : Java.Lang.Object

@@ -31,7 +31,7 @@ namespace FastPass.Droid.jobservice
 
 		/// <summary>
 		/// Returning true tells the scheduler work continues after this method returns; the fetch
-		/// runs asynchronously and never calls JobFinished.
+		/// runs asynchronously and calls JobFinished when it ends.
 		/// </summary>
 		public override bool OnStartJob(JobParameters jobParams)
 		{
@@ -40,12 +40,13 @@ namespace FastPass.Droid.jobservice
 			// lastSeen is in milliseconds since the Unix epoch and defaults to 0, so on first run
 			// every returned deal counts as updated.
 			lastSeen = pref.GetLong("lastseen", 0);
-			// With no network the job does nothing but still reports itself as running.
+			// With no network the job does nothing and reports itself as finished.
 			if (UtilMethods.IsNetworkAvailable(this))
 			{
-				GetDashBoardData();
+				GetDashBoardData(jobParams);
+				return true;
 			}
-			return true;
+			return false;
 		}
 
 		public override bool OnStopJob(JobParameters jobParams)
@@ -113,7 +114,7 @@ namespace FastPass.Droid.jobservice
 		/// <summary>
 		/// async void: exceptions cannot reach the caller, so everything is caught and logged here.
 		/// </summary>
-		async void GetDashBoardData()
+		async void GetDashBoardData(JobParameters jobParams)
 		{
 			try
 			{
@@ -196,6 +197,7 @@ namespace FastPass.Droid.jobservice
 			{
 				AppLoggerDroid.TrackErrorWithException(this, ex);
 			}
+			JobFinished(jobParams, false);
 		}
 
 		/// <summary>
