@@ -744,6 +744,12 @@ namespace Android.Support.V4.View
 
         public abstract int Count { get; }
 
+        /// <summary>The object's page position after a data set change; the base keeps it unchanged (-1).</summary>
+        public virtual int GetItemPosition(Java.Lang.Object @object)
+        {
+            return -1;
+        }
+
         public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
             throw new NotSupportedException("Required method instantiateItem was not overridden");

@@ -73,10 +73,9 @@ namespace FastPass.Droid.view.dataadapters
 
         }
         /// <summary>
-        /// Not an override of the base method, so the pager never calls it, and PositionNone is
-        /// returned to no one.
+        /// PositionNone makes the pager rebuild every page on NotifyDataSetChanged.
         /// </summary>
-        public int GetItemPosition(object @object)
+        public override int GetItemPosition(Java.Lang.Object @object)
         {
             return PositionNone;
         }

@@ -44,10 +44,9 @@ namespace FastPass.Droid.view.dataadapters
 
         /// <summary>
         /// Returning PositionNone makes the pager treat every page as changed and rebuild it on
-        /// NotifyDataSetChanged. The method is declared with "public" rather than "override", so
-        /// only a direct call on this type reaches it.
+        /// NotifyDataSetChanged.
         /// </summary>
-        public int GetItemPosition(object @object)
+        public override int GetItemPosition(Java.Lang.Object @object)
         {
             return PagerAdapter.PositionNone;
         }

@@ -47,7 +47,7 @@ namespace FastPass.Droid.view.dataadapters
                     return FirmquoteFragment.NewInstance();
             }
         }
-        public int GetItemPosition(object @object)
+        public override int GetItemPosition(Java.Lang.Object @object)
         {
             return PositionNone;
         }

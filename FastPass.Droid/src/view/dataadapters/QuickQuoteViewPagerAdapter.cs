@@ -37,9 +37,9 @@ namespace FastPass.Droid.view.dataadapters
             return QuickQuoteFragment.NewInstance();
         }
 
-        public int GetItemPosition(object @object)
+        public override int GetItemPosition(Java.Lang.Object @object)
         {
-            // PositionNone would make the pager rebuild every page whenever the data set changes.
+            // PositionNone makes the pager rebuild every page whenever the data set changes.
             return PositionNone;
         }
     }
