@@ -125,6 +125,8 @@ namespace FastPass.Tests.Jobs
                 Assert.Equal(File.ReadAllBytes(file), deal.Files.Single(f => f.FileName == "statement.pdf").FileContent.Select(b => (byte)b));
                 Assert.Equal("Front page", deal.Files.Single(f => f.FileName.StartsWith("IMG_")).FileDescription);
                 Assert.Equal("Moved in May", deal.Files.Single(f => f.FileName == "NoDocument").FileDescription);
+                // Each upload carries the request ids the status call gave.
+                Assert.All(deal.Files, f => Assert.Equal((deal.RequestId, deal.RequestId), (f.RequestId, f.ObvoriaCreditRequestId)));
                 Assert.Contains("tv_firmquote#0 TextView \"MORE INFO PROVIDED $400,000\"", s.Run("click tv_label"));
             }
         }

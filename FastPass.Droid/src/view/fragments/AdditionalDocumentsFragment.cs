@@ -1517,10 +1517,7 @@ namespace FastPass.Droid.view.fragments
             try
             {
                 UtilMethods.ResetTimer(Activity);
-                // Both identifiers are reset to 0 just before they are copied into every request.
-                // The values that getCreditCardStatus stored are therefore not the ones sent.
-                RequestId = 0;
-                ObvoriaCreditRequestId = 0;
+                // Every request carries the identifiers that getCreditCardStatus stored.
                 AddDocumentResponse response = new AddDocumentResponse();
                 BankStatementUploadReq.CreditApplicationInfo = creditApplicationInfoObj;
                 BankStatementUploadReq.TransactionDetail = transactionDetailObj;
