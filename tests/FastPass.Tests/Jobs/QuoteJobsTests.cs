@@ -5,6 +5,7 @@ using System.Linq;
 using FastPass.Device;
 using FastPass.Droid.androidutils;
 using FastPass.Gateway;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace FastPass.Tests.Jobs
@@ -75,6 +76,20 @@ namespace FastPass.Tests.Jobs
             Assert.Contains("Quote_" + quote.Id + ".pdf", s.Run("click createPDFBtn"));
             Assert.StartsWith("== MainActivity | CreditAppPagerFragment", s.Run("click tv_apply#0"));
             Assert.Equal("13000", CreditAppCommon.QQApplyCredit_TotalFinanceAmount);
+        }
+
+        /// <summary>
+        /// Leaving Quick Quote within the second before the second page's tutorial shows leaves the
+        /// app running.
+        /// </summary>
+        [Fact]
+        public void LeavingQuickQuoteBeforeItsTutorialShows()
+        {
+            using var s = Open("Nav_slideshow");
+            s.Run("click btn_skip");
+            s.Run("click btn_next");
+            s.Run("back");
+            Assert.DoesNotContain("crash:", s.Run("wait 1500"));
         }
 
         /// <summary>
@@ -206,8 +221,13 @@ namespace FastPass.Tests.Jobs
         {
             // Opened after Detail Quote, whose configuration defaults the edit must not show.
             using var s = Open("nav_detailquote");
-            s.Run("menu Nav_firmqoute");
             var quote = s.Gateway.State.QuotesOf(User).Single(q => q.Kind == "DQQ" && q.Saved);
+            // An older copy, listed second, which stays when the first is deleted.
+            var copy = JsonConvert.DeserializeObject<Quote>(JsonConvert.SerializeObject(quote));
+            copy.Id = s.Gateway.State.NewId();
+            copy.Modified = quote.Modified.AddDays(-1);
+            s.Gateway.State.Quotes.Add(copy);
+            s.Run("menu Nav_firmqoute");
             string list = s.Run("wait 1500");
             Assert.Contains("tv_CustomerName#0 TextView \"" + quote.CustomerName + "\"", list);
             Assert.Contains("tv_DealAmount#0 TextView \"$" + quote.Total.ToString("N0", CultureInfo.InvariantCulture) + "\"", list);
@@ -225,8 +245,12 @@ namespace FastPass.Tests.Jobs
             Assert.Contains("text_TFA_val TextView \"$" + products.ToString("N0", CultureInfo.InvariantCulture) + "\"", s.Run("click btn_next_quote"));
             s.Run("menu Nav_firmqoute");
             s.Run("click img_ShowEditDealteTemplate#0");
-            Assert.Contains("rv_SaveQuoteRecyclerView RecyclerView (0 items)", s.Run("click tv_Delete#0"));
+            Assert.Contains("rv_SaveQuoteRecyclerView RecyclerView (1 items)", s.Run("click tv_Delete#0"));
             Assert.DoesNotContain(s.Gateway.State.QuotesOf(User), q => q.Id == quote.Id);
+            // The row bound again after the delete answers one tap once.
+            s.Run("network off");
+            string offline = s.Run("click tv_CreatePDF#0");
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(offline, "Please check your network connection"));
         }
     }
 }

@@ -102,8 +102,8 @@ namespace FastPass.Droid.view.dataadapters
         }
 
         /// <summary>
-        /// Click handlers are added with += on every bind, and recycled holders are bound again, so
-        /// one tap can run a handler once for every time that holder was bound.
+        /// Click handlers are added once per holder. They read the holder's position at the tap,
+        /// so a recycled holder bound again keeps its single set.
         /// </summary>
         public override void OnBindViewHolder(RecyclerView.ViewHolder viewHolder, int position)
         {
@@ -174,6 +174,9 @@ namespace FastPass.Droid.view.dataadapters
 
                 holder.tv_Date.Text = items[position].QuoteCreationDate;
 
+                if (!holder.clicksAttached)
+                {
+                holder.clicksAttached = true;
                 holder.ShowEditDeteleTemplate.Click += (s, e) =>
                 {
                     try
@@ -342,7 +345,7 @@ namespace FastPass.Droid.view.dataadapters
                         AppLoggerDroid.TrackErrorWithException(ctx, exp);
                     }
                 };
-
+                }
             }
             catch (Exception ex)
             {
@@ -684,6 +687,7 @@ namespace FastPass.Droid.view.dataadapters
         public TextView tv_LeaseTerm { get; set; }
         public ImageView HideEditDeteleTemplate, ShowEditDeteleTemplate;
         public LinearLayout ll_ShowEditDelete_Layout, ll_ShowList_Layout;
+        public bool clicksAttached { get; set; }
 
         /// <summary>
         /// Finds the row's views once per holder so a rebind does not search the layout again.

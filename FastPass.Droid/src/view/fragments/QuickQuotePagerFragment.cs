@@ -194,9 +194,9 @@ namespace FastPass.Droid.view.fragments
                             {
                                 // The one-second delay lets the page settle. By then the user may
                                 // have left this screen, so the spotlight starts only if this
-                                // fragment is still in the main container. Otherwise it would draw
-                                // over another screen.
-                                var fragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.main_content);
+                                // fragment is still attached and in the main container. Otherwise
+                                // it would draw over another screen.
+                                var fragment = Activity?.SupportFragmentManager.FindFragmentById(Resource.Id.main_content);
                                 if (fragment is QuickQuotePagerFragment)
                                 {
                                     ShowAppIntro();
