@@ -43,6 +43,7 @@ namespace FastPass.Droid.view.activities
         public DrawerLayout drawer;
         public static bool IsTimerStarted = false;
         static System.Threading.Timer jobTimer;
+        static MainActivity jobTimerActivity;
         JobInfo jobInfo;
         string currentLanguage = "";
         Android.Support.V7.Widget.Toolbar toolbar;
@@ -106,9 +107,11 @@ namespace FastPass.Droid.view.activities
                 TimeSpan periodTimeSpan = TimeSpan.FromMinutes(CommonClass.JobSpan);
                 // The timer is static and IsTimerStarted is static, so only the first MainActivity
                 // instance in the process starts the repeating schedule. Later instances created
-                // by OnResume or by logging in again reuse it. The flag is set inside the callback
-                // rather than here, so it stays false until the first tick runs on a thread-pool
-                // thread.
+                // by OnResume or by logging in again reuse it: each tick schedules through the
+                // newest MainActivity, and none once it is destroyed. The flag is set inside the
+                // callback rather than here, so it stays false until the first tick runs on a
+                // thread-pool thread.
+                jobTimerActivity = this;
                 if (!IsTimerStarted)
                 {
                     // With a zero due time and a period of CommonClass.JobSpan minutes, the first
@@ -119,7 +122,7 @@ namespace FastPass.Droid.view.activities
                     jobTimer = new System.Threading.Timer((e) =>
                     {
                         IsTimerStarted = true;
-                        SheduleJob();
+                        jobTimerActivity?.SheduleJob();
                     }, null, startTimeSpan, periodTimeSpan);
                 }
 
@@ -670,8 +673,8 @@ namespace FastPass.Droid.view.activities
                         alert.Dismiss();
                         JobScheduler sched = (JobScheduler)GetSystemService(Android.Content.Context.JobSchedulerService);
                         // Cancelling all jobs stops the dashboard badge job for the logged-out
-                        // user. The static timer keeps running, so the next tick reschedules the
-                        // job.
+                        // user. The static timer's ticks schedule nothing once this activity is
+                        // destroyed.
                         sched.CancelAll();
                         Intent i = new Intent(this, typeof(LoginActivity));
                         // ClearTop removes any activities above LoginActivity if one is already in
@@ -838,6 +841,16 @@ namespace FastPass.Droid.view.activities
                 }
             }
             base.OnStop();
+        }
+
+        protected override void OnDestroy()
+        {
+            // The job timer lets go of this activity, unless a newer MainActivity has taken it over.
+            if (jobTimerActivity == this)
+            {
+                jobTimerActivity = null;
+            }
+            base.OnDestroy();
         }
         /*This is used to add a notification badge on the dashboard tab */
         #region driver class to have the notification badge on the dashboard tab
