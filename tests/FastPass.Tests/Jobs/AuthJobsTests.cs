@@ -110,24 +110,35 @@ namespace FastPass.Tests.Jobs
             using (Session first = Session.Start())
             {
                 Do(first, LogIn);
-                // The stored configuration was synced two days ago and the user's profile changed since.
+                // The stored configuration was synced on the 13th of last month and the user's profile changed since.
+                System.DateTime synced = new System.DateTime(System.DateTime.Today.Year, System.DateTime.Today.Month, 13, 9, 0, 0).AddMonths(-1);
                 var sync = Application.Context.GetSharedPreferences(SellaRen.Configrefresh, FileCreationMode.Private).Edit();
                 foreach (string key in new[] { CommonClass.UserprofileNodeSyncTime, CommonClass.PricingNodeSyncTime, CommonClass.AdobeNodeSyncTime, CommonClass.CreditNodeSyncTime,
                     CommonClass.UserPreferenceNodeSyncTime, CommonClass.LocalizationNodeSyncTime, CommonClass.ConfigRefreshFrequencySyncTime })
                 {
-                    sync.PutString(key, System.DateTime.Now.AddDays(-2).ToString("MM/dd/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture));
+                    sync.PutString(key, synced.ToString("MM/dd/yyyy hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture));
                 }
                 sync.Commit();
                 first.Gateway.State.Users.Single(u => u.UserName == Alex).UserProfile.UserFirstName = "Alexandra";
-                using (Session s = Session.Start(first.GatewayUrl, first.DataDir))
+                // A phone set to a day-first culture reads the stored times as they were written.
+                var culture = System.Globalization.CultureInfo.CurrentCulture;
+                System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("en-GB");
+                try
                 {
-                    Assert.StartsWith("== MpinLoginUserActivity", s.Run("wait 2500"));
-                    Assert.Equal("Alexandra", UtilMethods.GetConfigSettingsFromDevice().ConfigurationDataset.UserProfile.UserFirstName);
-                    Assert.Contains("PIN should not be left Blank", s.Run("click btn_confirm"));
-                    Assert.Contains("Enter Correct Pin", Do(s, "button OK;keys 7531;click btn_confirm"));
-                    string dashboard = Do(s, "button OK;keys 1357;click btn_confirm");
-                    Assert.StartsWith("== MainActivity | DashboardFragment", dashboard);
-                    Assert.Contains(first.Gateway.State.DealsOf(Alex).First().CustomerName, dashboard);
+                    using (Session s = Session.Start(first.GatewayUrl, first.DataDir))
+                    {
+                        Assert.StartsWith("== MpinLoginUserActivity", s.Run("wait 2500"));
+                        Assert.Equal("Alexandra", UtilMethods.GetConfigSettingsFromDevice().ConfigurationDataset.UserProfile.UserFirstName);
+                        Assert.Contains("PIN should not be left Blank", s.Run("click btn_confirm"));
+                        Assert.Contains("Enter Correct Pin", Do(s, "button OK;keys 7531;click btn_confirm"));
+                        string dashboard = Do(s, "button OK;keys 1357;click btn_confirm");
+                        Assert.StartsWith("== MainActivity | DashboardFragment", dashboard);
+                        Assert.Contains(first.Gateway.State.DealsOf(Alex).First().CustomerName, dashboard);
+                    }
+                }
+                finally
+                {
+                    System.Globalization.CultureInfo.CurrentCulture = culture;
                 }
             }
         }

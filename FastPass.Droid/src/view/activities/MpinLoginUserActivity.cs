@@ -55,13 +55,13 @@ namespace FastPass.Droid.view.activities
                 // Check for any pending sync for setting from API
                 try
                 {
-                    DateTime UserProfileSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.UserprofileNodeSyncTime, ""));
-                    DateTime PricingSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.PricingNodeSyncTime, ""));
-                    DateTime AdobeSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.AdobeNodeSyncTime, ""));
-                    DateTime CreditSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.CreditNodeSyncTime, ""));
-                    DateTime UserPrefSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.UserPreferenceNodeSyncTime, ""));
-                    DateTime LocalizationSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.LocalizationNodeSyncTime, ""));
-                    DateTime ConfigRefreshFrequencySyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.ConfigRefreshFrequencySyncTime, ""));
+                    DateTime UserProfileSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.UserprofileNodeSyncTime, ""), System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime PricingSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.PricingNodeSyncTime, ""), System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime AdobeSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.AdobeNodeSyncTime, ""), System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime CreditSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.CreditNodeSyncTime, ""), System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime UserPrefSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.UserPreferenceNodeSyncTime, ""), System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime LocalizationSyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.LocalizationNodeSyncTime, ""), System.Globalization.CultureInfo.InvariantCulture);
+                    DateTime ConfigRefreshFrequencySyncTime = DateTime.Parse(PrefConfigRefresh.GetString(CommonClass.ConfigRefreshFrequencySyncTime, ""), System.Globalization.CultureInfo.InvariantCulture);
 
                     ConfigSettingsResponse configSettingsResponse = UtilMethods.GetConfigSettingsFromDevice();
                     string dateformat = "MM/dd/yyyy hh:mm:ss tt";
@@ -72,37 +72,37 @@ namespace FastPass.Droid.view.activities
                     {
                         ConfigRefreshFrequency refreshFrequency = configSettingsResponse.ConfigurationDataset.ConfigRefreshFrequency;
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(UserProfileSyncTime).TotalHours.ToString()) >= refreshFrequency.UserProfileNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture).Subtract(UserProfileSyncTime).TotalHours.ToString()) >= refreshFrequency.UserProfileNodeRefreshTime)
                         {
                             ConfigUpdate += "UserProfile ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(PricingSyncTime).TotalHours.ToString()) >= refreshFrequency.PricingNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture).Subtract(PricingSyncTime).TotalHours.ToString()) >= refreshFrequency.PricingNodeRefreshTime)
                         {
                             ConfigUpdate += "Pricing ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(AdobeSyncTime).TotalHours.ToString()) >= refreshFrequency.AdobeNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture).Subtract(AdobeSyncTime).TotalHours.ToString()) >= refreshFrequency.AdobeNodeRefreshTime)
                         {
                             ConfigUpdate += "Adobe ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(CreditSyncTime).TotalHours.ToString()) >= refreshFrequency.CreditNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture).Subtract(CreditSyncTime).TotalHours.ToString()) >= refreshFrequency.CreditNodeRefreshTime)
                         {
                             ConfigUpdate += "Credit ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(UserPrefSyncTime).TotalHours.ToString()) >= refreshFrequency.UserPreferenceNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture).Subtract(UserPrefSyncTime).TotalHours.ToString()) >= refreshFrequency.UserPreferenceNodeRefreshTime)
                         {
                             ConfigUpdate += "UserPreferences ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(LocalizationSyncTime).TotalHours.ToString()) >= refreshFrequency.LocalizationNodeRefreshTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture).Subtract(LocalizationSyncTime).TotalHours.ToString()) >= refreshFrequency.LocalizationNodeRefreshTime)
                         {
                             ConfigUpdate += "Localization ";
                         }
 
-                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture)).Subtract(ConfigRefreshFrequencySyncTime).TotalHours.ToString()) >= refreshFrequency.ConfigRefreshFrequencyTime)
+                        if (Decimal.Parse(DateTime.Parse(System.DateTime.Now.ToString(dateformat, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture).Subtract(ConfigRefreshFrequencySyncTime).TotalHours.ToString()) >= refreshFrequency.ConfigRefreshFrequencyTime)
                         {
                             ConfigUpdate += "ConfigRefreshFrequency ";
                         }
